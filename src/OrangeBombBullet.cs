@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Bomb fruit: the spawner passes the forward speed in the z coordinate, which Start reads and then
+/// zeroes.
+/// </summary>
+public class OrangeBombBullet : MonoBehaviour
+{
+
+    // Use this for initialization
+    public float speed;
+    public float speedY;
+    void Start()
+    {
+        speedY = Random.Range(-0.005f, 0.005f);
+        speed = this.transform.position.z;
+        transform.position = new Vector3(transform.position.x, transform.position.y, 0);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
+        {
+
+
+            // Gravity is applied per frame, not per second, so the arc's shape depends on frame
+            // rate.
+            speedY -= 0.0005f;
+            this.transform.position += transform.right.normalized * speed * Time.deltaTime;
+            transform.position += new Vector3(0, speedY, 0);
+        }
+    }
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        // Hitting the top wall spawns three copies high up at z -2; each copy then reads -2 as its
+        // speed and moves against its facing.
+        if (col.name == "clearWallTop")
+        {
+            Instantiate(this.gameObject, new Vector3(Random.Range(-5f, 5f), 4, -2), transform.rotation);
+            Instantiate(this.gameObject, new Vector3(Random.Range(-5f, 5f), 4, -2), transform.rotation);
+            Instantiate(this.gameObject, new Vector3(Random.Range(-5f, 5f), 4, -2), transform.rotation);
+        }
+
+        if (col.tag == "ClearWall")
+        {
+            Destroy(this.gameObject);
+
+        }
+    }
+
+
+}
