@@ -529,7 +529,7 @@ public class GameFunction : MonoBehaviour
             playerdata.StarAmount = 0;
 
             // A fresh save is written on the first run, so later loads find a file.
-            SaveLoadFile.Save(SteamStorage);
+            SavePlayerData();
         }
     }
 
@@ -542,7 +542,7 @@ public class GameFunction : MonoBehaviour
             if (SteamManager.Initialized)
             {
             
-                SteamUserStats.SetAchievement("achievementID");
+                SteamUserStats.SetAchievement(achievementID);
                
                 SteamUserStats.StoreStats();
                 // SetAchievement returns false, for example for an unknown ID; the sounds then

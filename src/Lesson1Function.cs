@@ -158,11 +158,11 @@ public class Lesson1Function : MonoBehaviour {
 
     /// <summary>
     /// Marks this lesson done in both the PlayerPrefs string and the saved player data, then
-    /// returns to the title. The string needs a character at index LessonNo, or Remove throws.
+    /// returns to the title. The string is padded to nine characters, one per lesson, for Remove.
     /// </summary>
     void Restart()
     {
-        LessonClear = PlayerPrefs.GetString("LessonClear");
+        LessonClear = PlayerPrefs.GetString("LessonClear").PadRight(9, '0');
         LessonClear = LessonClear.Remove(LessonFunction.Instance.LessonNo,1);
         LessonClear = LessonClear.Insert(LessonFunction.Instance.LessonNo,"1");
         PlayerPrefs.SetString("LessonClear", LessonClear);

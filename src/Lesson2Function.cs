@@ -103,11 +103,11 @@ public class Lesson2Function : MonoBehaviour {
         }
     }
     /// <summary>
-    /// LessonNo 1 needs the saved string to have at least two characters; Remove throws otherwise.
+    /// The saved string is padded to nine characters, one per lesson, so Remove finds LessonNo.
     /// </summary>
     void Restart()
     {
-        LessonClear = PlayerPrefs.GetString("LessonClear");
+        LessonClear = PlayerPrefs.GetString("LessonClear").PadRight(9, '0');
         LessonClear = LessonClear.Remove(LessonFunction.Instance.LessonNo, 1);
         LessonClear = LessonClear.Insert(LessonFunction.Instance.LessonNo, "1");
         PlayerPrefs.SetString("LessonClear", LessonClear);

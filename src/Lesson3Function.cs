@@ -234,11 +234,11 @@ public class Lesson3Function : MonoBehaviour {
     }
     /// <summary>
     /// Writes the clear flag at the shared LessonNo index into both PlayerPrefs and player data;
-    /// the saved string must be longer than that index.
+    /// the saved string is padded to nine characters, one per lesson.
     /// </summary>
     void Restart()
     {
-        LessonClear = PlayerPrefs.GetString("LessonClear");
+        LessonClear = PlayerPrefs.GetString("LessonClear").PadRight(9, '0');
         LessonClear = LessonClear.Remove(LessonFunction.Instance.LessonNo, 1);
         LessonClear = LessonClear.Insert(LessonFunction.Instance.LessonNo, "1");
         PlayerPrefs.SetString("LessonClear", LessonClear);

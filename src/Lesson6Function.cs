@@ -128,9 +128,9 @@ public class Lesson6Function : MonoBehaviour
     }
 
     void Restart() {
-        LessonClear = PlayerPrefs.GetString("LessonClear");
-        // The lesson's character in the string is replaced with "1". The stored string must be
-        // longer than LessonNo, or Remove throws.
+        LessonClear = PlayerPrefs.GetString("LessonClear").PadRight(9, '0');
+        // The lesson's character in the string is replaced with "1". The stored string is padded
+        // to nine characters, one per lesson.
         LessonClear = LessonClear.Remove(LessonFunction.Instance.LessonNo,1);
         LessonClear = LessonClear.Insert(LessonFunction.Instance.LessonNo,"1");
         PlayerPrefs.SetString("LessonClear",LessonClear);

@@ -23,7 +23,7 @@ public class Stage1Chapter : MonoBehaviour
 	public GameObject Dialog;
 	public GameObject dialogBox;
 	public Text textBox;
-	public string[] languageText = new string[8];
+	public string[] languageText = new string[9];
 	public GameObject MolaCharacter;
 	public GameObject OrangeCharacter;
 	public GameObject tipPic;

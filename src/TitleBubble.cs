@@ -13,7 +13,7 @@ public class TitleBubble : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(GameFunction.Instance .gameStatus == GameFunction.GameStatus.playing)
+		if(GameFunction.Instance .gameStatus == GameFunction.GameStatus.isTitle)
         {
             this.gameObject.transform.position += new Vector3(moveX, moveY, 0f);
         }

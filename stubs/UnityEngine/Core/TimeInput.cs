@@ -1,0 +1,120 @@
+// Stand-in for the Unity engine: Time (frames of 1/60 s, scaled by timeScale), Input (keys
+// pressed and released by the host) and KeyCode; SceneManager and Resources, which hand over
+// to the scenes and assets that the host registered.
+using System.Collections.Generic;
+using UnityStandIn;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        internal static float scaledTime;
+        internal static float fixedTimeNow;
+        internal static float frameDelta;
+        internal static float unscaledDelta;
+        internal static float realtime;
+        internal static bool inFixedStep;
+        internal static int frame;
+        private static float scale = 1f;
+
+        public const float fixedDeltaTime = 0.02f;
+
+        public static float deltaTime
+        {
+            get { return inFixedStep ? fixedDeltaTime : frameDelta; }
+        }
+
+        public static float time
+        {
+            get { return inFixedStep ? fixedTimeNow : scaledTime; }
+        }
+
+        public static float timeScale
+        {
+            get { return scale; }
+            set { scale = value < 0f ? 0f : value; }
+        }
+
+        public static float unscaledDeltaTime
+        {
+            get { return unscaledDelta; }
+        }
+
+        public static float realtimeSinceStartup
+        {
+            get { return realtime; }
+        }
+
+        public static int frameCount
+        {
+            get { return frame; }
+        }
+    }
+
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Tab = 9,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
+        UpArrow = 273,
+        DownArrow = 274,
+        RightArrow = 275,
+        LeftArrow = 276,
+        RightShift = 303,
+        LeftShift = 304,
+        RightControl = 305,
+        LeftControl = 306,
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
+    }
+
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static readonly Dictionary<KeyCode, int> downFrame = new Dictionary<KeyCode, int>();
+        internal static readonly Dictionary<KeyCode, int> upFrame = new Dictionary<KeyCode, int>();
+
+        public static bool GetKey(KeyCode key)
+        {
+            return held.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return downFrame.TryGetValue(key, out int f) && f == Time.frame;
+        }
+
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return upFrame.TryGetValue(key, out int f) && f == Time.frame;
+        }
+    }
+
+    public static class Resources
+    {
+        internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return assets.TryGetValue(path, out Object asset) ? asset as T : null;
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        public static void LoadScene(string sceneName)
+        {
+            Engine.RequestScene(sceneName);
+        }
+    }
+}

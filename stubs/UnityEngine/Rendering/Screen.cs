@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine type UnityEngine.Screen: a fixed 1920 x 1080 screen.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width
+        {
+            get { return 1920; }
+        }
+
+        public static int height
+        {
+            get { return 1080; }
+        }
+    }
+}
