@@ -25,6 +25,7 @@ public sealed class SceneRun : IDisposable
         {
             File.WriteAllLines(Path.Combine(Folder, "settings.ini"), new[] { "BGM Volume=0.8", "SE  Volume=0.8", "Language=" + language });
         }
+        Steamworks.SteamAPI.Shutdown();
         RunOptions options = new RunOptions { Scene = scene, DataPath = Path.Combine(Folder, "save"), Cheating = cheat, LessonNo = lesson };
         Runner.Start(options, Lines.Add);
     }

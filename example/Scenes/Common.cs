@@ -40,6 +40,7 @@ public static class Common
         GameObject game = Build.Obj("GameFunction");
         kit.Game = game.AddComponent<GameFunction>();
         kit.Game.steamManager = steam.AddComponent<SteamManager>();
+        steam.AddComponent<SteamAchievements>();
         kit.Game.BubbleDeadAnimation = DeadAnimation("BubbleDeadAnimation");
         kit.Game.DeadAnimation = DeadAnimation("DeadAnimation");
         kit.Game.item_heart = Item("item_heart", "Item_hp");
@@ -162,15 +163,15 @@ public static class Common
     /// The clear walls just outside the play area (tag ClearWall; scripts also match the names
     /// clearWallLeft and clearWallTop): bullets and enemies that leave the screen are removed there.
     /// </summary>
-    public static void ClearWalls()
+    public static void ClearWalls(float right = 13f)
     {
         string[] names = { "clearWallLeft", "clearWallRight", "clearWallTop", "clearWallBottom" };
-        Vector3[] places = { new Vector3(-13f, 0f, 0f), new Vector3(13f, 0f, 0f), new Vector3(0f, 8f, 0f), new Vector3(0f, -8f, 0f) };
+        Vector3[] places = { new Vector3(-13f, 0f, 0f), new Vector3(right, 0f, 0f), new Vector3(0f, 8f, 0f), new Vector3(0f, -8f, 0f) };
         for (int i = 0; i < 4; i++)
         {
             GameObject wall = Build.Obj(names[i]).At(places[i].x, places[i].y);
             wall.tag = "ClearWall";
-            Build.Box(wall, i < 2 ? 2f : 28f, i < 2 ? 18f : 2f);
+            Build.Box(wall, i < 2 ? 2f : 28f + 2f * Mathf.Max(0f, right - 13f), i < 2 ? 18f : 2f);
             Build.Kinematic(wall);
         }
     }
@@ -228,6 +229,11 @@ public static class Common
         kit.Mola = mola;
         mola.Dialog = kit.Dialog;
         mola.checkPoint = Build.SpriteObj("checkPoint", player);
+        // The circle that pulls items in (itemMove); a body of its own keeps its contacts off the player.
+        GameObject absorb = Build.Obj("absorbItemCycle", player);
+        absorb.tag = "absorbItemCycle";
+        Build.Circle(absorb, 2f);
+        Build.Kinematic(absorb);
         GameObject hud = Build.Canvas("HpMp").gameObject;
         mola.Hpbar = Build.Image("Hpbar", hud);
         mola.Mpbar = Build.Image("Mpbar", hud);
@@ -244,7 +250,7 @@ public static class Common
         mola.OrangeBullet = orangeBullet;
         mola.OrangeTachie = Build.Blank("OrangeTachie");
         GameObject water = Build.Prefab("OrangeWaterTop_player");
-        water.AddComponent<OrangeWater_player>();
+        water.AddComponent<OrangeWater_player>().waterBottom = Build.Blank("OrangeWaterBottom_player");
         Build.Box(water, 14f, 4f);
         Build.Kinematic(water);
         mola.OrangeWater = water;
