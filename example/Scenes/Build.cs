@@ -14,6 +14,8 @@ public static class Build
         if (parent != null)
         {
             go.transform.SetParent(parent.transform);
+            // A new child sits at its parent's origin, as a scene file's child without an offset.
+            go.transform.localPosition = Vector3.zero;
         }
         go.SetActive(active);
         return go;

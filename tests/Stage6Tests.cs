@@ -1,0 +1,41 @@
+// Stage6 through the example's builders, in cheat mode at debug speed (LeftControl held).
+using System.IO;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+public class Stage6Tests
+{
+    // Mouse0 moves the dialogues on (Z would also toggle fire); Z starts firing after the boss talk.
+    private static readonly string[] Keys = { "LeftControl@0.5-40", "Mouse0@1-25/0.5", "Z@25.5" };
+
+    [Fact]
+    public void WavesTalksAndEveryBossPhaseLeadToTheEnding()
+    {
+        using (SceneRun run = new SceneRun("Stage6", cheat: true))
+        {
+            run.RunUntil(25.5f, Keys);
+            Assert.True(run.Saw("textBox: Coo!"));
+            Assert.True(run.Saw("textBox: Let me make you experience your ignorance firsthand!"));
+            Assert.True(Stage6Function.Instance.bossFighting);
+
+            // Phases 3 to 5 fly with afterimages on.
+            bool ghosts = false;
+            for (float t = 26f; t <= 35f; t += 0.5f)
+            {
+                run.RunUntil(t, Keys);
+                ghosts |= GameObject.Find("S6bossGhost") != null;
+            }
+            Assert.True(ghosts);
+            // The survival phase's countdown started from afterDash (40 HP in cheat mode).
+            Assert.True(run.Saw("timeText: 0.4"));
+            Assert.True(run.Saw("timeText: 0"));
+
+            run.RunUntil(50f, Keys);
+            Assert.True(run.Saw("scene EndScene loaded"));
+            Assert.True(SteamUserStats.IsAchieved("Stage6_completed"));
+            Assert.Contains("\"PassStage\":7", File.ReadAllText(run.SavePath));
+            Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+}
