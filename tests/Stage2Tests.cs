@@ -1,0 +1,60 @@
+// Stage2 through the example's builders, in cheat mode at debug speed (LeftControl held).
+using System.IO;
+using Steamworks;
+using Xunit;
+
+public class Stage2Tests
+{
+    // Keypad1 moves the dialogue on (Z would also toggle fire); Z starts firing after each talk.
+    private static readonly string[] Keys =
+    {
+        "LeftControl@0.2-41", "Keypad1@2-3.5/0.5", "Z@4", "RightArrow@5-5.17",
+        "Keypad1@24.5-30/0.5", "Z@30.5", "Keypad1@34-40/0.5"
+    };
+
+    [Fact]
+    public void FanLiftsThePlayerThenTheBossFallsAndStage3Loads()
+    {
+        using (SceneRun run = new SceneRun("Stage2", cheat: true))
+        {
+            run.RunUntil(20f, Keys);
+            Assert.True(run.Saw("textBox: I'll support you well!"));
+            // Touching the fan at x 0 lifted the player out of the sea; it now runs on the sea line.
+            Assert.Equal(-2.5f, MolaControl.Instance.transform.position.y);
+
+            run.RunUntil(40f, Keys);
+            Assert.True(run.Saw("textBox: No need to deny it!"));
+            Assert.True(run.Saw("textBox: Coo... the boat's leaking."));
+            Assert.True(run.Saw("textBox: How sneaky! You've got a fish to swim for you."));
+            Assert.True(run.Saw("scene Stage3 loaded"));
+            Assert.True(SteamUserStats.IsAchieved("Stage2_completed"));
+            Assert.Contains("\"PassStage\":3", File.ReadAllText(run.SavePath));
+            Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void RetryAfterDyingAtTheBossGoesStraightToTheBoss()
+    {
+        using (SceneRun run = new SceneRun("Stage2", cheat: true))
+        {
+            // Through the boss talk (boss music reached), without firing at the boss.
+            run.RunUntil(30.5f, "LeftControl@0.2-34", "Keypad1@2-3.5/0.5", "Keypad1@24.5-30/0.5");
+            Assert.True(LessonFunction.Instance.stageBossFight);
+            // Cheat mode heals 1 HP/s; take that away and leave one HP so the next hit kills.
+            MolaControl.Instance.reMolaHp = 0f;
+            MolaControl.Instance.MolaHp = 1f;
+            run.RunUntil(35f, "LeftControl@0.2-34");
+            Assert.False(MolaControl.Instance.gameObject.activeSelf);
+            Assert.True(run.Saw("PauseItem0: Retry"));
+
+            int reload = run.Lines.Count;
+            run.RunUntil(40f, "Z@35.5", "LeftControl@36-40");
+            string[] after = run.Lines.GetRange(reload, run.Lines.Count - reload).ToArray();
+            Assert.Contains(after, line => line.Contains("scene Stage2 loaded"));
+            Assert.DoesNotContain(after, line => line.Contains("textBox: Hehe!"));
+            Assert.Contains(after, line => line.Contains("textBox: Coo!"));
+            Assert.Equal(-2.5f, MolaControl.Instance.transform.position.y);
+        }
+    }
+}
