@@ -241,7 +241,7 @@ public static class Common
         mola.MpStar = Build.SpriteObj("MpStar", hud);
         mola.HpText = Build.Text("HpText", hud);
         mola.MpText = Build.Text("MpText", hud);
-        mola.hurtAnimation = Build.Blank("hurtAnimation");
+        mola.hurtAnimation = DeadAnimation("hurtAnimation");
         mola.BubbleBullet = Build.Blank("BubbleBullet");
         GameObject orangeBullet = Build.Prefab("OrangePlayerBullet", "PlayerBullet");
         orangeBullet.AddComponent<OrangePlayerBullets>();

@@ -1,7 +1,269 @@
-// Builds the scene Stage4 as its scene file would.
+// Builds the scene Stage4 as its scene file would: the stage controller stage4Function (BGM
+// AudioSource, title card sprite), the dialogue with the boss portrait, the scrolling background
+// (BGStopMove) that carries the chest and the stage's enemies and spawners (stage4Function has
+// no waves of its own; createMonster spawners fire as they cross "progressTrigger"), the static
+// "triggerBoss" that the background reaches at about 241 s (its stop leaves it at x -97.31, the
+// retry snapshot), the chest fight (ChestMonster) and the boss "S4Boss" (Stage4Boss on its child,
+// inactive and above the screen until the chest dies). Resources holds BossBlackBG.
+using UnityEngine;
+using UnityStandIn;
+
 public static class Stage4Scene
 {
+    /// <summary>The background starts at x 0 and touches triggerBoss when it reaches x -96.51.</summary>
+    private const float TriggerOffset = 97.51f;
+
     public static void Build()
     {
+        SceneKit kit = Common.Managers();
+        Common.Covers(kit);
+        Common.ClearWalls();
+        Common.Dialogue(kit, false);
+        GameObject stage = global::Build.SpriteObj("stage4Function", null, true, 0f).At(-4f, 1.5f);
+        AudioSource bgm = stage.AddComponent<AudioSource>();
+        Common.PlayerAndPause(kit, stage);
+        Common.Bullets(kit.Player);
+        global::Build.Resource("BossBlackBG", global::Build.Prefab("BossBlackBG"));
+
+        stage4Function f = stage.AddComponent<stage4Function>();
+        f.PauseBlack = kit.PauseBlack;
+        f.MolaMola = kit.Player;
+        f.BlackBG = kit.BlackBG;
+        f.Dialog = kit.Dialog;
+        f.dialogBox = kit.DialogBox;
+        f.textBox = kit.TextBox;
+        f.MolaCharacter = kit.MolaCharacter;
+        f.OrangeCharacter = kit.OrangeCharacter;
+        f.BossCharacter = global::Build.SpriteObj("BossCharacter", kit.Dialog, false).At(4.1f, -1.6f);
+        f.bossEmotion = global::Build.Sprites("bossEmotion", 8);
+        f.stageBGM = global::Build.Clip("stage4BGM", 180f);
+        f.stageBossBGM = global::Build.Clip("stage4BossBGM", 180f);
+        bgm.clip = f.stageBGM;
+
+        GameObject background = global::Build.SpriteObj("backGround_move").At(0f, -0.2f);
+        background.AddComponent<BGStopMove>().moveSpeedX = -0.4f;
+        global::Build.Box(background, 1f, 10f).offset = new Vector2(TriggerOffset, 0f);
+        global::Build.Kinematic(background);
+        f.backGround_move = background;
+        global::Build.Box(global::Build.Obj("triggerBoss"), 1f, 10f);
+        global::Build.Box(global::Build.Obj("progressTrigger").At(8f, 0f), 1f, 10f);
+        Waves(background, f);
+
+        f.chestMonster = Chest(background);
+        f.boss = Boss();
+    }
+
+    /// <summary>
+    /// What the background brings in: anglerfish and chests on the sea floor, and spawners that
+    /// place enemies when they cross progressTrigger at the right edge of the screen.
+    /// </summary>
+    private static void Waves(GameObject background, stage4Function f)
+    {
+        float[] anglers = { 14f, 62f, 118f, 176f };
+        for (int i = 0; i < anglers.Length; i++)
+        {
+            GameObject angler = global::Build.SpriteObj("lophiiformes" + i, background).At(anglers[i], -2.5f);
+            angler.tag = "Enemy";
+            global::Build.Box(angler, 1f, 1f);
+            angler.AddComponent<Lophiiformes>();
+            if (i == 0)
+            {
+                f.lophiiformes0 = angler;
+            }
+        }
+        GameObject chest = global::Build.SpriteObj("chest", background).At(40f, -2.7f);
+        global::Build.Animator(chest);
+        global::Build.Box(chest, 1f, 0.8f);
+        chest.AddComponent<chestOpen>();
+        GameObject lightChest = global::Build.SpriteObj("chestLight", background).At(150f, -2.7f);
+        global::Build.Animator(lightChest);
+        global::Build.Box(lightChest, 1f, 0.8f);
+        lightChest.AddComponent<chestOpenLight>().light = global::Build.SpriteObj("chestLightGlow", lightChest, false);
+
+        GameObject fish = global::Build.Prefab("fish", "Enemy");
+        global::Build.Box(fish, 0.6f, 0.6f);
+        fish.AddComponent<monsterAbilityValue>().hpMax = 20;
+        fish.AddComponent<moveXYSpeed>().moveSpeedX = -2f;
+        float[] spawners = { 20f, 34f, 48f, 80f, 95f, 130f, 160f, 190f };
+        for (int i = 0; i < spawners.Length; i++)
+        {
+            GameObject spawner = global::Build.Obj("createMonster" + i, background).At(spawners[i], 0f);
+            global::Build.Box(spawner, 0.5f, 0.5f);
+            createMonster create = spawner.AddComponent<createMonster>();
+            create.monster = fish;
+            create.pos = new Vector3(7.5f, i % 3 - 1.5f, 0f);
+        }
+        GameObject sardine = global::Build.Prefab("sardine", "Enemy");
+        global::Build.Box(sardine, 0.5f, 0.3f);
+        sardine.AddComponent<SardineEnemy>();
+        GameObject school = global::Build.Obj("createMonsterLoop", background).At(110f, 0f);
+        global::Build.Box(school, 0.5f, 0.5f);
+        createMonsterLoop loop = school.AddComponent<createMonsterLoop>();
+        loop.sardine = sardine;
+        loop.duration = 6f;
+        loop.loopTime = 0.5f;
+        loop.burnPosXmin = 7f;
+        loop.burnPosXmax = 8f;
+        loop.burnPosYmin = -3f;
+        loop.burnPosYmax = 3f;
+    }
+
+    /// <summary>
+    /// The chest (first boss) on the background where it stops, at world (3.5, -1.2): "look" shows
+    /// the state ChestMonsterLook until the next attack. Its aimed shots are off until phase one.
+    /// </summary>
+    private static GameObject Chest(GameObject background)
+    {
+        GameObject chest = global::Build.SpriteObj("chestMonster", background).At(3.5f + 97.31f, -1.2f);
+        chest.tag = "Enemy";
+        Animator animator = global::Build.Animator(chest);
+        animator.AddEvent("look", 0f, null, "ChestMonsterLook");
+        animator.AddEvent("attack", 0f, null, "ChestMonsterAttack");
+        chest.AddComponent<ParticleSystem>();
+        global::Build.Box(chest, 2.5f, 3f);
+        ShotToTarget shot = chest.AddComponent<ShotToTarget>();
+        shot.targetName = "MolaPlayer";
+        shot.bullet = Common.EnemyBullet("chestBullet");
+        shot.shotTimes = 9999;
+        shot.shotInterval = 1.5f;
+        shot.bulletAmount = 3;
+        shot.intervalAngle = 15f;
+        shot.bulletMoveSpeed = 2f;
+        shot.enabled = false;
+
+        ChestMonster monster = chest.AddComponent<ChestMonster>();
+        monster.Tachie = Tachie("chestTachie");
+        monster.Hpbar = global::Build.Image("chestHpbar", global::Build.Canvas("ChestHp").gameObject);
+        monster.skillStarPic = global::Build.Blank("skillStarPic");
+        GameObject tako01 = Enemy("Tako01", false);
+        tako01.AddComponent<ChestTako01>().tako = TakoBody(tako01, 15);
+        monster.Tako01 = tako01;
+        GameObject tako02 = Enemy("Tako02", true);
+        tako02.AddComponent<monsterAbilityValue>().hpMax = 15;
+        tako02.AddComponent<forwardMove>().moveSpeed = 2f;
+        tako02.AddComponent<ChestTako02>().bulletInk = Ink();
+        monster.Tako02 = tako02;
+        return chest;
+    }
+
+    /// <summary>S4Boss (inactive, above the screen) and the Stage4Boss child that fights.</summary>
+    private static GameObject Boss()
+    {
+        GameObject parent = global::Build.Obj("S4Boss", null, false).At(3f, 7f);
+        GameObject boss = global::Build.SpriteObj("S4BossBody", parent).At(3f, 7f);
+        global::Build.Animator(boss);
+        boss.AddComponent<ParticleSystem>();
+        global::Build.Box(boss, 2.5f, 4f);
+        Stage4Boss fight = boss.AddComponent<Stage4Boss>();
+        fight.Tachie = Tachie("S4BossTachie");
+        fight.BlackBG = global::Build.SpriteObj("S4BossBlackBG", null, false, 0.5f);
+        GameObject hud = global::Build.Canvas("S4BossHp").gameObject;
+        fight.Hpbar = global::Build.Image("S4BossHpbar", hud);
+        fight.timeText = global::Build.Text("timeText", hud, false);
+        fight.skillStarPic = global::Build.Blank("skillStarPic");
+        fight.tentacleParent = global::Build.Obj("tentacleParent");
+
+        fight.skill2Tako = Takos<s4Skill2Tako>("skill2Tako", 4, (t, i) =>
+        {
+            t.radiusX = 1.5f;
+            t.radiusY = 1.5f;
+            t.angle = i * 90f;
+            t.angleIncrease = 60f;
+            t.lifeTime = 16f;
+            t.sound = i == 0;
+        });
+        GameObject skill4 = Enemy("skill4Tako", false);
+        S4Skill4Tako tako4 = skill4.AddComponent<S4Skill4Tako>();
+        tako4.tako = TakoBody(skill4, 20);
+        tako4.cycleBullet_ink = Ink();
+        tako4.bulletAcceleration = 0.5f;
+        fight.skill4Tako = skill4;
+        fight.skill6Tako = Takos<S4Skill6Tako>("skill6Tako", 2, (t, i) =>
+        {
+            t.radiusX = 0f;
+            t.radiusY = 0f;
+            t.radiusXadd = 0.6f;
+            t.radiusYadd = 0.4f;
+            t.radiusXmax = 3.5f;
+            t.radiusYmax = 2.5f;
+            t.angle = i * 180f;
+            t.angleIncrease = i == 0 ? 70f : -70f;
+        });
+        fight.skill7Tako = Takos<S4Skill7Tako>("skill7Tako", 4, (t, i) =>
+        {
+            t.radiusX = 2.5f;
+            t.radiusY = 2.5f;
+            t.radiusXmax = 2.5f;
+            t.radiusYmax = 2.5f;
+            t.angle = i * 90f;
+            t.angleIncrease = 40f;
+            t.sound = i == 0;
+        });
+        GameObject bottom = global::Build.Prefab("tantacleBottom");
+        global::Build.Box(bottom, 0.5f, 0.5f);
+        tantacleBottom rise = bottom.AddComponent<tantacleBottom>();
+        rise.tantacleBullet_red = Tentacle("tantacleBullet_red");
+        rise.tantacleBullet_white = Tentacle("tantacleBullet_white");
+        fight.tantacleBottom = rise.gameObject;
+        return parent;
+    }
+
+    /// <summary>
+    /// A root prefab with count "takos" children carrying T, set up by set(tako, index); they can
+    /// be shot, and ClearEnemy (ClearWall) removes them between phases.
+    /// </summary>
+    private static GameObject Takos<T>(string name, int count, System.Action<T, int> set) where T : Component
+    {
+        GameObject root = Engine.Prefab(name);
+        for (int i = 0; i < count; i++)
+        {
+            GameObject tako = global::Build.SpriteObj("takos", root);
+            tako.tag = "Enemy";
+            global::Build.Circle(tako, 0.3f);
+            tako.AddComponent<monsterAbilityValue>().hpMax = 50;
+            set(tako.AddComponent<T>(), i);
+        }
+        return root;
+    }
+
+    /// <summary>The visible, killable tako under a minion root; the root goes when it dies.</summary>
+    private static GameObject TakoBody(GameObject root, int hp)
+    {
+        GameObject tako = global::Build.SpriteObj("tako", root);
+        tako.tag = "Enemy";
+        global::Build.Circle(tako, 0.3f);
+        tako.AddComponent<monsterAbilityValue>().hpMax = hp;
+        return tako;
+    }
+
+    private static GameObject Enemy(string name, bool body)
+    {
+        GameObject prefab = body ? global::Build.Prefab(name, "Enemy") : Engine.Prefab(name);
+        if (body)
+        {
+            global::Build.Circle(prefab, 0.3f);
+        }
+        return prefab;
+    }
+
+    private static GameObject Tentacle(string name)
+    {
+        GameObject prefab = global::Build.Prefab(name, "Enemy");
+        global::Build.Circle(prefab, 0.2f);
+        prefab.AddComponent<tantacleBullet>().cycleBullet_ink = Ink();
+        return prefab;
+    }
+
+    private static GameObject Tachie(string name)
+    {
+        GameObject prefab = global::Build.Prefab(name);
+        prefab.AddComponent<TachieAppear>();
+        return prefab;
+    }
+
+    /// <summary>The pooled ink bullet that Common registered under Resources "Prefabs/cycleBullet_ink".</summary>
+    private static GameObject Ink()
+    {
+        return Resources.Load<GameObject>("Prefabs/cycleBullet_ink");
     }
 }

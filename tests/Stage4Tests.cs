@@ -1,0 +1,37 @@
+// Stage4 through the example's builders, in cheat mode at debug speed (LeftControl held). Cheat
+// mode does not shorten the chest (850 + 750 hits), so this run is longer than the others.
+using System.IO;
+using System.Linq;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+public class Stage4Tests
+{
+    // Mouse0 moves the dialogues on (Z would also toggle fire); Z starts firing after the boss talk.
+    private static readonly string[] Keys = { "LeftControl@0.2-120", "Z@1", "Mouse0@95-120/0.5", "Z@106" };
+
+    [Fact]
+    public void BackgroundBringsTheChestThenTheBossFallsAndStage5Loads()
+    {
+        using (SceneRun run = new SceneRun("Stage4", cheat: true))
+        {
+            // The background met triggerBoss and stopped where a boss retry puts it; the chest fights.
+            run.RunUntil(45f, Keys);
+            Assert.InRange(GameObject.Find("backGround_move").transform.position.x, -97.4f, -97.2f);
+            Assert.True(stage4Function.Instance.bossFighting);
+            Assert.True(GameObject.Find("chestHpbar").GetComponent<UnityEngine.UI.Image>().fillAmount < 1f);
+
+            run.RunUntil(120f, Keys);
+            Assert.True(run.Saw("textBox: ...Who's disturbing my sleep?"));
+            Assert.True(run.Saw("textBox: If you want to fight... then let's fight..."));
+            // The survival phase counted down to zero before the boss fell.
+            Assert.Contains(run.Lines, line => line.EndsWith("timeText: 0"));
+            Assert.True(run.Saw("textBox: ...I just want to sleep."));
+            Assert.True(run.Saw("scene Stage5 loaded"));
+            Assert.True(SteamUserStats.IsAchieved("Stage4_completed"));
+            Assert.Contains("\"PassStage\":5", File.ReadAllText(run.SavePath));
+            Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+}

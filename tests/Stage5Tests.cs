@@ -1,0 +1,34 @@
+// Stage5 through the example's builders, in cheat mode at debug speed (LeftControl held).
+using System.IO;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+public class Stage5Tests
+{
+    // Mouse0 moves the dialogues on (Z would also toggle fire); Z starts firing after the boss talk.
+    private static readonly string[] Keys = { "LeftControl@0.5-53", "Z@1", "Mouse0@30-53/0.5", "Z@42" };
+
+    [Fact]
+    public void WavesBossShowAndEveryPhaseLeadToStage6()
+    {
+        using (SceneRun run = new SceneRun("Stage5", cheat: true))
+        {
+            run.RunUntil(42f, Keys);
+            Assert.True(run.Saw("textBox: Are you ready to cheer?"));
+            Assert.True(run.Saw("textBox: On my stage, it's all about authentic, unscripted improvisation!"));
+            // BossShow burnt out and left the boss on stage, now fighting.
+            Assert.Null(GameObject.Find("BossShow"));
+            Assert.Equal("Boss", GameObject.Find("S5Boss").tag);
+            Assert.True(Stage5Function.Instance.bossFighting);
+
+            run.RunUntil(53f, Keys);
+            Assert.True(run.Saw("textBox: ...That was truly a heart-pounding performance."));
+            Assert.True(run.Saw("textBox: I'll give you all a whale-style curtain call!"));
+            Assert.True(run.Saw("scene Stage6 loaded"));
+            Assert.True(SteamUserStats.IsAchieved("Stage5_completed"));
+            Assert.Contains("\"PassStage\":6", File.ReadAllText(run.SavePath));
+            Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+}
