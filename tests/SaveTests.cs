@@ -21,6 +21,18 @@ public class SaveTests
     }
 
     [Fact]
+    public void AnUnreadableSaveIsReplacedByTheDefaults()
+    {
+        using (SceneRun run = new SceneRun("TitleScene"))
+        {
+            run.RunUntil(0.1f);
+            File.WriteAllText(run.SavePath, "not json");
+            GameFunction.Instance.LoadPlayerData();
+            Assert.Equal(1, SaveLoadFile.Load().MusicAmount);
+        }
+    }
+
+    [Fact]
     public void LoadClampsValuesOutOfRange()
     {
         using (SceneRun run = new SceneRun("TitleScene"))

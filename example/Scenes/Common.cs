@@ -20,6 +20,7 @@ public sealed class SceneKit
     public Text TextBox;
     public GameObject MolaCharacter;
     public GameObject OrangeCharacter;
+    public GameObject Stage;
 }
 
 public static class Common
@@ -67,6 +68,23 @@ public static class Common
         source.splashWater = Sound("splashWater");
 
         PooledBullets();
+        return kit;
+    }
+
+    /// <summary>
+    /// The shared part of a stage: managers, covers, clear walls, dialogue, the stage object (BGM
+    /// AudioSource, title card) named after its controller, the player, the pause menu and bullets.
+    /// </summary>
+    public static SceneKit Stage(string controller)
+    {
+        SceneKit kit = Managers();
+        Covers(kit);
+        ClearWalls();
+        Dialogue(kit, false);
+        kit.Stage = Build.SpriteObj(controller, null, true, 0f).At(-4f, 1.5f);
+        kit.Stage.AddComponent<AudioSource>();
+        PlayerAndPause(kit, kit.Stage);
+        Bullets(kit.Player);
         return kit;
     }
 

@@ -8,14 +8,8 @@ public static class Stage2Scene
 {
     public static void Build()
     {
-        SceneKit kit = Common.Managers();
-        Common.Covers(kit);
-        Common.ClearWalls();
-        Common.Dialogue(kit, false);
-        GameObject stage = global::Build.SpriteObj("Stage2Chapter", null, true, 0f).At(-4f, 1.5f);
-        stage.AddComponent<AudioSource>();
-        Common.PlayerAndPause(kit, stage);
-        Common.Bullets(kit.Player);
+        SceneKit kit = Common.Stage("Stage2Chapter");
+        GameObject stage = kit.Stage;
 
         Stage2Chapter chapter = stage.AddComponent<Stage2Chapter>();
         chapter.PauseBlack = kit.PauseBlack;

@@ -9,14 +9,8 @@ public static class Stage3Scene
 {
     public static void Build()
     {
-        SceneKit kit = Common.Managers();
-        Common.Covers(kit);
-        Common.ClearWalls();
-        Common.Dialogue(kit, false);
-        GameObject stage = global::Build.SpriteObj("stage3Function", null, true, 0f).At(-4f, 1.5f);
-        stage.AddComponent<AudioSource>();
-        Common.PlayerAndPause(kit, stage);
-        Common.Bullets(kit.Player);
+        SceneKit kit = Common.Stage("stage3Function");
+        GameObject stage = kit.Stage;
 
         stage3Function chapter = stage.AddComponent<stage3Function>();
         chapter.PauseBlack = kit.PauseBlack;

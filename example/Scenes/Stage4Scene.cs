@@ -15,14 +15,9 @@ public static class Stage4Scene
 
     public static void Build()
     {
-        SceneKit kit = Common.Managers();
-        Common.Covers(kit);
-        Common.ClearWalls();
-        Common.Dialogue(kit, false);
-        GameObject stage = global::Build.SpriteObj("stage4Function", null, true, 0f).At(-4f, 1.5f);
-        AudioSource bgm = stage.AddComponent<AudioSource>();
-        Common.PlayerAndPause(kit, stage);
-        Common.Bullets(kit.Player);
+        SceneKit kit = Common.Stage("stage4Function");
+        GameObject stage = kit.Stage;
+        AudioSource bgm = stage.GetComponent<AudioSource>();
         global::Build.Resource("BossBlackBG", global::Build.Prefab("BossBlackBG"));
 
         stage4Function f = stage.AddComponent<stage4Function>();

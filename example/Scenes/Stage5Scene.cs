@@ -10,14 +10,9 @@ public static class Stage5Scene
 {
     public static void Build()
     {
-        SceneKit kit = Common.Managers();
-        Common.Covers(kit);
-        Common.ClearWalls();
-        Common.Dialogue(kit, false);
-        GameObject stage = global::Build.SpriteObj("Stage5Function", null, true, 0f).At(-4f, 1.5f);
-        AudioSource bgm = stage.AddComponent<AudioSource>();
-        Common.PlayerAndPause(kit, stage);
-        Common.Bullets(kit.Player);
+        SceneKit kit = Common.Stage("Stage5Function");
+        GameObject stage = kit.Stage;
+        AudioSource bgm = stage.GetComponent<AudioSource>();
 
         Stage5Function f = stage.AddComponent<Stage5Function>();
         f.PauseBlack = kit.PauseBlack;
