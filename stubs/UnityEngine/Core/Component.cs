@@ -11,7 +11,8 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
         internal int enabledFrame = -1;
-        internal bool destroyPending;
+        // OnEnable was sent and OnDisable not yet: Unity pairs the two.
+        internal bool enableSent;
 
         public GameObject gameObject
         {
@@ -71,16 +72,14 @@ namespace UnityEngine
                     return;
                 }
                 enabledSelf = value;
-                if (owner != null && owner.activeInHierarchy && !Engine.Building)
+                if (!value && enableSent)
                 {
-                    if (value)
-                    {
-                        Engine.EnableComponent(this);
-                    }
-                    else
-                    {
-                        Engine.SendMessage(this, "OnDisable");
-                    }
+                    enableSent = false;
+                    Engine.SendMessage(this, "OnDisable");
+                }
+                else if (value && owner != null && owner.activeInHierarchy && !Engine.Building)
+                {
+                    Engine.EnableComponent(this);
                 }
             }
         }
@@ -123,7 +122,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal float resumeAt;
+        internal double resumeAt;
         internal bool done;
     }
 

@@ -19,7 +19,7 @@ namespace UnityStandIn
             public Component owner;
             public string method;
             public Action action;
-            public float due;
+            public double due;
             public float repeat;
             public long order;
         }
@@ -116,9 +116,9 @@ namespace UnityStandIn
             Building = false;
             fixedAccumulator = 0f;
             Time.frame = 0;
-            Time.scaledTime = 0f;
-            Time.fixedTimeNow = 0f;
-            Time.realtime = 0f;
+            Time.scaledTime = 0;
+            Time.fixedTimeNow = 0;
+            Time.realtime = 0;
             Time.frameDelta = 0f;
             Time.unscaledDelta = 0f;
             Time.timeScale = 1f;
@@ -224,7 +224,7 @@ namespace UnityStandIn
 
         private static void RunTimers()
         {
-            float now = Time.scaledTime + 1e-5f;
+            double now = Time.scaledTime + 1e-5;
             List<Timer> due = timers.FindAll(t => t.due <= now);
             due.Sort((a, b) => a.due != b.due ? a.due.CompareTo(b.due) : a.order.CompareTo(b.order));
             foreach (Timer t in due)
@@ -319,7 +319,7 @@ namespace UnityStandIn
                     co.done = true;
                     continue;
                 }
-                if (co.resumeAt <= Time.scaledTime + 1e-5f)
+                if (co.resumeAt <= Time.scaledTime + 1e-5)
                 {
                     Advance(co);
                 }
@@ -358,9 +358,10 @@ namespace UnityStandIn
             {
                 c.awoken = true;
                 SendMessage(c, "Awake");
-                if (c.IsEnabledSelf && !c.destroyed && c.owner.activeInHierarchy)
+                if (c.IsEnabledSelf && !c.destroyed && !c.enableSent && c.owner.activeInHierarchy)
                 {
                     c.enabledFrame = Time.frame;
+                    c.enableSent = true;
                     SendMessage(c, "OnEnable");
                 }
             }
@@ -423,9 +424,10 @@ namespace UnityStandIn
                 {
                     return;
                 }
-                if (c.IsEnabledSelf && !c.destroyed)
+                if (c.IsEnabledSelf && !c.destroyed && !c.enableSent)
                 {
                     c.enabledFrame = Time.frame;
+                    c.enableSent = true;
                     SendMessage(c, "OnEnable");
                 }
             }
@@ -442,8 +444,9 @@ namespace UnityStandIn
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (c.awoken && c.IsEnabledSelf && !c.destroyed)
+                if (c.enableSent && !c.destroyed)
                 {
+                    c.enableSent = false;
                     SendMessage(c, "OnDisable");
                 }
             }
@@ -463,8 +466,12 @@ namespace UnityStandIn
                 b.awoken = true;
                 SendMessage(b, "Awake");
             }
-            b.enabledFrame = Time.frame;
-            SendMessage(b, "OnEnable");
+            if (!b.enableSent && !b.destroyed && b.enabledSelf && b.owner.activeInHierarchy)
+            {
+                b.enabledFrame = Time.frame;
+                b.enableSent = true;
+                SendMessage(b, "OnEnable");
+            }
         }
 
         private static bool CanRun(Component c)
@@ -534,8 +541,9 @@ namespace UnityStandIn
             }
             else if (obj is Component c)
             {
-                if (c.awoken && c.IsEnabledSelf && c.owner.activeInHierarchy)
+                if (c.enableSent)
                 {
+                    c.enableSent = false;
                     SendMessage(c, "OnDisable");
                 }
                 c.destroyed = true;

@@ -11,7 +11,6 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool isAsset;
         internal bool dontDestroyOnLoad;
-        internal bool destroyPending;
         internal bool live;
         private Transform ownTransform;
 

@@ -90,9 +90,14 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null)
+            if (go != null && go.transform.parent != null)
             {
-                go.transform.root.gameObject.dontDestroyOnLoad = true;
+                // As in Unity, a child (and its root) is not kept.
+                Engine.Output("WARNING: DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+            }
+            else if (go != null)
+            {
+                go.dontDestroyOnLoad = true;
             }
         }
     }

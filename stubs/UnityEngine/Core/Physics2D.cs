@@ -32,9 +32,7 @@ namespace UnityEngine
 
         internal Vector2 WorldCenter()
         {
-            Vector3 s = transform.lossyScale;
-            Vector3 local = new Vector3(offset.x * s.x, offset.y * s.y, 0f);
-            Vector3 c = transform.position + transform.rotation * local;
+            Vector3 c = transform.TransformPoint(new Vector3(offset.x, offset.y, 0f));
             return new Vector2(c.x, c.y);
         }
 
@@ -212,7 +210,7 @@ namespace UnityEngine
             {
                 UnityStandIn.Engine.SendToObject(a.owner, message, b);
             }
-            if (!b.destroyed && b.owner != null && !a.destroyed)
+            if (!b.destroyed && b.owner != null)
             {
                 UnityStandIn.Engine.SendToObject(b.owner, message, a);
             }

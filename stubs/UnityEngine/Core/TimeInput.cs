@@ -8,11 +8,13 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static float scaledTime;
-        internal static float fixedTimeNow;
+        // The clocks add up in double, as Unity's do: a float sum of 1/60 s frames drifts by a
+        // frame within minutes and makes a 1 s Invoke fire a frame late.
+        internal static double scaledTime;
+        internal static double fixedTimeNow;
         internal static float frameDelta;
         internal static float unscaledDelta;
-        internal static float realtime;
+        internal static double realtime;
         internal static bool inFixedStep;
         internal static int frame;
         private static float scale = 1f;
@@ -26,7 +28,7 @@ namespace UnityEngine
 
         public static float time
         {
-            get { return inFixedStep ? fixedTimeNow : scaledTime; }
+            get { return (float)(inFixedStep ? fixedTimeNow : scaledTime); }
         }
 
         public static float timeScale
@@ -42,7 +44,7 @@ namespace UnityEngine
 
         public static float realtimeSinceStartup
         {
-            get { return realtime; }
+            get { return (float)realtime; }
         }
 
         public static int frameCount

@@ -139,18 +139,19 @@ namespace UnityEngine
             get { return Matrix4x4.TRS(position, rotation, lossyScale); }
         }
 
+        // Through each level's own scale, rotation and position, as the matrices Unity chains do
+        // (one product of scales and rotations goes wrong under a flipped or stretched parent).
         internal Vector3 TransformPoint(Vector3 local)
         {
-            Vector3 s = lossyScale;
-            Vector3 scaled = new Vector3(local.x * s.x, local.y * s.y, local.z * s.z);
-            return position + rotation * scaled;
+            Vector3 p = localPos + localRot * new Vector3(local.x * localScl.x, local.y * localScl.y, local.z * localScl.z);
+            return parentTransform == null ? p : parentTransform.TransformPoint(p);
         }
 
         internal Vector3 InverseTransformPoint(Vector3 world)
         {
-            Vector3 s = lossyScale;
-            Vector3 d = Quaternion.Inverse(rotation) * (world - position);
-            return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
+            Vector3 p = parentTransform == null ? world : parentTransform.InverseTransformPoint(world);
+            Vector3 d = Quaternion.Inverse(localRot) * (p - localPos);
+            return new Vector3(Div(d.x, localScl.x), Div(d.y, localScl.y), Div(d.z, localScl.z));
         }
 
         private static float Div(float a, float b)

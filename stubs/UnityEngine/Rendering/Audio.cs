@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine types UnityEngine.AudioClip and UnityEngine.AudioSource: no
 // sound is made; an AudioSource keeps its clip, volume and play position, which advances with
-// scaled time while it plays and stops at the end of a clip that does not loop.
+// real time (as in Unity, timeScale does not touch audio) while it plays and stops at the end of
+// a clip that does not loop.
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
@@ -35,7 +36,8 @@ namespace UnityEngine
 
         private bool playing;
         private bool paused;
-        // Position at runningSince (a Time.time), or the fixed position while not running.
+        // Position at runningSince (a Time.realtimeSinceStartup), or the fixed position while not
+        // running.
         private float position;
         private float runningSince;
 
@@ -68,13 +70,13 @@ namespace UnityEngine
             get
             {
                 Advance();
-                return Running ? Clamp(position + (Time.time - runningSince)) : position;
+                return Running ? Clamp(position + (Time.realtimeSinceStartup - runningSince)) : position;
             }
             set
             {
                 Advance();
                 position = Clamp(value);
-                runningSince = Time.time > runningSince ? Time.time : runningSince;
+                runningSince = Time.realtimeSinceStartup > runningSince ? Time.realtimeSinceStartup : runningSince;
             }
         }
 
@@ -108,7 +110,7 @@ namespace UnityEngine
             playing = true;
             paused = false;
             position = 0f;
-            runningSince = Time.time + (delay > 0f ? delay : 0f);
+            runningSince = Time.realtimeSinceStartup + (delay > 0f ? delay : 0f);
         }
 
         public void Pause()
@@ -129,12 +131,12 @@ namespace UnityEngine
                 return;
             }
             paused = false;
-            runningSince = Time.time;
+            runningSince = Time.realtimeSinceStartup;
         }
 
         private bool Running
         {
-            get { return playing && !paused && Time.time > runningSince; }
+            get { return playing && !paused && Time.realtimeSinceStartup > runningSince; }
         }
 
         private float Clamp(float t)
@@ -151,8 +153,8 @@ namespace UnityEngine
                 return;
             }
             float length = currentClip.length;
-            float at = position + (Time.time - runningSince);
-            if (Time.time <= runningSince || at < length)
+            float at = position + (Time.realtimeSinceStartup - runningSince);
+            if (Time.realtimeSinceStartup <= runningSince || at < length)
             {
                 return;
             }
@@ -160,7 +162,7 @@ namespace UnityEngine
             {
                 float over = at % length;
                 position = over;
-                runningSince = Time.time;
+                runningSince = Time.realtimeSinceStartup;
             }
             else
             {
