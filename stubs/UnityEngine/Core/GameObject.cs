@@ -108,17 +108,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        internal void CollectComponents<T>(List<T> into)
-        {
-            foreach (Component c in components)
-            {
-                if (c is T t && !c.destroyed)
-                {
-                    into.Add(t);
-                }
-            }
-        }
-
         public void SetActive(bool value)
         {
             if (activeSelfFlag == value)

@@ -111,19 +111,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.parentTransform != null)
-                {
-                    t = t.parentTransform;
-                }
-                return t;
-            }
-        }
-
         public int childCount
         {
             get { return children.Count; }
