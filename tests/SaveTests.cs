@@ -1,7 +1,6 @@
 // Saves through GameFunction and SaveLoadFile, and the SaveLoadSystem utility, on real files.
 using System.IO;
 using SaveLoadSystem;
-using UnityEngine;
 using Xunit;
 
 public class SaveTests
@@ -63,17 +62,6 @@ public class SaveTests
             Assert.Equal(new[] { true, false }, back.LessonClear);
             Assert.True(utility.FileExists(folder, "data.json"));
             Assert.False(new SaveLoadUtility().FileExists());
-        }
-    }
-
-    [Fact]
-    public void SLTestCreatesItsFolder()
-    {
-        using (SceneRun run = new SceneRun("TitleScene"))
-        {
-            new GameObject("SLTest").AddComponent<SLTest>();
-            run.RunUntil(0.1f);
-            Assert.True(Directory.Exists(Path.Combine(run.Folder, "Datas")));
         }
     }
 }

@@ -67,11 +67,6 @@ namespace UnityEngine
             return instanceId;
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().Name + ")";
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return Cloner.Instantiate(original, null, null);

@@ -46,35 +46,32 @@ namespace UnityEngine
         {
             get { return (float)realtime; }
         }
-
-        public static int frameCount
-        {
-            get { return frame; }
-        }
     }
 
+    /// <summary>The keys that the scripts read or the README's commands press.</summary>
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
         Escape = 27,
         Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
+        A = 97,
+        D = 100,
+        J = 106,
+        P = 112,
+        S = 115,
+        W = 119,
+        X = 120,
+        Z = 122,
+        Keypad0 = 256,
+        Keypad1 = 257,
+        Keypad4 = 260,
         UpArrow = 273,
         DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276,
-        RightShift = 303,
         LeftShift = 304,
-        RightControl = 305,
         LeftControl = 306,
         Mouse0 = 323,
-        Mouse1 = 324,
-        Mouse2 = 325
+        Mouse1 = 324
     }
 
     public static class Input

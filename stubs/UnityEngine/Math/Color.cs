@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine type UnityEngine.Color (RGBA floats): constants, Lerp,
 // HSVToRGB, and the implicit conversions to and from Vector4.
 using System;
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Color
@@ -36,16 +34,6 @@ namespace UnityEngine
         public static Color white
         {
             get { return new Color(1f, 1f, 1f, 1f); }
-        }
-
-        public static Color black
-        {
-            get { return new Color(0f, 0f, 0f, 1f); }
-        }
-
-        public static Color clear
-        {
-            get { return new Color(0f, 0f, 0f, 0f); }
         }
 
         /// <summary>Interpolates every channel; t is clamped to [0, 1].</summary>
@@ -124,12 +112,6 @@ namespace UnityEngine
         public static implicit operator Color(Vector4 v)
         {
             return new Color(v.x, v.y, v.z, v.w);
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            return "RGBA(" + r.ToString("F3", f) + ", " + g.ToString("F3", f) + ", " + b.ToString("F3", f) + ", " + a.ToString("F3", f) + ")";
         }
     }
 }

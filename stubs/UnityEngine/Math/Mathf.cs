@@ -25,42 +25,7 @@ namespace UnityEngine
             return (float)Math.Acos(f);
         }
 
-        public static float Atan2(float y, float x)
-        {
-            return (float)Math.Atan2(y, x);
-        }
-
-        public static float Sqrt(float f)
-        {
-            return (float)Math.Sqrt(f);
-        }
-
-        public static float Abs(float f)
-        {
-            return Math.Abs(f);
-        }
-
-        public static int Abs(int value)
-        {
-            return Math.Abs(value);
-        }
-
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
-
-        public static int Min(int a, int b)
-        {
-            return a < b ? a : b;
-        }
-
         public static float Max(float a, float b)
-        {
-            return a > b ? a : b;
-        }
-
-        public static int Max(int a, int b)
         {
             return a > b ? a : b;
         }
@@ -167,12 +132,6 @@ namespace UnityEngine
             t = Clamp01(t);
             t = -2f * t * t * t + 3f * t * t;
             return to * t + from * (1f - t);
-        }
-
-        /// <summary>True when a and b differ by less than a relative millionth (or about the float epsilon).</summary>
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Max(0.000001f * Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
         }
 
         // Unity's Sign: 1 for zero and positive values.

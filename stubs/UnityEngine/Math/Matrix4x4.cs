@@ -1,8 +1,5 @@
 // Stand-in for the Unity engine type UnityEngine.Matrix4x4 (a 4x4 float matrix, column
 // vectors), with identity and TRS.
-using System.Globalization;
-using System.Text;
-
 namespace UnityEngine
 {
     public struct Matrix4x4
@@ -37,44 +34,6 @@ namespace UnityEngine
             m.m20 = ax.z * s.x; m.m21 = ay.z * s.y; m.m22 = az.z * s.z; m.m23 = pos.z;
             m.m30 = 0f; m.m31 = 0f; m.m32 = 0f; m.m33 = 1f;
             return m;
-        }
-
-        private float Get(int row, int column)
-        {
-            switch (row + column * 4)
-            {
-                case 0: return m00;
-                case 1: return m10;
-                case 2: return m20;
-                case 3: return m30;
-                case 4: return m01;
-                case 5: return m11;
-                case 6: return m21;
-                case 7: return m31;
-                case 8: return m02;
-                case 9: return m12;
-                case 10: return m22;
-                case 11: return m32;
-                case 12: return m03;
-                case 13: return m13;
-                case 14: return m23;
-                default: return m33;
-            }
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            StringBuilder sb = new StringBuilder();
-            for (int row = 0; row < 4; row++)
-            {
-                for (int col = 0; col < 4; col++)
-                {
-                    sb.Append(Get(row, col).ToString("F5", f));
-                    sb.Append(col < 3 ? "\t" : "\n");
-                }
-            }
-            return sb.ToString();
         }
     }
 }

@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine type UnityEngine.Quaternion: Euler (Unity's order: z first,
 // then x, then y), eulerAngles, products and Inverse as Unity defines them.
 using System;
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Quaternion
@@ -136,12 +134,6 @@ namespace UnityEngine
                 (1f - (yy + zz)) * v.x + (xy - wz) * v.y + (xz + wy) * v.z,
                 (xy + wz) * v.x + (1f - (xx + zz)) * v.y + (yz - wx) * v.z,
                 (xz - wy) * v.x + (yz + wx) * v.y + (1f - (xx + yy)) * v.z);
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            return "(" + x.ToString("F5", f) + ", " + y.ToString("F5", f) + ", " + z.ToString("F5", f) + ", " + w.ToString("F5", f) + ")";
         }
     }
 }

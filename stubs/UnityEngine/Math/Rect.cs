@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine type UnityEngine.Rect (a 2D rectangle: x, y, width, height).
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Rect
@@ -40,12 +38,6 @@ namespace UnityEngine
         {
             get { return h; }
             set { h = value; }
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            return "(x:" + xMin.ToString("F2", f) + ", y:" + yMin.ToString("F2", f) + ", width:" + w.ToString("F2", f) + ", height:" + h.ToString("F2", f) + ")";
         }
     }
 }

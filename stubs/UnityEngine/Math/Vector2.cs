@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine type UnityEngine.Vector2 (a 2D vector of floats), with
 // Unity's implicit conversions to and from Vector3.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Vector2
@@ -33,12 +31,6 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v)
         {
             return new Vector3(v.x, v.y, 0f);
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            return "(" + x.ToString("F2", f) + ", " + y.ToString("F2", f) + ")";
         }
     }
 }

@@ -32,19 +32,9 @@ namespace UnityEngine
             get { return new Vector3(0f, 0f, 0f); }
         }
 
-        public static Vector3 one
-        {
-            get { return new Vector3(1f, 1f, 1f); }
-        }
-
         public static Vector3 forward
         {
             get { return new Vector3(0f, 0f, 1f); }
-        }
-
-        public static Vector3 up
-        {
-            get { return new Vector3(0f, 1f, 0f); }
         }
 
         public static Vector3 right
@@ -103,11 +93,6 @@ namespace UnityEngine
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
         {
             return SmoothDamp(current, target, ref currentVelocity, smoothTime, float.PositiveInfinity, Time.deltaTime);
-        }
-
-        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed)
-        {
-            return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine type UnityEngine.Vector4 (a 4D vector of floats; the scripts
 // use it as a colour through the implicit conversion defined on Color).
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Vector4
@@ -23,12 +21,6 @@ namespace UnityEngine
         {
             t = Mathf.Clamp01(t);
             return new Vector4(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-        }
-
-        public override string ToString()
-        {
-            NumberFormatInfo f = CultureInfo.InvariantCulture.NumberFormat;
-            return "(" + x.ToString("F2", f) + ", " + y.ToString("F2", f) + ", " + z.ToString("F2", f) + ", " + w.ToString("F2", f) + ")";
         }
     }
 }

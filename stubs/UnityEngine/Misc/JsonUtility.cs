@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine type UnityEngine.JsonUtility: ToJson / FromJson over the
 // fields Unity serializes (public or [SerializeField] instance fields, not static, readonly or
-// [NonSerialized], of supported types: numbers, bool, string, enums as numbers, Unity vectors,
-// colours and quaternions, [Serializable] classes and structs, and one-dimensional arrays and
-// List<T> of these). The text is read and written with System.Text.Json.
+// [NonSerialized]) of the types the saved classes hold: int, float, bool, string,
+// [Serializable] classes and structs, and one-dimensional arrays of these. The text is read and
+// written with System.Text.Json.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,16 +23,11 @@ namespace UnityEngine
 
         private static readonly Dictionary<Type, List<FieldInfo>> fieldCache = new Dictionary<Type, List<FieldInfo>>();
 
-        public static string ToJson(object obj)
-        {
-            return ToJson(obj, false);
-        }
-
         /// <summary>
         /// The object's serialized fields as a JSON object; "" for null, "{}" for a value that is
-        /// not an object with fields (a number, string, array or list).
+        /// not an object with fields (a number, string or array).
         /// </summary>
-        public static string ToJson(object obj, bool prettyPrint)
+        public static string ToJson(object obj)
         {
             if (obj == null)
             {
@@ -45,9 +40,6 @@ namespace UnityEngine
             }
             JsonWriterOptions options = new JsonWriterOptions
             {
-                Indented = prettyPrint,
-                IndentSize = 4,
-                NewLine = "\n",
                 Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
                 SkipValidation = true
             };
@@ -108,16 +100,9 @@ namespace UnityEngine
 
         // ---- which fields -------------------------------------------------------------------
 
-        private static bool IsEngineValue(Type t)
-        {
-            return t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Vector4) || t == typeof(Color) || t == typeof(Quaternion);
-        }
-
         private static bool IsNumber(Type t)
         {
-            return t == typeof(int) || t == typeof(uint) || t == typeof(long) || t == typeof(ulong)
-                || t == typeof(short) || t == typeof(ushort) || t == typeof(byte) || t == typeof(sbyte)
-                || t == typeof(float) || t == typeof(double);
+            return t == typeof(int) || t == typeof(float);
         }
 
         private static bool IsLeaf(Type t)
@@ -127,20 +112,11 @@ namespace UnityEngine
 
         private static bool IsSequence(Type t)
         {
-            return t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>));
-        }
-
-        private static Type ElementType(Type t)
-        {
-            return t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
+            return t.IsArray;
         }
 
         private static bool IsComposite(Type t)
         {
-            if (IsEngineValue(t))
-            {
-                return true;
-            }
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsAbstract || t.IsInterface || t.IsGenericType || t.IsArray || t.IsPointer)
             {
                 return false;
@@ -158,18 +134,18 @@ namespace UnityEngine
 
         private static bool IsSupportedElement(Type t)
         {
-            return t == typeof(bool) || t == typeof(string) || t.IsEnum || IsNumber(t) || IsComposite(t);
+            return t == typeof(bool) || t == typeof(string) || IsNumber(t) || IsComposite(t);
         }
 
         private static bool IsSupported(Type t)
         {
             if (IsSequence(t))
             {
-                if (t.IsArray && t.GetArrayRank() != 1)
+                if (t.GetArrayRank() != 1)
                 {
                     return false;
                 }
-                Type e = ElementType(t);
+                Type e = t.GetElementType();
                 return !IsSequence(e) && IsSupportedElement(e);
             }
             return IsSupportedElement(t);
@@ -187,10 +163,6 @@ namespace UnityEngine
                 for (Type t = type; t != null && t != typeof(object) && t != typeof(ValueType) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 {
                     chain.Add(t);
-                }
-                if (IsEngineValue(type))
-                {
-                    chain.Add(type);
                 }
                 chain.Reverse();
                 List<FieldInfo> fields = new List<FieldInfo>();
@@ -259,7 +231,7 @@ namespace UnityEngine
         {
             if (IsSequence(type))
             {
-                Type element = ElementType(type);
+                Type element = type.GetElementType();
                 writer.WriteStartArray();
                 if (value is IEnumerable items)
                 {
@@ -282,17 +254,9 @@ namespace UnityEngine
             {
                 WriteReal(writer, ((float)value).ToString("R", CultureInfo.InvariantCulture));
             }
-            else if (type == typeof(double))
+            else if (type == typeof(int))
             {
-                WriteReal(writer, ((double)value).ToString("R", CultureInfo.InvariantCulture));
-            }
-            else if (type == typeof(ulong))
-            {
-                writer.WriteNumberValue((ulong)value);
-            }
-            else if (type.IsEnum || IsNumber(type))
-            {
-                writer.WriteNumberValue(Convert.ToInt64(value, CultureInfo.InvariantCulture));
+                writer.WriteNumberValue((int)value);
             }
             else
             {
@@ -337,7 +301,7 @@ namespace UnityEngine
             result = null;
             if (IsSequence(type))
             {
-                Type element = ElementType(type);
+                Type element = type.GetElementType();
                 List<object> items = new List<object>();
                 if (json.ValueKind == JsonValueKind.Array)
                 {
@@ -350,24 +314,12 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                if (type.IsArray)
+                Array array = Array.CreateInstance(element, items.Count);
+                for (int i = 0; i < items.Count; i++)
                 {
-                    Array array = Array.CreateInstance(element, items.Count);
-                    for (int i = 0; i < items.Count; i++)
-                    {
-                        array.SetValue(items[i], i);
-                    }
-                    result = array;
+                    array.SetValue(items[i], i);
                 }
-                else
-                {
-                    IList list = (IList)Activator.CreateInstance(type);
-                    foreach (object item in items)
-                    {
-                        list.Add(item);
-                    }
-                    result = list;
-                }
+                result = array;
                 return true;
             }
             if (type == typeof(string))
@@ -393,17 +345,13 @@ namespace UnityEngine
                 }
                 return false;
             }
-            if (type.IsEnum || IsNumber(type))
+            if (IsNumber(type))
             {
                 if (json.ValueKind != JsonValueKind.Number)
                 {
                     return false;
                 }
-                result = ReadNumber(json, type.IsEnum ? Enum.GetUnderlyingType(type) : type);
-                if (type.IsEnum)
-                {
-                    result = Enum.ToObject(type, result);
-                }
+                result = ReadNumber(json, type);
                 return true;
             }
             if (json.ValueKind != JsonValueKind.Object)
@@ -421,43 +369,8 @@ namespace UnityEngine
             {
                 return (float)json.GetDouble();
             }
-            if (type == typeof(double))
-            {
-                return json.GetDouble();
-            }
-            if (type == typeof(ulong))
-            {
-                return json.TryGetUInt64(out ulong u) ? u : (ulong)json.GetDouble();
-            }
             long n = json.TryGetInt64(out long l) ? l : (long)json.GetDouble();
-            unchecked
-            {
-                if (type == typeof(int))
-                {
-                    return (int)n;
-                }
-                if (type == typeof(uint))
-                {
-                    return (uint)n;
-                }
-                if (type == typeof(short))
-                {
-                    return (short)n;
-                }
-                if (type == typeof(ushort))
-                {
-                    return (ushort)n;
-                }
-                if (type == typeof(byte))
-                {
-                    return (byte)n;
-                }
-                if (type == typeof(sbyte))
-                {
-                    return (sbyte)n;
-                }
-                return n;
-            }
+            return unchecked((int)n);
         }
 
         private static object Default(Type type)

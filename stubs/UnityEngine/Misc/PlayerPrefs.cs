@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine type UnityEngine.PlayerPrefs: typed int / float / string
-// values by key, kept in "PlayerPrefs.txt" in Application.persistentDataPath (one
-// tab-separated, type-tagged line per key), read on first use and written on every change.
+// Stand-in for the Unity engine type UnityEngine.PlayerPrefs: typed int / string values by
+// key, kept in "PlayerPrefs.txt" in Application.persistentDataPath (one tab-separated,
+// type-tagged line per key), read on first use and written on every change.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -36,18 +36,6 @@ namespace UnityEngine
         public static void SetString(string key, string value)
         {
             Set(key, value ?? "");
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Values().ContainsKey(key);
-        }
-
-        /// <summary>Removes every key, on disk too.</summary>
-        public static void DeleteAll()
-        {
-            Values().Clear();
-            Save();
         }
 
         private static void Set(string key, object value)
@@ -92,12 +80,6 @@ namespace UnityEngine
                             values[key] = i;
                         }
                         break;
-                    case "f":
-                        if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
-                        {
-                            values[key] = f;
-                        }
-                        break;
                     case "s":
                         values[key] = text;
                         break;
@@ -119,11 +101,6 @@ namespace UnityEngine
                 {
                     tag = "i";
                     text = i.ToString(CultureInfo.InvariantCulture);
-                }
-                else if (pair.Value is float f)
-                {
-                    tag = "f";
-                    text = f.ToString("R", CultureInfo.InvariantCulture);
                 }
                 else
                 {

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine types UnityEngine.AudioClip and UnityEngine.AudioSource: no
 // sound is made; an AudioSource keeps its clip, volume and play position, which advances with
 // real time (as in Unity, timeScale does not touch audio) while it plays and stops at the end of
-// a clip that does not loop.
+// the clip.
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
@@ -30,9 +30,6 @@ namespace UnityEngine
     {
         private AudioClip currentClip;
         private float currentVolume = 1f;
-
-        /// <summary>Starts over at the end of the clip instead of stopping.</summary>
-        public bool loop;
 
         private bool playing;
         private bool paused;
@@ -145,7 +142,7 @@ namespace UnityEngine
             return t < 0f ? 0f : (t > length ? length : t);
         }
 
-        // Ends (or loops) the clip once its length has played.
+        // Ends the clip once its length has played.
         private void Advance()
         {
             if (!playing || paused || currentClip == null)
@@ -158,17 +155,8 @@ namespace UnityEngine
             {
                 return;
             }
-            if (loop && length > 0f)
-            {
-                float over = at % length;
-                position = over;
-                runningSince = Time.realtimeSinceStartup;
-            }
-            else
-            {
-                playing = false;
-                position = 0f;
-            }
+            playing = false;
+            position = 0f;
         }
     }
 }

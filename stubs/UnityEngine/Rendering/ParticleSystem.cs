@@ -143,19 +143,16 @@ namespace UnityEngine
             public float constant
             {
                 get { return max; }
-                set { max = value; }
             }
 
             public float constantMin
             {
                 get { return min; }
-                set { min = value; }
             }
 
             public float constantMax
             {
                 get { return max; }
-                set { max = value; }
             }
 
             public static implicit operator MinMaxCurve(float constant)

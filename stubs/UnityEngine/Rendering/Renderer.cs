@@ -1,20 +1,13 @@
 // Stand-in for the Unity engine types UnityEngine.Renderer and UnityEngine.SpriteRenderer: no
-// drawing, only the state the scripts read and write (colour, sprite, sorting layer, enabled)
-// and the world bounds of the one-unit sprite quad.
+// drawing, only the state the scripts read and write (colour, sprite, sorting layer) and the
+// world bounds of the one-unit sprite quad.
 using System;
 
 namespace UnityEngine
 {
     public class Renderer : Component
     {
-        private bool rendererEnabled = true;
         private string sortingLayer = "Default";
-
-        public bool enabled
-        {
-            get { return rendererEnabled; }
-            set { rendererEnabled = value; }
-        }
 
         public string sortingLayerName
         {

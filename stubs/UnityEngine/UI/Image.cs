@@ -1,23 +1,16 @@
-// Stand-in for the Unity UI type UnityEngine.UI.Image: a sprite with a fill amount (health
+// Stand-in for the Unity UI type UnityEngine.UI.Image: an image with a fill amount (health
 // bars and the like); nothing is drawn.
 namespace UnityEngine.UI
 {
     public class Image : Graphic
     {
         private float fill = 1f;
-        private Sprite imageSprite;
 
         /// <summary>How much of the image is shown, from 0 to 1.</summary>
         public float fillAmount
         {
             get { return fill; }
             set { fill = Mathf.Clamp01(value); }
-        }
-
-        public Sprite sprite
-        {
-            get { return imageSprite; }
-            set { imageSprite = value; }
         }
     }
 }
