@@ -1,6 +1,7 @@
 // Small helpers that the scene builders use to make objects as a scene file would: named
 // objects under a parent, sprites, UI texts and images, triggers, and prefabs. Art and sound are
 // blank placeholders.
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandIn;
@@ -140,5 +141,11 @@ public static class Build
             animator.AddEvent(e.parameter, e.delay, e.method);
         }
         return animator;
+    }
+
+    public static T With<T>(this T component, Action<T> set) where T : Component
+    {
+        set(component);
+        return component;
     }
 }
