@@ -17,6 +17,9 @@ public class Stage2Tests
     {
         using (SceneRun run = new SceneRun("Stage2", cheat: true))
         {
+            run.RunUntil(18f, Keys);
+            // The flying fish leap from the sea as enemies.
+            Assert.Equal("Enemy", UnityEngine.GameObject.Find("Exocoetus(Clone)").tag);
             run.RunUntil(20f, Keys);
             Assert.True(run.Saw("textBox: I'll support you well!"));
             // Touching the fan at x 0 lifted the player out of the sea; it now runs on the sea line.

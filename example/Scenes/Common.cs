@@ -142,7 +142,19 @@ public static class Common
         Build.Resource("Prefabs/ink_1", Build.Blank("ink_1"));
     }
 
-    /// <summary>BulletsFunction with the bullet slots the scripts use.</summary>
+    /// <summary>An enemy bullet moved by its own script (T): tag EnemyBullet, trigger; ClearWall removes it.</summary>
+    public static GameObject Bullet<T>(string name, float radius = 0.12f) where T : Component
+    {
+        GameObject prefab = Build.Prefab(name, "EnemyBullet");
+        Build.Circle(prefab, radius);
+        prefab.AddComponent<T>();
+        return prefab;
+    }
+
+    /// <summary>
+    /// BulletsFunction with its bullet slots. Its callers pass each bullet's speed (dontMoveBullet:
+    /// its lifetime) in the spawn z, which fowardBullets, forwardSpeedUp and dontMoveBullet read.
+    /// </summary>
     public static BulletsFunction Bullets(GameObject player)
     {
         BulletsFunction bullets = Build.Obj("BulletsFunction").AddComponent<BulletsFunction>();
@@ -150,6 +162,7 @@ public static class Common
         bullets.cycleBullet_white = EnemyBullet("cycleBullet_white");
         bullets.cycleBullet_red = EnemyBullet("cycleBullet_red");
         bullets.cycleBullet_green = EnemyBullet("cycleBullet_green");
+        bullets.cycleBullet_green.AddComponent<cycleBulletGreen>();
         bullets.cycleBullet_blue = EnemyBullet("cycleBullet_blue");
         bullets.cycleBullet_yellow = EnemyBullet("cycleBullet_yellow");
         bullets.cycleBullet_black = EnemyBullet("cycleBullet_black");
@@ -159,14 +172,15 @@ public static class Common
         {
             for (int i = 0; i < slots[s].Length; i++)
             {
-                GameObject bullet = EnemyBullet(names[s] + i);
-                if (s < 5)
-                {
-                    bullet.AddComponent<forwardMove>().moveSpeed = 3f;
-                }
-                slots[s][i] = bullet;
+                slots[s][i] = s < 5 ? Bullet<fowardBullets>(names[s] + i) : Bullet<dontMoveBullet>(names[s] + i);
             }
         }
+        // The builder's choice: the turtle's green[2] shots spray green[1] to the sides (forwardBullets_2,
+        // named for that slot), the jellyfish's dying ring white[3] leaves white bullets standing, and
+        // the yellow[0] shots speed up to their speed.
+        bullets.forwardBullet_green[2].AddComponent<forwardBullets_2>();
+        bullets.forwardBullet_white[3].AddComponent<whiteBulletDontMove>();
+        bullets.forwardBullet_yellow[0] = Bullet<forwardSpeedUp>("forwardBullet_yellow0");
         return bullets;
     }
 

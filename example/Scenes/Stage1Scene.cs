@@ -75,12 +75,19 @@ public static class Stage1Scene
         fight.WhiteBall = global::Build.Blank("WhiteBall");
         fight.Hpbar = global::Build.Image("BossHpbar", global::Build.Canvas("BossHpCanvas").gameObject);
         fight.BlackBG = global::Build.SpriteObj("SpellBlack", null, false, 0.5f);
-        fight.YellowWaterTop = global::Build.SpriteObj("YellowWaterTop", null, false);
+        // The rising water's surface at the bottom: the boss's falling bullets[2] are its WaterBullets,
+        // which raise it (OrangeYellowUp) and, from phase 4, splash on it (tag Enemy2, ParabolaBullets).
+        fight.YellowWaterTop = global::Build.SpriteObj("YellowWaterTop", null, false).At(0f, -4.5f);
+        fight.YellowWaterTop.tag = "Enemy2";
+        fight.YellowWaterTop.AddComponent<OrangeYellowUp>();
+        global::Build.Box(fight.YellowWaterTop, 14f, 0.5f);
+        global::Build.Kinematic(fight.YellowWaterTop);
         fight.YellowWater = global::Build.SpriteObj("YellowWater", null, false);
         fight.MolaPlayer = kit.Player;
         fight.bullets[0] = Bullet<fowardBullets>("orangeBossBullet0");
         fight.bullets[1] = Bullet<forwardBullets_0>("orangeBossBullet1");
         fight.bullets[2] = Bullet<ParabolaBullets>("orangeBossBullet2");
+        fight.bullets[2].tag = "WaterBullets";
         return parent;
     }
 
@@ -99,9 +106,6 @@ public static class Stage1Scene
     /// <summary>An enemy bullet: tag EnemyBullet, trigger, its moving script.</summary>
     private static GameObject Bullet<T>(string name) where T : Component
     {
-        GameObject prefab = global::Build.Prefab(name, "EnemyBullet");
-        global::Build.Circle(prefab, 0.1f);
-        prefab.AddComponent<T>();
-        return prefab;
+        return Common.Bullet<T>(name, 0.1f);
     }
 }

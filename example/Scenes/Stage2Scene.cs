@@ -36,7 +36,10 @@ public static class Stage2Scene
         chapter.greenBall = greenBall;
         chapter.island = global::Build.Prefab("island");
         chapter.island.AddComponent<slowMove>();
-        chapter.Exocoetus = global::Build.Blank("Exocoetus");
+        // The flying fish (ExocoetusFly) leap from the sea and fall back: ParabolaBullets (spawn z 0:
+        // mode 0) is the builder's choice.
+        chapter.Exocoetus = Enemy("Exocoetus", 0.5f);
+        chapter.Exocoetus.AddComponent<ParabolaBullets>();
         chapter.tip_xKey = Tip("tip_xKey");
         chapter.tip_upKey = Tip("tip_upKey");
         chapter.tip_downKey = Tip("tip_downKey");
@@ -89,15 +92,6 @@ public static class Stage2Scene
         return fan;
     }
 
-    /// <summary>An enemy bullet moved by its own script; ClearWall removes it.</summary>
-    private static GameObject Bullet<T>(string name) where T : Component
-    {
-        GameObject prefab = global::Build.Prefab(name, "EnemyBullet");
-        global::Build.Circle(prefab, 0.12f);
-        prefab.AddComponent<T>();
-        return prefab;
-    }
-
     /// <summary>
     /// The boss (inactive, untagged until the fight), off screen right; S2BossFight sits on it.
     /// The player stands at y -2.5 in the jump state while the boss hovers at y -1, so its trigger
@@ -116,10 +110,10 @@ public static class Stage2Scene
         fight.skillStarPic = global::Build.Blank("skillStarPic");
         fight.whiteBall = global::Build.Blank("whiteBall");
         fight.tip_caution = global::Build.Blank("tip_caution");
-        fight.mailBullet_big = Bullet<fowardBullets>("mailBullet_big");
-        fight.mailBullet_rotation = Bullet<forwardBullet_rotation>("mailBullet_rotation");
-        fight.blueBullet_goDown = Bullet<ParabolaBullet>("blueBullet_goDown");
-        fight.mailBullet_goDown = Bullet<ParabolaBullet>("mailBullet_goDown");
+        fight.mailBullet_big = Common.Bullet<fowardBullets>("mailBullet_big");
+        fight.mailBullet_rotation = Common.Bullet<forwardBullet_rotation>("mailBullet_rotation");
+        fight.blueBullet_goDown = Common.Bullet<ParabolaBullet>("blueBullet_goDown");
+        fight.mailBullet_goDown = Common.Bullet<ParabolaBullet>("mailBullet_goDown");
         return boss;
     }
 }

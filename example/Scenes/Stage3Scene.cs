@@ -53,8 +53,8 @@ public static class Stage3Scene
         chapter.turtle01.AddComponent<turtle01Move>();
         chapter.seaStar01 = Enemy("seaStar01", 0.8f);
         seaStar01Move star = chapter.seaStar01.AddComponent<seaStar01Move>();
-        star.bullets = Bullet<seaStar01Bullet>("seaStar01Bullet");
-        star.bullets_red = Bullet<seaStar01BulletRed>("seaStar01BulletRed");
+        star.bullets = Common.Bullet<seaStar01Bullet>("seaStar01Bullet");
+        star.bullets_red = Common.Bullet<seaStar01BulletRed>("seaStar01BulletRed");
         GameObject ball = global::Build.Prefab("sharkSuckBall", "EnemyBullet");
         global::Build.Circle(ball, 0.2f);
         ball.AddComponent<sharkSuckBallMove>();
@@ -99,19 +99,10 @@ public static class Stage3Scene
         return shark;
     }
 
-    /// <summary>An enemy bullet moved by its own script; ClearWall removes it.</summary>
-    private static GameObject Bullet<T>(string name) where T : Component
-    {
-        GameObject prefab = global::Build.Prefab(name, "EnemyBullet");
-        global::Build.Circle(prefab, 0.12f);
-        prefab.AddComponent<T>();
-        return prefab;
-    }
-
     /// <summary>A fork: forkBulletParentMove with the tail it sprays from.</summary>
     private static GameObject Fork(string name)
     {
-        GameObject fork = Bullet<forkBulletParentMove>(name);
+        GameObject fork = Common.Bullet<forkBulletParentMove>(name);
         GameObject tail = global::Build.Obj("tail", fork).At(-0.8f, 0f);
         fork.GetComponent<forkBulletParentMove>().tail = tail;
         return fork;
@@ -143,8 +134,12 @@ public static class Stage3Scene
         fight.skillStarPic = global::Build.Blank("skillStarPic");
         fight.whiteBall = global::Build.Blank("whiteBall");
         fight.tip_caution = global::Build.SpriteObj("tip_caution", null, false);
-        fight.shark03 = global::Build.SpriteObj("shark03", null, false);
-        fight.shark04 = global::Build.SpriteObj("shark04", null, false);
+        // The builder's choice: phase 2's shark sweeps across at each eruption (shark2Move turns it off,
+        // the next eruption on); phase 4's shark stays on the left, where the caution shows (shark1Move).
+        fight.shark03 = Shark("shark03");
+        fight.shark03.AddComponent<shark2Move>();
+        fight.shark04 = Shark("shark04").At(-13f, 0.7f);
+        fight.shark04.AddComponent<shark1Move>();
 
         fight.forkBullet01 = Pool("forkBullet01", Fork("forkBullet01"));
         GameObject bite = global::Build.Prefab("biteBullet01", "EnemyBullet");
@@ -160,7 +155,7 @@ public static class Stage3Scene
         Suicide2 tooth = fight.biteTooth.AddComponent<Suicide2>();
         tooth.suicide = Suicide2.Suicide.gameObject;
         tooth.lifeTime = 1f;
-        fight.blueBullet_goDown = Bullet<ParabolaBullet>("blueBullet_goDown");
+        fight.blueBullet_goDown = Common.Bullet<ParabolaBullet>("blueBullet_goDown");
         return boss;
     }
 }
