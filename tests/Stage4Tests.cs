@@ -16,7 +16,10 @@ public class Stage4Tests
     {
         using (SceneRun run = new SceneRun("Stage4", cheat: true))
         {
-            // The background met triggerBoss and stopped where a boss retry puts it; the chest fights.
+            // The puffer on the background has shot its spines; then the background met triggerBoss
+            // and stopped where a boss retry puts it, and the chest fights.
+            run.RunUntil(30f, Keys);
+            Assert.Equal("EnemyBullet", GameObject.Find("cycleBullet_yellow(Clone)").tag);
             run.RunUntil(45f, Keys);
             Assert.InRange(GameObject.Find("backGround_move").transform.position.x, -97.4f, -97.2f);
             Assert.True(stage4Function.Instance.bossFighting);

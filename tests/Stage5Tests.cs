@@ -22,6 +22,9 @@ public class Stage5Tests
             Assert.Equal("Boss", GameObject.Find("S5Boss").tag);
             Assert.True(Stage5Function.Instance.bossFighting);
 
+            // Phase 7: skill07Shoter's rings of green notes.
+            run.RunUntil(46.5f, Keys);
+            Assert.Equal("EnemyBullet", GameObject.Find("noteBullet_green").tag);
             run.RunUntil(53f, Keys);
             Assert.True(run.Saw("textBox: ...That was truly a heart-pounding performance."));
             Assert.True(run.Saw("textBox: I'll give you all a whale-style curtain call!"));

@@ -49,8 +49,8 @@ public static class Stage4Scene
     }
 
     /// <summary>
-    /// What the background brings in: anglerfish and chests on the sea floor, and spawners that
-    /// place enemies when they cross progressTrigger at the right edge of the screen.
+    /// What the background brings in: anglerfish and chests on the sea floor, a puffer, and
+    /// spawners that place enemies when they cross progressTrigger at the right edge of the screen.
     /// </summary>
     private static void Waves(GameObject background, stage4Function f)
     {
@@ -101,6 +101,40 @@ public static class Stage4Scene
         loop.burnPosXmax = 8f;
         loop.burnPosYmin = -3f;
         loop.burnPosYmax = 3f;
+
+        // The builder's choice: aiming fish that swim in to a column of places, one left out at
+        // random (createMoveToRandPos gives them MoveToPos), and burst after 12 s.
+        GameObject aimer = global::Build.Prefab("aimingFish", "Enemy");
+        global::Build.Box(aimer, 0.6f, 0.6f);
+        aimer.AddComponent<monsterAbilityValue>().hpMax = 20;
+        ShotToTarget aim = aimer.AddComponent<ShotToTarget>();
+        aim.targetName = "MolaPlayer";
+        aim.bullet = Resources.Load<GameObject>("Prefabs/cycleBullet_red");
+        aim.shotTime = 2f;
+        aim.shotTimes = 6;
+        aim.shotInterval = 1.5f;
+        aim.bulletMoveSpeed = 2f;
+        aimer.AddComponent<Suicide>().lifeTime = 12f;
+        GameObject column = global::Build.Obj("createMoveToRandPos", background).At(100f, 0f);
+        global::Build.Box(column, 0.5f, 0.5f);
+        createMoveToRandPos spread = column.AddComponent<createMoveToRandPos>();
+        spread.monster = aimer;
+        spread.startPos = new Vector3(8f, 0f, 0f);
+        spread.targetPos = new Vector3(4.5f, 2.4f, 0f);
+        spread.posRandY = -1.6f;
+        spread.monsterAmount = 3;
+        spread.randCount = 1;
+
+        // The puffer (its place is the builder's choice; no HP, so the right clear wall spares it):
+        // the player in its alert range (pufferAlert on a child) or a hit sets off its rings of spines.
+        GameObject puffer = global::Build.SpriteObj("puffer", background).At(70f, 1f);
+        puffer.tag = "Enemy";
+        global::Build.Animator(puffer);
+        global::Build.Circle(puffer, 0.5f);
+        puffer.AddComponent<pufferAttack>().cycleBullet_yellow = Resources.Load<GameObject>("Prefabs/cycleBullet_yellow");
+        GameObject alert = global::Build.Obj("pufferAlert", puffer);
+        global::Build.Circle(alert, 2.5f);
+        alert.AddComponent<pufferAlert>();
     }
 
     /// <summary>

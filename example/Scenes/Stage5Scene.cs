@@ -151,10 +151,24 @@ public static class Stage5Scene
         fight.noteBullet_red = Common.EnemyBullet("noteBullet_red");
         fight.noteBullet_green = Common.EnemyBullet("noteBullet_green");
         fight.noteBullet_blue = Common.EnemyBullet("noteBullet_blue");
-        fight.skill02Shoter = global::Build.Obj("skill02Shoter", null, false);
-        fight.skill05Shoter = global::Build.Obj("skill05Shoter", null, false);
-        fight.skill06Shoter = global::Build.Obj("skill06Shoter", null, false);
-        fight.skill07Shoter = global::Build.Obj("skill07Shoter", null, false);
+        // The shoters' scripts are the builder's choice: the boss sings, so in phases 2 and 6 notes
+        // stream in from the right (ShotMusicNote); phase 5 adds aimed notes, phase 7 rings of notes.
+        fight.skill02Shoter = Notes("skill02Shoter", fight.noteBullet_blue, 2f);
+        fight.skill06Shoter = Notes("skill06Shoter", fight.noteBullet_red, 1.5f);
+        fight.skill05Shoter = global::Build.Obj("skill05Shoter", null, false).At(4.7f, 0f);
+        shotRand aimed = fight.skill05Shoter.AddComponent<shotRand>();
+        aimed.targetName = "MolaPlayer";
+        aimed.bullet = fight.noteBullet_blue;
+        aimed.shotTimes = 9999;
+        aimed.bulletAmount = 3;
+        aimed.bulletMoveSpeed = 2.5f;
+        fight.skill07Shoter = global::Build.Obj("skill07Shoter", null, false).At(3f, 0f);
+        ShotAround_basic rings = fight.skill07Shoter.AddComponent<ShotAround_basic>();
+        rings.bulletObj = fight.noteBullet_green;
+        rings.shotTimes = 9999;
+        rings.shotInterval = 1.5f;
+        rings.bulletAmount = 16;
+        rings.bulletMoveSpeed = 1.5f;
 
         GameObject skill04 = global::Build.Obj("skill04Shoter", null, false);
         S5BossSkill04Shoter water = skill04.AddComponent<S5BossSkill04Shoter>();
@@ -167,6 +181,16 @@ public static class Stage5Scene
         water.bullet = new[] { Common.EnemyBullet("waterBall_blue"), Common.EnemyBullet("waterBall_white"), Common.EnemyBullet("waterBall_big") };
         fight.skill04Shoter = skill04;
         return boss;
+    }
+
+    /// <summary>An inactive shoter at the right edge that fires notes of the given bullet every loop seconds.</summary>
+    private static GameObject Notes(string name, GameObject bullet, float loop)
+    {
+        GameObject shoter = global::Build.Obj(name, null, false).At(6.5f, 0f);
+        ShotMusicNote notes = shoter.AddComponent<ShotMusicNote>();
+        notes.bullet_Black = bullet;
+        notes.shotTime_loop = loop;
+        return shoter;
     }
 
     /// <summary>The walls that BounceMove_Wall bullets rebound from, matched by name.</summary>
