@@ -70,7 +70,7 @@ public static class Stage4Scene
         global::Build.Animator(chest);
         global::Build.Box(chest, 1f, 0.8f);
         chest.AddComponent<chestOpen>();
-        GameObject lightChest = global::Build.SpriteObj("chestLight", background).At(150f, -2.7f);
+        GameObject lightChest = global::Build.SpriteObj("chestLight", background).At(84f, -2.7f);
         global::Build.Animator(lightChest);
         global::Build.Box(lightChest, 1f, 0.8f);
         lightChest.AddComponent<chestOpenLight>().light = global::Build.SpriteObj("chestLightGlow", lightChest, false);
@@ -79,7 +79,8 @@ public static class Stage4Scene
         global::Build.Box(fish, 0.6f, 0.6f);
         fish.AddComponent<monsterAbilityValue>().hpMax = 20;
         fish.AddComponent<moveXYSpeed>().moveSpeedX = -2f;
-        float[] spawners = { 20f, 34f, 48f, 80f, 95f, 130f, 160f, 190f };
+        // Spawners and chests lie short of x 105, which the stop brings to the right edge.
+        float[] spawners = { 20f, 34f, 48f, 60f, 80f, 88f, 95f, 104f };
         for (int i = 0; i < spawners.Length; i++)
         {
             GameObject spawner = global::Build.Obj("createMonster" + i, background).At(spawners[i], 0f);
@@ -91,7 +92,7 @@ public static class Stage4Scene
         GameObject sardine = global::Build.Prefab("sardine", "Enemy");
         global::Build.Box(sardine, 0.5f, 0.3f);
         sardine.AddComponent<SardineEnemy>();
-        GameObject school = global::Build.Obj("createMonsterLoop", background).At(110f, 0f);
+        GameObject school = global::Build.Obj("createMonsterLoop", background).At(64f, 0f);
         global::Build.Box(school, 0.5f, 0.5f);
         createMonsterLoop loop = school.AddComponent<createMonsterLoop>();
         loop.sardine = sardine;
