@@ -49,8 +49,8 @@ public static class Stage4Scene
     }
 
     /// <summary>
-    /// What the background brings in: anglerfish and chests on the sea floor, and spawners that
-    /// place enemies when they cross progressTrigger at the right edge of the screen.
+    /// What the background brings in: anglerfish and chests on the sea floor, a puffer, and
+    /// spawners that place enemies when they cross progressTrigger at the right edge of the screen.
     /// </summary>
     private static void Waves(GameObject background, stage4Function f)
     {
@@ -70,7 +70,7 @@ public static class Stage4Scene
         global::Build.Animator(chest);
         global::Build.Box(chest, 1f, 0.8f);
         chest.AddComponent<chestOpen>();
-        GameObject lightChest = global::Build.SpriteObj("chestLight", background).At(150f, -2.7f);
+        GameObject lightChest = global::Build.SpriteObj("chestLight", background).At(84f, -2.7f);
         global::Build.Animator(lightChest);
         global::Build.Box(lightChest, 1f, 0.8f);
         lightChest.AddComponent<chestOpenLight>().light = global::Build.SpriteObj("chestLightGlow", lightChest, false);
@@ -79,7 +79,8 @@ public static class Stage4Scene
         global::Build.Box(fish, 0.6f, 0.6f);
         fish.AddComponent<monsterAbilityValue>().hpMax = 20;
         fish.AddComponent<moveXYSpeed>().moveSpeedX = -2f;
-        float[] spawners = { 20f, 34f, 48f, 80f, 95f, 130f, 160f, 190f };
+        // Spawners and chests lie short of x 105, which the stop brings to the right edge.
+        float[] spawners = { 20f, 34f, 48f, 60f, 80f, 88f, 95f, 104f };
         for (int i = 0; i < spawners.Length; i++)
         {
             GameObject spawner = global::Build.Obj("createMonster" + i, background).At(spawners[i], 0f);
@@ -91,7 +92,7 @@ public static class Stage4Scene
         GameObject sardine = global::Build.Prefab("sardine", "Enemy");
         global::Build.Box(sardine, 0.5f, 0.3f);
         sardine.AddComponent<SardineEnemy>();
-        GameObject school = global::Build.Obj("createMonsterLoop", background).At(110f, 0f);
+        GameObject school = global::Build.Obj("createMonsterLoop", background).At(64f, 0f);
         global::Build.Box(school, 0.5f, 0.5f);
         createMonsterLoop loop = school.AddComponent<createMonsterLoop>();
         loop.sardine = sardine;
@@ -101,6 +102,40 @@ public static class Stage4Scene
         loop.burnPosXmax = 8f;
         loop.burnPosYmin = -3f;
         loop.burnPosYmax = 3f;
+
+        // The builder's choice: aiming fish that swim in to a column of places, one left out at
+        // random (createMoveToRandPos gives them MoveToPos), and burst after 12 s.
+        GameObject aimer = global::Build.Prefab("aimingFish", "Enemy");
+        global::Build.Box(aimer, 0.6f, 0.6f);
+        aimer.AddComponent<monsterAbilityValue>().hpMax = 20;
+        ShotToTarget aim = aimer.AddComponent<ShotToTarget>();
+        aim.targetName = "MolaPlayer";
+        aim.bullet = Resources.Load<GameObject>("Prefabs/cycleBullet_red");
+        aim.shotTime = 2f;
+        aim.shotTimes = 6;
+        aim.shotInterval = 1.5f;
+        aim.bulletMoveSpeed = 2f;
+        aimer.AddComponent<Suicide>().lifeTime = 12f;
+        GameObject column = global::Build.Obj("createMoveToRandPos", background).At(100f, 0f);
+        global::Build.Box(column, 0.5f, 0.5f);
+        createMoveToRandPos spread = column.AddComponent<createMoveToRandPos>();
+        spread.monster = aimer;
+        spread.startPos = new Vector3(8f, 0f, 0f);
+        spread.targetPos = new Vector3(4.5f, 2.4f, 0f);
+        spread.posRandY = -1.6f;
+        spread.monsterAmount = 3;
+        spread.randCount = 1;
+
+        // The puffer (its place is the builder's choice; no HP, so the right clear wall spares it):
+        // the player in its alert range (pufferAlert on a child) or a hit sets off its rings of spines.
+        GameObject puffer = global::Build.SpriteObj("puffer", background).At(70f, 1f);
+        puffer.tag = "Enemy";
+        global::Build.Animator(puffer);
+        global::Build.Circle(puffer, 0.5f);
+        puffer.AddComponent<pufferAttack>().cycleBullet_yellow = Resources.Load<GameObject>("Prefabs/cycleBullet_yellow");
+        GameObject alert = global::Build.Obj("pufferAlert", puffer);
+        global::Build.Circle(alert, 2.5f);
+        alert.AddComponent<pufferAlert>();
     }
 
     /// <summary>
