@@ -18,6 +18,8 @@ public class Stage6Tests
             Assert.True(run.Saw("textBox: Coo!"));
             Assert.True(run.Saw("textBox: Let me make you experience your ignorance firsthand!"));
             Assert.True(Stage6Function.Instance.bossFighting);
+            // Phase 1's skill01Shoter01 fires its wrapping bullets (s6Skillfb01).
+            Assert.Equal("EnemyBullet", GameObject.Find("s6Skillfb01Bullet").tag);
 
             // Phases 3 to 5 fly with afterimages on.
             bool ghosts = false;
