@@ -59,13 +59,14 @@ public static class Stage6Scene
         stage.seagull_s01 = Gull("seagull_s01");
         stage.seagull_s02 = Gull("seagull_s02");
         GameObject gullBullet = Common.EnemyBullet("seagullBullet");
-        // The shooters of seagull_b01 / b02 (they sit at x 7) and the movers of flyingFish01 and
-        // seagull_s03 are the builder's choice: no name or field settles them.
+        // The shooters of seagull_b01 / b02 (they sit at x 7), the movers of flyingFish01 and
+        // seagull_s03, and the HP of every wave enemy are the builder's choice: no name or field
+        // settles them.
         stage.seagull_b01 = Foe("seagull_b01", 60);
         Shooter(stage.seagull_b01, gullBullet, "MolaPlayer", 5, 15f, 6, 0.8f, 2.5f);
         stage.seagull_b02 = Foe("seagull_b02", 60);
         Shooter(stage.seagull_b02, gullBullet, "MolaPlayer", 7, 8f, 5, 1f, 2f).shotStartPos = ShotToTarget.ShotStartPos.Wall;
-        stage.seagull_b03 = Enemy("seagull_b03");
+        stage.seagull_b03 = Foe("seagull_b03", 60);
         S6seagull_b03 emitter = stage.seagull_b03.AddComponent<S6seagull_b03>();
         emitter.bullet = gullBullet;
         emitter.targetName = "MolaPlayer";
@@ -82,7 +83,7 @@ public static class Stage6Scene
         stage.flyingFish02 = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
-            GameObject fish = Enemy("flyingFish02_" + i);
+            GameObject fish = Foe("flyingFish02_" + i, 5);
             B.Animator(fish);
             fish.AddComponent<S6flyingFish02>();
             stage.flyingFish02[i] = fish;
