@@ -139,7 +139,7 @@ public static class Runner
         MolaControl player = MolaControl.Instance;
         if (player != null)
         {
-            text += ", player HP " + player.MolaHp.ToString("0.##", CultureInfo.InvariantCulture) + ", " + (player.gameObject.activeInHierarchy ? "alive" : "dead") + " at " + player.transform.position;
+            text += ", player HP " + player.MolaHp.ToString("0.##", CultureInfo.InvariantCulture) + ", MP " + player.MolaMp.ToString("0.##", CultureInfo.InvariantCulture) + ", " + (player.gameObject.activeInHierarchy ? "alive" : "dead") + " at " + player.transform.position;
         }
         return text;
     }

@@ -24,4 +24,18 @@ public class Stage3Tests
             Assert.Empty(UnityStandIn.Engine.Errors);
         }
     }
+
+    [Fact]
+    public void TheBombSpendsOneMpAndIsRefusedWithoutIt()
+    {
+        using (SceneRun run = new SceneRun("Stage3"))
+        {
+            // MP starts at 0.9 and regenerates to 1 by 12 s; X bombs, and X again 4 s later is refused.
+            run.RunUntil(12.5f, "X@12");
+            Assert.InRange(MolaControl.Instance.MolaMp, 0f, 0.1f);
+            Assert.NotNull(UnityEngine.GameObject.Find("OrangeWaterTop_player(Clone)"));
+            run.RunUntil(17f, "X@16");
+            Assert.InRange(MolaControl.Instance.MolaMp, 0.01f, 0.1f);
+        }
+    }
 }

@@ -37,4 +37,28 @@ public class Stage4Tests
             Assert.Empty(UnityStandIn.Engine.Errors);
         }
     }
+
+    [Fact]
+    public void AnglerfishScrollInWholeAndDieOnScreenToThePlayersBullets()
+    {
+        using (SceneRun run = new SceneRun("Stage4", cheat: true))
+        {
+            // No anglerfish has met a clear wall on its way in; lophiiformes1 is just off the right edge.
+            run.RunUntil(8f, "LeftControl@0.5-20", "Z@1");
+            Lophiiformes[] anglers = Enumerable.Range(0, 4).Select(i => GameObject.Find("lophiiformes" + i).GetComponent<Lophiiformes>()).ToArray();
+            Assert.All(anglers, angler => Assert.Equal(75, angler.hp));
+
+            // Level with it, the player's bullets take its 75 HP while it is on screen.
+            float x = 0f;
+            for (float t = 8.6f; anglers[1] != null && t < 11f; t += 0.05f)
+            {
+                x = anglers[1].transform.position.x;
+                run.RunUntil(t, "LeftControl@0.5-20", "Z@1", "DownArrow@8.5-8.6");
+            }
+            Assert.True(anglers[1] == null);
+            Assert.Equal(0, anglers[1].hp);
+            Assert.InRange(x, -6.7f, 6.7f);
+            Assert.NotNull(GameObject.Find("item_star(Clone)"));
+        }
+    }
 }

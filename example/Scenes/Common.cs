@@ -75,11 +75,11 @@ public static class Common
     /// The shared part of a stage: managers, covers, clear walls, dialogue, the stage object (BGM
     /// AudioSource, title card) named after its controller, the player, the pause menu and bullets.
     /// </summary>
-    public static SceneKit Stage(string controller)
+    public static SceneKit Stage(string controller, float rightWall = 13f)
     {
         SceneKit kit = Managers();
         Covers(kit);
-        ClearWalls();
+        ClearWalls(rightWall);
         Dialogue(kit, false);
         kit.Stage = Build.SpriteObj(controller, null, true, 0f).At(-4f, 1.5f);
         kit.Stage.AddComponent<AudioSource>();

@@ -15,7 +15,9 @@ public static class Stage4Scene
 
     public static void Build()
     {
-        SceneKit kit = Common.Stage("stage4Function");
+        // The right clear wall lies past everything on the background, so the anglerfish, which
+        // remove themselves on any ClearWall, scroll in whole; the left one removes what has passed.
+        SceneKit kit = Common.Stage("stage4Function", 106f);
         GameObject stage = kit.Stage;
         AudioSource bgm = stage.GetComponent<AudioSource>();
         global::Build.Resource("BossBlackBG", global::Build.Prefab("BossBlackBG"));
@@ -54,7 +56,9 @@ public static class Stage4Scene
     /// </summary>
     private static void Waves(GameObject background, stage4Function f)
     {
-        float[] anglers = { 14f, 62f, 118f, 176f };
+        // lophiiformes0 is the one on screen where the background stops (BossFight removes it on
+        // a retry); the others have scrolled off to the left by then.
+        float[] anglers = { 98f, 26f, 62f, 76f };
         for (int i = 0; i < anglers.Length; i++)
         {
             GameObject angler = global::Build.SpriteObj("lophiiformes" + i, background).At(anglers[i], -2.5f);
