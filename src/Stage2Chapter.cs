@@ -402,9 +402,9 @@ public class Stage2Chapter : MonoBehaviour
             // script stops calling playingchapter while bossFighting is true.
             dialogSchedule = 10;
         }
-        // Steps 10 and 11 wait for chapter[3]+6. Steps 12 and later use smaller offsets, but the
-        // schedule cannot reach them before step 10 has shown, so the real wait is set by the
-        // earliest step.
+        // Steps 10 to 13 wait for chapter[3]+6, where the clock stops once step 10 shows. Steps 14
+        // to 20 use smaller offsets, but the schedule cannot reach them before step 10 has shown,
+        // so the real wait is set by the earliest step.
         if (S2gameTime > chapter[3]+6f && dialogSchedule == 10)
         {
             GameFunction.Instance.talking = true;
@@ -435,7 +435,7 @@ public class Stage2Chapter : MonoBehaviour
             textBox.text = languageText[6];
             dialogBox.transform.localScale = new Vector3(40f, dialogBox.transform.localScale.y, dialogBox.transform.localScale.z);
         }
-        if (S2gameTime > chapter[3] + 6.15f && dialogSchedule == 13)
+        if (S2gameTime > chapter[3] + 6f && dialogSchedule == 13)
         {
             bossSayDown(BossCharacter);
             OrangeCharacter.SetActive(true);

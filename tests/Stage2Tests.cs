@@ -26,6 +26,8 @@ public class Stage2Tests
             Assert.Equal(-2.5f, MolaControl.Instance.transform.position.y);
 
             run.RunUntil(40f, Keys);
+            // Every line of the boss talk shows, though the clock stops when it starts.
+            Assert.True(run.Saw("textBox: Are you filming Robinson Crusoe?"));
             Assert.True(run.Saw("textBox: No need to deny it!"));
             Assert.True(run.Saw("textBox: Coo... the boat's leaking."));
             Assert.True(run.Saw("textBox: How sneaky! You've got a fish to swim for you."));
