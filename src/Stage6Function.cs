@@ -6,10 +6,12 @@ public class Stage6Function : MonoBehaviour
 {
     public static Stage6Function Instance;
     /// <summary>
-    /// Chapter boundaries in seconds of gameTime. For example, chapter[3] = 56 puts the boss entry
-    /// at 56 to 57.95, the boss dialog from 58, and the stage-end fade from 66.
+    /// Chapter boundaries in seconds of gameTime. The intro flight and dialog run inside chapter 0
+    /// until 15 s, chapter 1 spawns up to chapter[0] + 17, and chapter 3's waves run to
+    /// chapter[2] + 23 before the boss run-up from chapter[3] - 14. chapter[3] = 90 puts the boss
+    /// entry at 90 to 91.95, the boss dialog from 92, and the stage-end fade from 100.
     /// </summary>
-    public float[] chapter = { 6f, 16f, 47f, 56f, 100f, 108f, 126f };
+    public float[] chapter = { 16f, 34f, 50f, 90f, 134f, 142f, 160f };
 
     public GameObject stageCamera;
     public int passStage;
@@ -533,8 +535,8 @@ public class Stage6Function : MonoBehaviour
                 Instantiate(seagull_b03, new Vector3(7, -1.1f, 0), transform.rotation);
                 monsterChapter++;
             }
-            // chapter[3] - 14 = 42 s after the stage start. The caution sign comes first, then the
-            // two boss dashes at 46 and 50 s, then the falling fish at 50, 50.5 and 51 s.
+            // chapter[3] - 14 = 76 s after the stage start. The caution sign comes first, then the
+            // two boss dashes at 80 and 84 s, then the falling fish at 84, 84.5 and 85 s.
             if (gameTime > chapter[3] - 14f && monsterChapter == 15)
             {
                 Instantiate(caution, new Vector3(0, 0, 0), transform.rotation);
@@ -579,7 +581,7 @@ public class Stage6Function : MonoBehaviour
                 // retry.
                 monsterChapter = 61;
             }
-            // The alpha check ends the fade once blackBG is fully clear. A retry enters here at 51
+            // The alpha check ends the fade once blackBG is fully clear. A retry enters here at 85
             // s with alpha reset to 1, so it replays this reveal.
             if (gameTime >= chapter[3] - 5f && gameTime <= chapter[3] - 1f && blackBG.GetComponent<SpriteRenderer>().color.a > 0)//橘獸浮現 背景消失
             {
@@ -618,12 +620,12 @@ public class Stage6Function : MonoBehaviour
 
                 Instantiate(PS_featherDrop, new Vector3(0, 0, 0), transform.rotation);
             }
-            else if (gameTime >= chapter[3] + 2.05f && dialogSchedule == 11)
+            else if (gameTime >= chapter[3] + 2f && dialogSchedule == 11)
             {
                 bossSayUp(bossEmotion[1]);
                 textBox.text = languageText[10];
             }
-            else if (gameTime >= chapter[3] + 2.1f && dialogSchedule == 12)
+            else if (gameTime >= chapter[3] + 2f && dialogSchedule == 12)
             {
                 bossSayDown(bossEmotion[1]);
                 pigeonCharacter.SetActive(true);
@@ -758,7 +760,7 @@ public class Stage6Function : MonoBehaviour
             // The background drifts upward at 0.02 units per second.
             backGround.transform.position += new Vector3(0, 0.02f * Time.deltaTime, 0);
         }
-        // From 66 s on, this runs every frame. The white fade and the volume drop, 0.4% of the BGM
+        // From 100 s on, this runs every frame. The white fade and the volume drop, 0.4% of the BGM
         // setting per frame, build up until NextStage loads the ending scene.
         if (gameTime > chapter[3] + 10f && dialogSchedule == 49)
         {
@@ -838,14 +840,14 @@ public class Stage6Function : MonoBehaviour
         GetComponent<AudioSource>().Play();
     }
     /// <summary>
-    /// Skips the intro and the waves and jumps straight to the boss scene. gameTime becomes 56 - 5
-    /// = 51, which lands in the fade-in window at the end of chapter 3. dialogSchedule = 10 is the
+    /// Skips the intro and the waves and jumps straight to the boss scene. gameTime becomes 90 - 5
+    /// = 85, which lands in the fade-in window at the end of chapter 3. dialogSchedule = 10 is the
     /// value the first boss line waits for. monsterChapter = 61 matches no spawn gate, so no wave
     /// can fire after the jump.
     /// </summary>
     void BossFight()
     {
-        // Starts fully opaque so the fade at 51 to 55 s runs again from the beginning.
+        // Starts fully opaque so the fade at 85 to 89 s runs again from the beginning.
         blackBG.GetComponent<SpriteRenderer>().color = new Vector4(1, 1, 1, 1);
         gameTime = chapter[3] - 5;
         dialogSchedule = 10;

@@ -15,7 +15,11 @@ public class Stage6Tests
         using (SceneRun run = new SceneRun("Stage6", cheat: true))
         {
             run.RunUntil(25.5f, Keys);
+            // The scene keeps the script's chapter times: the intro flight and talk come first.
             Assert.True(run.Saw("textBox: Coo!"));
+            // Every line of the boss talk shows, though the clock stops when it starts.
+            Assert.True(run.Saw("textBox: Save your energy!"));
+            Assert.True(run.Saw("textBox: Coo > <"));
             Assert.True(run.Saw("textBox: Let me make you experience your ignorance firsthand!"));
             Assert.True(Stage6Function.Instance.bossFighting);
             // Phase 1's skill01Shoter01 fires its wrapping bullets (s6Skillfb01).

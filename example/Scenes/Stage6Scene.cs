@@ -8,13 +8,6 @@ using B = global::Build;
 
 public static class Stage6Scene
 {
-    /// <summary>
-    /// The scene's chapter times. The code defaults cannot be the scene's: the intro dialogue
-    /// starts at 15 s inside gameTime &lt; chapter[0], seagull_b02 comes at chapter[0] + 17 before
-    /// chapter[1], and the chapter 3 spawns run to chapter[3] - 14 after chapter[2] + 23.
-    /// </summary>
-    public static readonly float[] Chapter = { 16f, 34f, 50f, 90f, 134f, 142f, 160f };
-
     /// <summary>Seconds from the dashReady trigger to the afterDash animation event.</summary>
     public const float DashTime = 1f;
 
@@ -33,7 +26,6 @@ public static class Stage6Scene
         Common.PlayerAndPause(kit, stageObject);
         Common.Bullets(kit.Player);
 
-        stage.chapter = (float[])Chapter.Clone();
         stage.stageCamera = B.Obj("Main Camera").At(0f, 0f, -10f);
         stage.stageBGM = stageBGM;
         stage.stageBossBGM = new[] { B.Clip("stage6BossBGM0", 16.725f), B.Clip("stage6BossBGM1", 120f) };
