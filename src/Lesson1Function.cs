@@ -145,14 +145,17 @@ public class Lesson1Function : MonoBehaviour {
             Instantiate(clear, new Vector3(1, 1, 0), transform.rotation);
             monsterChapter = monsterChapter + 1;
         }
-        // This step stays true on every later frame, so fade, volume drop and Invoke repeat each
-        // frame until the scene loads; at 0.004 of BGMV per frame, the volume reaches zero in 250
-        // frames.
+        // This step stays true on every later frame, so fade and volume drop repeat each frame
+        // until the scene loads (at 0.004 of BGMV per frame, the volume reaches zero in 250
+        // frames); Restart is queued once.
         if (gameTime >= (chapter[0] + 18) && monsterChapter == 3)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
 

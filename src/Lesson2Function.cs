@@ -93,13 +93,16 @@ public class Lesson2Function : MonoBehaviour {
             Instantiate(clear, new Vector3(1, 1, 0), transform.rotation);
             monsterChapter = monsterChapter + 1;
         }
-        // Still true on every later frame, so fade, volume drop and the Invoke of Restart repeat
-        // until the title scene loads.
+        // Still true on every later frame, so fade and volume drop repeat until the title scene
+        // loads; Restart is queued once.
         if (gameTime >= (chapter[0] + 24) && monsterChapter == 2)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV*0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     /// <summary>

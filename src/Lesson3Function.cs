@@ -130,13 +130,16 @@ public class Lesson3Function : MonoBehaviour {
             Instantiate(clear, new Vector3(1, 1, 0), transform.rotation);
             monsterChapter = monsterChapter + 1;
         }
-        // Stays true each frame after 30 s, so fade, volume drop and Invoke repeat until the scene
-        // changes.
+        // Stays true each frame after 30 s, so fade and volume drop repeat until the scene
+        // changes; Restart is queued once.
         if (gameTime >= 30 && monsterChapter == 2)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     public void playingchapter3()
@@ -159,7 +162,10 @@ public class Lesson3Function : MonoBehaviour {
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     public void playingchapter4()
@@ -182,7 +188,10 @@ public class Lesson3Function : MonoBehaviour {
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     public void playingchapter5()
@@ -206,7 +215,10 @@ public class Lesson3Function : MonoBehaviour {
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     public void playingchapter6()
@@ -229,7 +241,10 @@ public class Lesson3Function : MonoBehaviour {
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume = LessonFunction.Instance.GetComponent<AudioSource>().volume - (GameFunction.Instance.BGMV * 0.004f);
-            Invoke("Restart", 5);
+            if (!IsInvoking("Restart"))
+            {
+                Invoke("Restart", 5);
+            }
         }
     }
     /// <summary>

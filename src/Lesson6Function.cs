@@ -121,9 +121,10 @@ public class Lesson6Function : MonoBehaviour
         if (gameTime >= chapter[0] + 93 && boss == null && monsterChapter == 4) {
             GameFunction.Instance.FadeInOut(BlackBG,0.31f);
             LessonFunction.Instance.GetComponent<AudioSource>().volume -= GameFunction.Instance.BGMV * 0.004f;
-            // Invoke is queued every frame in chapter 4, so Restart can run several times and the
-            // volume keeps dropping.
-            Invoke("Restart",5);
+            // The fade and the volume drop repeat every frame of chapter 4; Restart is queued once.
+            if (!IsInvoking("Restart")) {
+                Invoke("Restart",5);
+            }
         }
     }
 

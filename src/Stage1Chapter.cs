@@ -133,8 +133,8 @@ public class Stage1Chapter : MonoBehaviour
 				for (int i = 0; i < 300; i++)
 				{
 					float bubbleScale = UnityEngine.Random.Range(1f, 2f);
-					Instantiate(BubbleUp, new Vector3(Random.Range(-1f, 1f), UnityEngine.Random.Range(-30f, -5f), 0), transform.rotation);
-					BubbleUp.transform.localScale = new Vector3(bubbleScale, bubbleScale, 0);
+					GameObject bubble = Instantiate(BubbleUp, new Vector3(Random.Range(-1f, 1f), UnityEngine.Random.Range(-30f, -5f), 0), transform.rotation);
+					bubble.transform.localScale = new Vector3(bubbleScale, bubbleScale, 0);
 				}
 				InvokeRepeating("createBubbleUp", UnityEngine.Random.Range(0.5f, 2f), UnityEngine.Random.Range(0.5f, 2f));
 			}
@@ -168,8 +168,8 @@ public class Stage1Chapter : MonoBehaviour
         if (S1gameTime >= chapter[0] + 15 && S1gameTime <= chapter[0] + 18)
         {
             float sardineScale = UnityEngine.Random.Range(1.5f, 3.5f);
-            Instantiate(SardineGoGo, new Vector3(UnityEngine.Random.Range(7f, 20f), UnityEngine.Random.Range(-3.6f, 3.6f), 0), transform.rotation);
-            SardineGoGo.transform.localScale = new Vector3(sardineScale, sardineScale, 0);
+            GameObject sardine = Instantiate(SardineGoGo, new Vector3(UnityEngine.Random.Range(7f, 20f), UnityEngine.Random.Range(-3.6f, 3.6f), 0), transform.rotation);
+            sardine.transform.localScale = new Vector3(sardineScale, sardineScale, 0);
         }
 
         if (S1gameTime >= chapter[0] + 16 && S1gameTime <= chapter[0] + 20)
@@ -600,7 +600,8 @@ public class Stage1Chapter : MonoBehaviour
         }
         else
         {
-            CancelInvoke();
+            // By name: the rod and crab spawners run on to chapter[2] + 24.
+            CancelInvoke("createPterophyllumPurple");
         }
     }
 

@@ -664,15 +664,17 @@ public class Stage5Function : MonoBehaviour {
 			dialogSchedule++;
 		}
 		// Nothing here moves dialogSchedule past 58, so this block repeats every frame. Each frame
-		// it lowers the volume by 0.4% of BGMV, saves hearts and stars, and queues NextStage 5 s
-		// later.
+		// it lowers the volume by 0.4% of BGMV and saves hearts and stars; NextStage is queued
+		// once, 5 s later.
 		if(chapter[3] + 21.0f < gameTime && dialogSchedule == 58){
 			GameFunction.Instance.FadeInOut (BlackBG,0.31f);
 			GetComponent<AudioSource >().volume -= GameFunction.Instance.BGMV * 0.004f;
 			GameFunction.Instance.playerdata.HeartAmount = MolaControl.Instance.heartAmount;
 			GameFunction.Instance.playerdata.StarAmount = MolaControl.Instance.starAmount;
 			GameFunction.Instance.SavePlayerData();
-			Invoke ("NextStage", 5.0f);
+			if(!IsInvoking ("NextStage")){
+				Invoke ("NextStage", 5.0f);
+			}
 		}
 	}
 	/// <summary>

@@ -770,7 +770,10 @@ public class Stage6Function : MonoBehaviour
             GameFunction.Instance.playerdata.HeartAmount = MolaControl.Instance.heartAmount;
             GameFunction.Instance.playerdata.StarAmount = MolaControl.Instance.starAmount;
             GameFunction.Instance.SavePlayerData();
-            Invoke("NextStage", 5);
+            if (!IsInvoking("NextStage"))
+            {
+                Invoke("NextStage", 5);
+            }
         }
     }
     /// <summary>

@@ -400,7 +400,7 @@ public class stage4Function : MonoBehaviour
             dialogSchedule += 1;
         }
         // Runs every frame while on 58: the volume drops by 0.4% of BGMV per frame, player data is
-        // saved each frame and NextStage is invoked again each frame.
+        // saved each frame and NextStage is queued once.
         if (dialogSchedule == 58)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
@@ -408,7 +408,10 @@ public class stage4Function : MonoBehaviour
             GameFunction.Instance.playerdata.HeartAmount = MolaControl.Instance.heartAmount;
             GameFunction.Instance.playerdata.StarAmount = MolaControl.Instance.starAmount;
             GameFunction.Instance.SavePlayerData();
-            Invoke("NextStage", 5);
+            if (!IsInvoking("NextStage"))
+            {
+                Invoke("NextStage", 5);
+            }
         }
     }
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour (Invoke,
-// InvokeRepeating, CancelInvoke and StartCoroutine run on the engine's scaled clock).
+// InvokeRepeating, CancelInvoke, IsInvoking and StartCoroutine run on the engine's scaled clock).
 using System.Collections;
 using UnityStandIn;
 
@@ -109,7 +109,17 @@ namespace UnityEngine
 
         public void CancelInvoke()
         {
-            Engine.CancelInvokes(this);
+            Engine.CancelInvokes(this, null);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.CancelInvokes(this, methodName);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.IsInvoking(this, methodName);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)

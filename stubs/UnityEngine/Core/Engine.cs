@@ -217,9 +217,15 @@ namespace UnityStandIn
             timers.Add(new Timer { owner = owner, method = method, due = Time.scaledTime + delay, repeat = repeat, order = timerOrder++ });
         }
 
-        internal static void CancelInvokes(MonoBehaviour owner)
+        /// <summary>Cancels owner's pending invokes of method, or all of them when method is null.</summary>
+        internal static void CancelInvokes(MonoBehaviour owner, string method)
         {
-            timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.method != null);
+            timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.method != null && (method == null || t.method == method));
+        }
+
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return timers.Exists(t => ReferenceEquals(t.owner, owner) && t.method == method);
         }
 
         private static void RunTimers()
