@@ -31,9 +31,9 @@ public class S3BGmove : MonoBehaviour
             }
             else if (transform.position.x < 0 && !copy)
             {
-                // The offset is x + width - 0.05 added to the current position; the 0.05 overlap
-                // hides a seam between tiles.
-                clone = Instantiate(this.gameObject, this.transform.position + new Vector3(this.gameObject.transform.position.x + width - 0.05f, 0, 0), this.transform.rotation);
+                // The clone goes width - 0.05 to the right of this tile; the 0.05 overlap hides a
+                // seam between tiles.
+                clone = Instantiate(this.gameObject, this.transform.position + new Vector3(width - 0.05f, 0, 0), this.transform.rotation);
                 clone.transform.SetParent(parent);
                 // Each tile copies itself only once; the clone's copy field is also true, since
                 // the flag is set after Instantiate, so chains rely on that.

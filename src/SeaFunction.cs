@@ -25,9 +25,9 @@ public class SeaFunction : MonoBehaviour
                 // latest one.
                 InsCloud = Instantiate(InsCloud, transform.position + new Vector3(UnityEngine.Random.Range(7.0f, 9.0f), UnityEngine.Random.Range(-2f, 1f), 0.0f), transform.rotation);
                 InsCloud.transform.SetParent(gameObject.transform);
-                // Random.Range with ints excludes the upper bound, so only cloud[0] and cloud[1]
-                // are picked.
-                InsCloud.GetComponent<SpriteRenderer>().sprite = cloud[UnityEngine.Random.Range(0, 2)];
+                // Random.Range with ints excludes the upper bound, so every sprite of cloud can be
+                // picked.
+                InsCloud.GetComponent<SpriteRenderer>().sprite = cloud[UnityEngine.Random.Range(0, cloud.Length)];
                 loopTime = 0;
             }
         }

@@ -656,7 +656,7 @@ public class Stage2Chapter : MonoBehaviour
             dialogSchedule++;
         }
         // Every step from 58 onward never changes dialogSchedule, so this runs every frame. It
-        // fades, lowers volume by 0.4% of BGMV per frame, saves, and queues NextStage each frame.
+        // fades, lowers volume by 0.4% of BGMV per frame, saves, and queues NextStage once.
         if (S2gameTime > chapter[3] + 9.5f && dialogSchedule == 58)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
@@ -666,9 +666,10 @@ public class Stage2Chapter : MonoBehaviour
             GameFunction.Instance.playerdata.HeartAmount = MolaControl.Instance.heartAmount;
             GameFunction.Instance.playerdata.StarAmount = MolaControl.Instance.starAmount;
             GameFunction.Instance.SavePlayerData();
-            // Invoke is called every frame here, so NextStage may run many times. The later calls
-            // happen after the scene load has begun.
-            Invoke("NextStage", 5f);
+            if (!IsInvoking("NextStage"))
+            {
+                Invoke("NextStage", 5f);
+            }
         }
     }
     /// <summary>

@@ -168,9 +168,9 @@ public class stage3Function : MonoBehaviour
         if (Time.time % 1 <= Time.deltaTime)
         {
 
-            // Random.Range with int arguments excludes the upper bound, so number is 0 or 1 and
-            // residue[2] is never picked.
-            int number = Random.Range(0, 2);
+            // Random.Range with int arguments excludes the upper bound, so number runs over every
+            // index of residue.
+            int number = Random.Range(0, residue.Length);
 
             Instantiate(residue[number], new Vector3(Random.Range(-5f, 5f), Random.Range(4.5f, 5f), 0f), transform.rotation);
 
@@ -770,8 +770,8 @@ public class stage3Function : MonoBehaviour
         }
 
         // This runs every frame from here on: fading to black, lowering the volume by 0.4% of BGMV
-        // per frame, and saving every frame. Each frame also queues another NextStage call in 5 s,
-        // so the first one to fire loads Stage4.
+        // per frame, and saving every frame. NextStage is queued once, 5 s after the first frame,
+        // and loads Stage4.
         if (S3gameTime > chapter[4] + 13.5f && dialogSchedule == 58)
         {
             GameFunction.Instance.FadeInOut(BlackBG, 0.31f);
@@ -783,7 +783,10 @@ public class stage3Function : MonoBehaviour
 
             GameFunction.Instance.SavePlayerData();
 
-            Invoke("NextStage", 5f);
+            if (!IsInvoking("NextStage"))
+            {
+                Invoke("NextStage", 5f);
+            }
         }
         #endregion
     }
