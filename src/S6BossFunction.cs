@@ -748,7 +748,6 @@ public class S6BossFunction : MonoBehaviour
     }
     private void skill4()
     {
-        fightingTime += Time.deltaTime;
         // skill4 timeline, with a = 6: before 6 s move normally; 6–10 s retreat toward x = 8;
         // 10–14 s launch the sweeping clone; 14–21 s return to (4.1, 0); after 21 s run random
         // shooters and repeated dashes.
@@ -873,7 +872,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill5()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         if (fightingTime > 4.5f)
         {
             loopTime[0] += Time.deltaTime;
@@ -919,7 +917,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill6()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         // Shooters are enabled at 8, 18 and 28 s and stay active. After 35 s the repeating
         // patterns begin.
         if (fightingTime > 35f)
@@ -1019,7 +1016,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill7()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         float aimtime =7.5f;
         float angle0 = 4f;
         float angle1 = 1.5f;
@@ -1163,7 +1159,6 @@ public class S6BossFunction : MonoBehaviour
     }
     private void skill8()
     {
-        fightingTime += Time.deltaTime;
         // At 7 s the dash is triggered once. From 10 s the hp drain and lasers start.
         float a = 7;
         if (fightingTime > a + 3f)
@@ -1302,7 +1297,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill9()
     {
 
-        fightingTime += Time.deltaTime;
 
         float a =7f;
         float angle0 = 45f;

@@ -80,8 +80,7 @@ public class Stage4Boss : MonoBehaviour
         {
             if (stage4Function.Instance.bossFighting)
             {
-                // Counted per FixedUpdate, so skill3 and skill5 add it a second time and their
-                // warm-ups pass at double speed.
+                // Counted here once per FixedUpdate for every phase.
                 fightingTime += Time.deltaTime;
                 // Kept in 0..1; NoHurts keeps the flash looping while this stays above zero.
                 hurtTime = Mathf.Clamp01(hurtTime - Time.deltaTime);
@@ -363,7 +362,6 @@ public class Stage4Boss : MonoBehaviour
     {
         randomMove(3);
         loopTime += Time.deltaTime;
-        fightingTime += Time.deltaTime;
 
         if (loopTime > 100f / 1000 && fightingTime > 3)
         {
@@ -423,7 +421,6 @@ public class Stage4Boss : MonoBehaviour
     {
         randomMove(3);
         loopTime += Time.deltaTime;
-        fightingTime += Time.deltaTime;
 
         if (loopTime > 120f / 1000 && fightingTime > 3)
         {

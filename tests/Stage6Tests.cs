@@ -33,11 +33,33 @@ public class Stage6Tests
             Assert.True(run.Saw("timeText: 0.4"));
             Assert.True(run.Saw("timeText: 0"));
 
-            run.RunUntil(50f, Keys);
+            run.RunUntil(53f, Keys);
             Assert.True(run.Saw("scene EndScene loaded"));
             Assert.True(SteamUserStats.IsAchieved("Stage6_completed"));
             Assert.Contains("\"PassStage\":7", File.ReadAllText(run.SavePath));
             Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void SurvivalPhaseDashesSevenSecondsAfterThePhaseBreaks()
+    {
+        using (SceneRun run = new SceneRun("Stage6", cheat: true))
+        {
+            // Phase 8 counts its timeline once per physics step: the dash at 7 s, whose afterDash
+            // (1 s later in the builder) shows the countdown.
+            float t = 25.5f;
+            run.RunUntil(t, Keys);
+            while (S6BossFunction.Instance.skill < 8 && t < 40f)
+            {
+                run.RunUntil(t += 0.02f, Keys);
+            }
+            float start = Time.time;
+            while (!run.Saw("timeText:") && t < 40f)
+            {
+                run.RunUntil(t += 0.02f, Keys);
+            }
+            Assert.InRange(Time.time - start, 7.8f, 8.3f);
         }
     }
 }
