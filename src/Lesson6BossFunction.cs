@@ -129,7 +129,9 @@ public class Lesson6BossFunction : MonoBehaviour
                 Debug.Log("dead");
                 switch(skill){
                     case 44:
-                       skill2bullets.SetActive(false);
+                       if (clone) {
+                           clone.SetActive(false);
+                       }
 
                        GetComponent<ParticleSystem>().enableEmission = true;
 
@@ -196,8 +198,8 @@ public class Lesson6BossFunction : MonoBehaviour
         angle[1] =0;
         moveToX = parent.transform.position.x;
         moveToY = parent.transform.position.y;
-        // The pattern's bullets are one instantiated object. Retry destroys it through clone, but
-        // TargetShoot also overwrites clone.
+        // The pattern's bullets are one instantiated object. Death hides it and Retry destroys it
+        // through clone, which only this pattern sets.
         clone = Instantiate(skill2bullets, new Vector3(2f,2f,0), Quaternion.Euler(0, 0, 0));
     }
 
@@ -245,7 +247,7 @@ public class Lesson6BossFunction : MonoBehaviour
         float targetPosX = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
         float targetPosY = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 newPos = new Vector3(targetPosX,targetPosY,0) + Start;
-        clone = objPool.GetInstance().GetObj(bullets, newPos, Quaternion.Euler(0, 0, angle));
+        GameObject clone = objPool.GetInstance().GetObj(bullets, newPos, Quaternion.Euler(0, 0, angle));
 
         // A new forwardMove is added on every shot, even when the bullet comes back from the pool.
         clone.AddComponent<forwardMove>().moveSpeed = speed;
@@ -255,7 +257,7 @@ public class Lesson6BossFunction : MonoBehaviour
         float targetPosX = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
         float targetPosY = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 newPos = new Vector3(targetPosX,targetPosY,0) + Start;
-        clone = objPool.GetInstance().GetObj(bullets, newPos, Quaternion.Euler(0, 0, angle));
+        GameObject clone = objPool.GetInstance().GetObj(bullets, newPos, Quaternion.Euler(0, 0, angle));
 
         clone.AddComponent<forwardMove>().moveSpeed = speed;
     }
@@ -296,7 +298,9 @@ public class Lesson6BossFunction : MonoBehaviour
         // on retry rearms it.
         gameObject.tag = "foreGround";
 
-        Hpbar.enabled = false;
+        if (Hpbar) {
+            Hpbar.enabled = false;
+        }
 
         GetComponent<ParticleSystem>().enableEmission = false;
 

@@ -1,6 +1,7 @@
 // The lessons through the example's builders: each runs to its end, saves its LessonClear flag
 // and returns to the title; Lesson7's boss must be shot down; a death in a lesson retries it.
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class LessonTests
@@ -46,6 +47,44 @@ public class LessonTests
             run.RunUntil(t + 1f, "Z@" + (t + 0.2f).ToString(System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal(2, run.Lines.Count(line => line.Contains("scene Title/Lesson/Lesson7 loaded")));
             Assert.True(MolaControl.Instance.gameObject.activeInHierarchy);
+        }
+    }
+
+    [Fact]
+    public void Lesson8BossDeathStopsItsPatternAndLeavesThePrefab()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson7", cheat: true, lesson: 8))
+        {
+            float t = 2f;
+            run.RunUntil(t, "LeftControl@0-1.3", "Z@2");
+            Lesson6BossFunction boss = GameObject.Find("Lesson6BossBody").GetComponent<Lesson6BossFunction>();
+            while (!run.Saw("] dead") && t < 40f)
+            {
+                run.RunUntil(t += 0.5f, "Z@2");
+            }
+            Assert.True(run.Saw("] dead"));
+            Assert.Null(GameObject.Find("skill2bullets(Clone)"));
+            Assert.True(boss.skill2bullets.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void RetryDuringTheLesson7BossLeavesThePooledBulletsAlive()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson7", cheat: true, lesson: 7))
+        {
+            // The boss shoots from 11 s (game time); its bullets are then cleared into the pool.
+            run.RunUntil(5.5f, "LeftControl@0-1.3");
+            GameObject bullet = GameObject.Find("Lesson6BossBody").GetComponent<Lesson6BossFunction>().bullets;
+            LessonFunction.Instance.bossFighting = false;
+            GameFunction.Instance.ClearEnemy();
+            run.RunUntil(5.7f);
+            Lesson6Function.Instance.Retry();
+            run.RunUntil(5.8f);
+            for (int i = 0; i < 100; i++)
+            {
+                Assert.True(objPool.GetInstance().GetObj(bullet, Vector3.zero, Quaternion.identity) != null);
+            }
         }
     }
 }
