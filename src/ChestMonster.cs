@@ -27,7 +27,9 @@ public class ChestMonster : MonoBehaviour {
         // Emission stays off until the last phase is beaten, when it is switched on for the death
         // burst.
         gameObject.GetComponent<ParticleSystem>().enableEmission = false;
-        BlackBG = Resources.Load<GameObject>("BossBlackBG");
+        // A hidden scene copy of the prefab, which phase two shows and Dead hides again.
+        BlackBG = Instantiate(Resources.Load<GameObject>("BossBlackBG"));
+        BlackBG.SetActive(false);
     }
 
     private float spelling = 0;

@@ -61,4 +61,28 @@ public class Stage4Tests
             Assert.NotNull(GameObject.Find("item_star(Clone)"));
         }
     }
+
+    [Fact]
+    public void ChestSecondPhaseShowsASceneBlackCoverAndLeavesTheAsset()
+    {
+        using (SceneRun run = new SceneRun("Stage4", cheat: true))
+        {
+            // Each phase is cut to its last hit; the cover comes 2.5 s after phase one ends.
+            float t = 45f;
+            run.RunUntil(t, Keys);
+            ChestMonster chest = GameObject.Find("chestMonster").GetComponent<ChestMonster>();
+            chest.bossHp = 1;
+            run.RunUntil(t += 1f, Keys);
+            Assert.Equal(2, chest.skill);
+            Assert.NotNull(GameObject.Find("BossBlackBG(Clone)"));
+
+            chest.bossHp = 1;
+            while (chest != null && t < 60f)
+            {
+                run.RunUntil(t += 0.1f, Keys);
+            }
+            Assert.Null(GameObject.Find("BossBlackBG(Clone)"));
+            Assert.True(Resources.Load<GameObject>("BossBlackBG").activeSelf);
+        }
+    }
 }
