@@ -37,12 +37,7 @@ public class S6skill09Tail : MonoBehaviour
     {
         if (GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
         {
-            // Nothing moves before turnBackTiming because of this check, so the forward and
-            // braking branches below are never reached.
-            if (Time.time - startTiming > turnBackTiming)
-            {
-                skill09();
-            }
+            skill09();
         }
 
     }

@@ -62,4 +62,17 @@ public class Stage6Tests
             Assert.InRange(Time.time - start, 7.8f, 8.3f);
         }
     }
+
+    [Fact]
+    public void TailMovesForwardBeforeItTurnsBack()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            run.RunUntil(0.5f);
+            GameObject tail = new GameObject("tail");
+            tail.AddComponent<S6skill09Tail>().moveSpeed = 2f;
+            run.RunUntil(1f);
+            Assert.InRange(tail.transform.position.x, 0.5f, 1.2f);
+        }
+    }
 }
