@@ -31,7 +31,7 @@ public class s6Skillfb01 : MonoBehaviour
             if (timesPri < times)
             {
                 Vector3 pos = transform.position;
-                transform.position = new Vector3(pos.x+distance, -pos.y, pos.z);
+                transform.position = new Vector3(pos.x+distance, Mathf.Clamp(-pos.y, -posY, posY), pos.z);
                 timesPri++;
             }
         }

@@ -75,4 +75,24 @@ public class Stage6Tests
             Assert.InRange(tail.transform.position.x, 0.5f, 1.2f);
         }
     }
+
+    [Fact]
+    public void WrappingBulletLeavingTheTopComesInAtTheBottom()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            // A phase-1 boss that does nothing else, and a bullet just past the top with two wraps.
+            run.RunUntil(0.5f);
+            S6BossFunction boss = new GameObject("boss").AddComponent<S6BossFunction>();
+            boss.enabled = false;
+            boss.skill = 1;
+            S6BossFunction.Instance = boss;
+            GameObject bullet = new GameObject("bullet");
+            bullet.transform.position = new Vector3(0f, 5.1f, 0f);
+            bullet.AddComponent<s6Skillfb01>().times = 2;
+            run.RunUntil(0.6f);
+            Assert.Equal(2f, bullet.transform.position.x);
+            Assert.Equal(-5f, bullet.transform.position.y);
+        }
+    }
 }
