@@ -54,8 +54,9 @@ public class S5BossSkill04Shoter : MonoBehaviour
 
                 //2-1.2.爆炸
                 clone[0] = objPool.GetInstance().GetObj(bullet[2], shotPos, Quaternion.Euler(0, 0, Random.Range(80f, 100f)));
-                clone[0].AddComponent<forwardMove>().moveSpeed = Random.Range(6f, 7f);
-                clone[0].AddComponent<forwardMove>().acceleration = 0.2f;
+                forwardMove move = clone[0].AddComponent<forwardMove>();
+                move.moveSpeed = Random.Range(6f, 7f);
+                move.acceleration = 0.2f;
 
                 loopTime[2] += Time.deltaTime;
                 // Slower bullets spread wider (40–140°), at most one every 0.1 s.
@@ -108,21 +109,24 @@ public class S5BossSkill04Shoter : MonoBehaviour
                 {
                     spPos = new Vector3(Random.Range(-5.5f, 5.5f), 3.9f, 0);
                     clone[1] = objPool.GetInstance().GetObj(bullet[0], spPos, Quaternion.Euler(0, 0, 270));
-                    clone[1].AddComponent<forwardMove>().moveSpeed = Random.Range(2f, 3f);
-                    clone[1].GetComponent<forwardMove>().varietyEndTime = 5.5f;
-                    clone[1].GetComponent<forwardMove>().acceleration = 0.9f;
+                    forwardMove move = clone[1].AddComponent<forwardMove>();
+                    move.moveSpeed = Random.Range(2f, 3f);
+                    move.varietyEndTime = 5.5f;
+                    move.acceleration = 0.9f;
 
                     spPos = new Vector3(Random.Range(-5.5f, 5.5f), 3.9f, 0);
                     clone[1] = objPool.GetInstance().GetObj(bullet[0], spPos, Quaternion.Euler(0, 0, 270));
-                    clone[1].AddComponent<forwardMove>().moveSpeed = Random.Range(2f, 3f);
-                    clone[1].GetComponent<forwardMove>().varietyEndTime = 5.5f;
-                    clone[1].GetComponent<forwardMove>().acceleration = 0.9f;
+                    move = clone[1].AddComponent<forwardMove>();
+                    move.moveSpeed = Random.Range(2f, 3f);
+                    move.varietyEndTime = 5.5f;
+                    move.acceleration = 0.9f;
 
                     spPos = new Vector3(Random.Range(-5.5f, 5.5f), 3.9f, 0);
                     clone[1] = objPool.GetInstance().GetObj(bullet[1], spPos, Quaternion.Euler(0, 0, 270));
-                    clone[1].AddComponent<forwardMove>().moveSpeed = Random.Range(3f, 4f);
-                    clone[1].GetComponent<forwardMove>().varietyEndTime = 5.5f;
-                    clone[1].GetComponent<forwardMove>().acceleration = 0.9f;
+                    move = clone[1].AddComponent<forwardMove>();
+                    move.moveSpeed = Random.Range(3f, 4f);
+                    move.varietyEndTime = 5.5f;
+                    move.acceleration = 0.9f;
                 }
                 SourceFunction.Instance.shotBulletsSound();
                 loopTime[1] = 0;

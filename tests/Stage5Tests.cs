@@ -34,4 +34,20 @@ public class Stage5Tests
             Assert.Empty(UnityStandIn.Engine.Errors);
         }
     }
+
+    [Fact]
+    public void GeyserBulletsFlyAtTheirOwnSpeed()
+    {
+        using (SceneRun run = new SceneRun("Stage5"))
+        {
+            // The boss's water shoter on its own: its geyser erupts 3 s after it is switched on.
+            run.RunUntil(0.5f);
+            Stage5Function.Instance.boss.GetComponent<S5BossFunction>().skill04Shoter.SetActive(true);
+            run.RunUntil(3.6f);
+            GameObject bullet = GameObject.Find("waterBall_big");
+            Vector3 start = bullet.transform.position;
+            run.RunUntil(3.7f);
+            Assert.InRange((bullet.transform.position - start).magnitude / 0.1f, 5.9f, 7.2f);
+        }
+    }
 }
