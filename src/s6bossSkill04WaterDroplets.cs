@@ -112,20 +112,22 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
                  
 
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-        // The component is added on each spawn, so a pooled bullet reused here may carry more than
-        // one moveXYSpeed2.
-        clone.AddComponent<moveXYSpeed2>().moveSpeedX = speed * Mathf.Cos(angle * 0.017453292f) * this.cosX;
-        clone.GetComponent<moveXYSpeed2>().moveSpeedY = speed * Mathf.Sin(angle * 0.017453292f) * this.sinY;
+        // The component is added on each spawn and set through the reference AddComponent returns:
+        // a bullet pooled and reused in the same frame still carries its old moveXYSpeed2 until
+        // the end of that frame.
+        moveXYSpeed2 move = clone.AddComponent<moveXYSpeed2>();
+        move.moveSpeedX = speed * Mathf.Cos(angle * 0.017453292f) * this.cosX;
+        move.moveSpeedY = speed * Mathf.Sin(angle * 0.017453292f) * this.sinY;
 
         if(acceleration != 0)
         {
-            clone.GetComponent<moveXYSpeed2>().acceleration = true;
-            clone.GetComponent<moveXYSpeed2>().accelerationX = acceleration;
-            clone.GetComponent<moveXYSpeed2>().accelerationY = acceleration;
-            clone.GetComponent<moveXYSpeed2>().startAccXTime = varietyStartTime;
-            clone.GetComponent<moveXYSpeed2>().startAccYTime = varietyStartTime;
-            clone.GetComponent<moveXYSpeed2>().accXDuration = varietyDuration;
-            clone.GetComponent<moveXYSpeed2>().accYDuration = varietyDuration;
+            move.acceleration = true;
+            move.accelerationX = acceleration;
+            move.accelerationY = acceleration;
+            move.startAccXTime = varietyStartTime;
+            move.startAccYTime = varietyStartTime;
+            move.accXDuration = varietyDuration;
+            move.accYDuration = varietyDuration;
         }
         
     }

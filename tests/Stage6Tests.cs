@@ -95,4 +95,27 @@ public class Stage6Tests
             Assert.Equal(-5f, bullet.transform.position.y);
         }
     }
+
+    [Fact]
+    public void WaterDropletReusedInTheFrameItWasPooledKeepsItsSpeed()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            // An emitter that fires one droplet straight up; the droplet goes back to the pool and
+            // the re-enabled emitter fires it again in the next frame.
+            run.RunUntil(0.5f);
+            GameObject emitter = new GameObject("emitter");
+            s6bossSkill04WaterDroplets drops = emitter.AddComponent<s6bossSkill04WaterDroplets>();
+            drops.bullet = Common.EnemyBullet("droplet");
+            drops.shotTimes = 1;
+            drops.shotAngle = 90f;
+            run.RunUntil(0.6f);
+            GameObject droplet = GameObject.Find("droplet");
+            objPool.GetInstance().RecycleObj(droplet);
+            emitter.SetActive(false);
+            emitter.SetActive(true);
+            run.RunUntil(1.1f);
+            Assert.InRange(droplet.transform.position.y, 0.4f, 0.6f);
+        }
+    }
 }
