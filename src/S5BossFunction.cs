@@ -309,9 +309,9 @@ public class S5BossFunction : MonoBehaviour
 					}
 						var addnote=clone.AddComponent<forwardMove>();
 						addnote.moveSpeed=Random.Range(3f,4f);
-						clone.GetComponent<forwardMove>().varietyEndTime=2;
-						clone.GetComponent<forwardMove>().acceleration=-1.2f;
-						clone.GetComponent<forwardMove>().stand=true;
+						addnote.varietyEndTime=2;
+						addnote.acceleration=-1.2f;
+						addnote.stand=true;
 						var addnote3=clone.AddComponent<SinMove>();
 						addnote3.moveSpeed=Random.Range(30f,60f);
 				}
@@ -374,18 +374,18 @@ public class S5BossFunction : MonoBehaviour
 				clone=objPool.GetInstance().GetObj(noteBullet_green,new Vector3(Random.Range(6.8f,7f),3.3f-loopShot[0]*0.3f+Random.Range(-0.2f,0.2f),0),Quaternion.Euler(0,0,180f));
 				var addnote=clone.AddComponent<forwardMove>();
 				addnote.moveSpeed=Random.Range(3f,4f);
-				clone.GetComponent<forwardMove>().varietyEndTime=2;
-				clone.GetComponent<forwardMove>().acceleration=-1.2f;
-				clone.GetComponent<forwardMove>().stand=true;
+				addnote.varietyEndTime=2;
+				addnote.acceleration=-1.2f;
+				addnote.stand=true;
 				var addnote3=clone.AddComponent<SinMove>();
 				addnote3.moveSpeed=Random.Range(30f,60f);
 				
 				clone=objPool.GetInstance().GetObj(noteBullet_blue,new Vector3(Random.Range(6.8f,7f),-3.3f+loopShot[0]*0.3f+Random.Range(-0.2f,0.2f),0),Quaternion.Euler(0,0,180f));
 				var addnote2=clone.AddComponent<forwardMove>();
 				addnote2.moveSpeed=Random.Range(3f,4f);
-				clone.GetComponent<forwardMove>().varietyEndTime=2;
-				clone.GetComponent<forwardMove>().acceleration=-1.2f;
-				clone.GetComponent<forwardMove>().stand=true;
+				addnote2.varietyEndTime=2;
+				addnote2.acceleration=-1.2f;
+				addnote2.stand=true;
 				var addnote4=clone.AddComponent<SinMove>();
 				addnote4.moveSpeed=Random.Range(-60f,-30f);
 				for(int i=0;i<4;i++)
@@ -393,9 +393,9 @@ public class S5BossFunction : MonoBehaviour
 					clone=objPool.GetInstance().GetObj(noteBullet_red,transform.position,Quaternion.Euler(0,0,angle[0]+90*i));
 					var addnote5=clone.AddComponent<forwardMove>();
 					addnote5.moveSpeed=0.1f;
-					clone.GetComponent<forwardMove>().varietyEndTime=2;
-					clone.GetComponent<forwardMove>().acceleration=speed[0];
-					clone.GetComponent<forwardMove>().stand=true;
+					addnote5.varietyEndTime=2;
+					addnote5.acceleration=speed[0];
+					addnote5.stand=true;
 					var addnote6=clone.AddComponent<SinMove>();
 					addnote6.moveSpeed=10;
 				}
@@ -730,9 +730,8 @@ public class S5BossFunction : MonoBehaviour
 		clone=objPool.GetInstance().GetObj(bullets,pos,Quaternion.Euler(0,0,angle));
 		var addnote=clone.AddComponent<forwardMove>();
 		addnote.moveSpeed=speed;
-		clone.GetComponent<forwardMove>().normalized=false;
-		clone.AddComponent<BounceMove_Wall>();
-		clone.GetComponent<BounceMove_Wall>().countMax=2;
+		addnote.normalized=false;
+		clone.AddComponent<BounceMove_Wall>().countMax=2;
 	}
 	
 	void Hurts()

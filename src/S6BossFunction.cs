@@ -968,18 +968,20 @@ public class S6BossFunction : MonoBehaviour
                     Vector3 worldPos = new Vector3(Random.Range(-5.5f, 3f), Random.Range(2.5f, 3.8f), 0);
                     float bulletSpeed = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 270));
-                    clone.AddComponent<forwardMove>().moveSpeed =0;
-                    clone.GetComponent<forwardMove>().varietyStartTime= 0;
-                    clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                    clone.GetComponent<forwardMove>().acceleration = bulletSpeed;
+                    forwardMove move = clone.AddComponent<forwardMove>();
+                    move.moveSpeed =0;
+                    move.varietyStartTime= 0;
+                    move.varietyEndTime = 1;
+                    move.acceleration = bulletSpeed;
 
                     worldPos = new Vector3(Random.Range(-5.3f, 3f), Random.Range(-2.5f, -3.8f), 0);
                     bulletSpeed = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 90));
-                    clone.AddComponent<forwardMove>().moveSpeed = 0;
-                    clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                    clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                    clone.GetComponent<forwardMove>().acceleration = bulletSpeed;
+                    move = clone.AddComponent<forwardMove>();
+                    move.moveSpeed = 0;
+                    move.varietyStartTime = 0;
+                    move.varietyEndTime = 1;
+                    move.acceleration = bulletSpeed;
                 }
                 loopTime[0] = 0;
             }
@@ -1058,10 +1060,11 @@ public class S6BossFunction : MonoBehaviour
                         // Bullets get faster with each volley, from 0.2 to 1.6. Odd volleys fire
                         // three bullets at +1 speed, and within a volley acceleration rises by
                         // 0.25 per bullet.
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 0.04f * loopShot[1];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i ;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 0.04f * loopShot[1];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i ;
                     }
                 if (loopShot[1] % 2 == 1)
                     for (int i = 0; i < 3; i++)
@@ -1075,10 +1078,11 @@ public class S6BossFunction : MonoBehaviour
                         {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 120 + loopShot[1] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 1f + 0.04f * loopShot[1];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 1f + 0.04f * loopShot[1];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i;
                     }
                 loopShot[1]++;
                 loopTime[1] = 0;
@@ -1107,10 +1111,11 @@ public class S6BossFunction : MonoBehaviour
                     {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 240 - loopShot[0] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart +  0.04f * loopShot[0];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i ;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart +  0.04f * loopShot[0];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i ;
                     }
 
                 if(loopShot[0] % 2 == 1)
@@ -1125,10 +1130,11 @@ public class S6BossFunction : MonoBehaviour
                         {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 240 - loopShot[0] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 1f  + 0.04f * loopShot[0];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 1f  + 0.04f * loopShot[0];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i;
                  }
                 loopShot[0]++;
                 loopTime[0] = 0;
@@ -1314,31 +1320,37 @@ public class S6BossFunction : MonoBehaviour
                     skill09bullet[2].transform.rotation.z, 360f);
 
                 clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, angle1));
-                clone.AddComponent<S6skill09Tail>().moveSpeed = 3;
-                clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                S6skill09Tail tail = clone.AddComponent<S6skill09Tail>();
+                tail.moveSpeed = 3;
+                tail.turnBackTiming = 2;
                 clone.gameObject.transform.parent = skill09bullet[2].transform;
                 clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, angle1));
-                clone.AddComponent<S6skill09Tail>().moveSpeed = 1.25f;
-                clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                tail = clone.AddComponent<S6skill09Tail>();
+                tail.moveSpeed = 1.25f;
+                tail.turnBackTiming = 2;
                 clone.gameObject.transform.parent = skill09bullet[2].transform;
 
                 for (int i = 0; i < 2; i++)
                 {
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 5 - 10 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2.7f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2.7f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 8 - 16 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2.35f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2.35f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 10 - 20 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 8 - 16 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 1.6f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 1.6f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
 
                 }
@@ -1700,10 +1712,10 @@ public class S6BossFunction : MonoBehaviour
         // Bullets fired this way keep their raw speed and bounce off walls twice before behaving
         // normally.
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().normalized = false;
-        clone.AddComponent<BounceMove_Wall>();
-        clone.GetComponent<BounceMove_Wall>().countMax = 2;
+        forwardMove move = clone.AddComponent<forwardMove>();
+        move.moveSpeed = speed;
+        move.normalized = false;
+        clone.AddComponent<BounceMove_Wall>().countMax = 2;
     }
 
     private void attackEF()

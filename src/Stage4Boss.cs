@@ -712,8 +712,7 @@ public class Stage4Boss : MonoBehaviour
         float y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 targetpos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, targetpos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>();
-        clone.GetComponent<forwardMove>().moveSpeed = speed;
+        clone.AddComponent<forwardMove>().moveSpeed = speed;
     }
     void TargetShoot(Vector3 Start, string bullets, float angle, float speed, float distance)
     {
@@ -721,8 +720,7 @@ public class Stage4Boss : MonoBehaviour
         float y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 targetpos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, targetpos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>();
-        clone.GetComponent<forwardMove>().moveSpeed = speed;
+        clone.AddComponent<forwardMove>().moveSpeed = speed;
     }
 
     /// <summary>
@@ -734,11 +732,10 @@ public class Stage4Boss : MonoBehaviour
         for(int  i = 0;i< amount; i++)
         {
             clone = objPool.GetInstance().GetObj("cycleBullet_yellow", Start, Quaternion.Euler(0, 0, angle + angleIncrease * i));
-            clone.AddComponent<SinMove>();
-            clone.GetComponent<SinMove>().moveSpeed = 800;
-            clone.GetComponent<SinMove>().radius = 2;
-            clone.AddComponent<forwardMove>();
-            clone.GetComponent<forwardMove>().moveSpeed = speed;
+            SinMove sin = clone.AddComponent<SinMove>();
+            sin.moveSpeed = 800;
+            sin.radius = 2;
+            clone.AddComponent<forwardMove>().moveSpeed = speed;
         }
     }
 
