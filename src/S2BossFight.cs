@@ -100,6 +100,7 @@ public class S2BossFight : MonoBehaviour
                     break;
                 case 4:
                     skill4();
+                    moveLow();
                     break;
                 case 5:
                     skill5(); // 会往下走

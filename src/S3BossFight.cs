@@ -97,8 +97,7 @@ public class S3BossFight : MonoBehaviour
                 // apart (y = 3.4, 3.0, ... 1.4).
                 case 0:
                     Hpbar.enabled = true;
-                    bossMaxHp = 800;
-                    bossHp = bossMaxHp;
+                    setBossHp(800);
                     spelling = 2;
                     MoveToX = 4;
                     MoveToY = 1;

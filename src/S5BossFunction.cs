@@ -762,6 +762,7 @@ public class S5BossFunction : MonoBehaviour
 	{
 		skill07Shoter.SetActive(false);
 		cycleLight[0].SetActive(false);
+		cycleLight[1].SetActive(false);
 		BlackBG.SetActive(false);
 		spelling=0;
 		GameFunction.Instance.ClearEnemy();
