@@ -748,7 +748,6 @@ public class S6BossFunction : MonoBehaviour
     }
     private void skill4()
     {
-        fightingTime += Time.deltaTime;
         // skill4 timeline, with a = 6: before 6 s move normally; 6–10 s retreat toward x = 8;
         // 10–14 s launch the sweeping clone; 14–21 s return to (4.1, 0); after 21 s run random
         // shooters and repeated dashes.
@@ -873,7 +872,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill5()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         if (fightingTime > 4.5f)
         {
             loopTime[0] += Time.deltaTime;
@@ -919,7 +917,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill6()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         // Shooters are enabled at 8, 18 and 28 s and stay active. After 35 s the repeating
         // patterns begin.
         if (fightingTime > 35f)
@@ -971,18 +968,20 @@ public class S6BossFunction : MonoBehaviour
                     Vector3 worldPos = new Vector3(Random.Range(-5.5f, 3f), Random.Range(2.5f, 3.8f), 0);
                     float bulletSpeed = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 270));
-                    clone.AddComponent<forwardMove>().moveSpeed =0;
-                    clone.GetComponent<forwardMove>().varietyStartTime= 0;
-                    clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                    clone.GetComponent<forwardMove>().acceleration = bulletSpeed;
+                    forwardMove move = clone.AddComponent<forwardMove>();
+                    move.moveSpeed =0;
+                    move.varietyStartTime= 0;
+                    move.varietyEndTime = 1;
+                    move.acceleration = bulletSpeed;
 
                     worldPos = new Vector3(Random.Range(-5.3f, 3f), Random.Range(-2.5f, -3.8f), 0);
                     bulletSpeed = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 90));
-                    clone.AddComponent<forwardMove>().moveSpeed = 0;
-                    clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                    clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                    clone.GetComponent<forwardMove>().acceleration = bulletSpeed;
+                    move = clone.AddComponent<forwardMove>();
+                    move.moveSpeed = 0;
+                    move.varietyStartTime = 0;
+                    move.varietyEndTime = 1;
+                    move.acceleration = bulletSpeed;
                 }
                 loopTime[0] = 0;
             }
@@ -1019,7 +1018,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill7()
     {
         moveAction();
-        fightingTime += Time.deltaTime;
         float aimtime =7.5f;
         float angle0 = 4f;
         float angle1 = 1.5f;
@@ -1062,10 +1060,11 @@ public class S6BossFunction : MonoBehaviour
                         // Bullets get faster with each volley, from 0.2 to 1.6. Odd volleys fire
                         // three bullets at +1 speed, and within a volley acceleration rises by
                         // 0.25 per bullet.
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 0.04f * loopShot[1];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i ;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 0.04f * loopShot[1];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i ;
                     }
                 if (loopShot[1] % 2 == 1)
                     for (int i = 0; i < 3; i++)
@@ -1079,10 +1078,11 @@ public class S6BossFunction : MonoBehaviour
                         {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 120 + loopShot[1] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 1f + 0.04f * loopShot[1];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 1f + 0.04f * loopShot[1];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i;
                     }
                 loopShot[1]++;
                 loopTime[1] = 0;
@@ -1111,10 +1111,11 @@ public class S6BossFunction : MonoBehaviour
                     {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 240 - loopShot[0] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart +  0.04f * loopShot[0];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i ;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart +  0.04f * loopShot[0];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i ;
                     }
 
                 if(loopShot[0] % 2 == 1)
@@ -1129,10 +1130,11 @@ public class S6BossFunction : MonoBehaviour
                         {
                             clone = objPool.GetInstance().GetObj(bulletWhite, worldPos, Quaternion.Euler(0, 0, 240 - loopShot[0] * speedplus));
                         }
-                        clone.AddComponent<forwardMove>().moveSpeed = speedstart + 1f  + 0.04f * loopShot[0];
-                        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-                        clone.GetComponent<forwardMove>().varietyEndTime = 1;
-                        clone.GetComponent<forwardMove>().acceleration = accelation * i;
+                        forwardMove move = clone.AddComponent<forwardMove>();
+                        move.moveSpeed = speedstart + 1f  + 0.04f * loopShot[0];
+                        move.varietyStartTime = 0;
+                        move.varietyEndTime = 1;
+                        move.acceleration = accelation * i;
                  }
                 loopShot[0]++;
                 loopTime[0] = 0;
@@ -1163,7 +1165,6 @@ public class S6BossFunction : MonoBehaviour
     }
     private void skill8()
     {
-        fightingTime += Time.deltaTime;
         // At 7 s the dash is triggered once. From 10 s the hp drain and lasers start.
         float a = 7;
         if (fightingTime > a + 3f)
@@ -1302,7 +1303,6 @@ public class S6BossFunction : MonoBehaviour
     private void skill9()
     {
 
-        fightingTime += Time.deltaTime;
 
         float a =7f;
         float angle0 = 45f;
@@ -1320,31 +1320,37 @@ public class S6BossFunction : MonoBehaviour
                     skill09bullet[2].transform.rotation.z, 360f);
 
                 clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, angle1));
-                clone.AddComponent<S6skill09Tail>().moveSpeed = 3;
-                clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                S6skill09Tail tail = clone.AddComponent<S6skill09Tail>();
+                tail.moveSpeed = 3;
+                tail.turnBackTiming = 2;
                 clone.gameObject.transform.parent = skill09bullet[2].transform;
                 clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, angle1));
-                clone.AddComponent<S6skill09Tail>().moveSpeed = 1.25f;
-                clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                tail = clone.AddComponent<S6skill09Tail>();
+                tail.moveSpeed = 1.25f;
+                tail.turnBackTiming = 2;
                 clone.gameObject.transform.parent = skill09bullet[2].transform;
 
                 for (int i = 0; i < 2; i++)
                 {
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 5 - 10 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2.7f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2.7f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 8 - 16 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2.35f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2.35f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 10 - 20 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 2f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 2f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
                     clone = objPool.GetInstance().GetObj(skill09bullet[1], transform.position, Quaternion.Euler(0, 0, 8 - 16 * i + angle1));
-                    clone.AddComponent<S6skill09Tail>().moveSpeed = 1.6f;
-                    clone.GetComponent<S6skill09Tail>().turnBackTiming = 2;
+                    tail = clone.AddComponent<S6skill09Tail>();
+                    tail.moveSpeed = 1.6f;
+                    tail.turnBackTiming = 2;
                     clone.gameObject.transform.parent = skill09bullet[2].transform;
 
                 }
@@ -1706,10 +1712,10 @@ public class S6BossFunction : MonoBehaviour
         // Bullets fired this way keep their raw speed and bounce off walls twice before behaving
         // normally.
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().normalized = false;
-        clone.AddComponent<BounceMove_Wall>();
-        clone.GetComponent<BounceMove_Wall>().countMax = 2;
+        forwardMove move = clone.AddComponent<forwardMove>();
+        move.moveSpeed = speed;
+        move.normalized = false;
+        clone.AddComponent<BounceMove_Wall>().countMax = 2;
     }
 
     private void attackEF()

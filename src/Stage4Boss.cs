@@ -80,8 +80,7 @@ public class Stage4Boss : MonoBehaviour
         {
             if (stage4Function.Instance.bossFighting)
             {
-                // Counted per FixedUpdate, so skill3 and skill5 add it a second time and their
-                // warm-ups pass at double speed.
+                // Counted here once per FixedUpdate for every phase.
                 fightingTime += Time.deltaTime;
                 // Kept in 0..1; NoHurts keeps the flash looping while this stays above zero.
                 hurtTime = Mathf.Clamp01(hurtTime - Time.deltaTime);
@@ -363,7 +362,6 @@ public class Stage4Boss : MonoBehaviour
     {
         randomMove(3);
         loopTime += Time.deltaTime;
-        fightingTime += Time.deltaTime;
 
         if (loopTime > 100f / 1000 && fightingTime > 3)
         {
@@ -423,7 +421,6 @@ public class Stage4Boss : MonoBehaviour
     {
         randomMove(3);
         loopTime += Time.deltaTime;
-        fightingTime += Time.deltaTime;
 
         if (loopTime > 120f / 1000 && fightingTime > 3)
         {
@@ -715,8 +712,7 @@ public class Stage4Boss : MonoBehaviour
         float y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 targetpos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, targetpos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>();
-        clone.GetComponent<forwardMove>().moveSpeed = speed;
+        clone.AddComponent<forwardMove>().moveSpeed = speed;
     }
     void TargetShoot(Vector3 Start, string bullets, float angle, float speed, float distance)
     {
@@ -724,8 +720,7 @@ public class Stage4Boss : MonoBehaviour
         float y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 targetpos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, targetpos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>();
-        clone.GetComponent<forwardMove>().moveSpeed = speed;
+        clone.AddComponent<forwardMove>().moveSpeed = speed;
     }
 
     /// <summary>
@@ -737,11 +732,10 @@ public class Stage4Boss : MonoBehaviour
         for(int  i = 0;i< amount; i++)
         {
             clone = objPool.GetInstance().GetObj("cycleBullet_yellow", Start, Quaternion.Euler(0, 0, angle + angleIncrease * i));
-            clone.AddComponent<SinMove>();
-            clone.GetComponent<SinMove>().moveSpeed = 800;
-            clone.GetComponent<SinMove>().radius = 2;
-            clone.AddComponent<forwardMove>();
-            clone.GetComponent<forwardMove>().moveSpeed = speed;
+            SinMove sin = clone.AddComponent<SinMove>();
+            sin.moveSpeed = 800;
+            sin.radius = 2;
+            clone.AddComponent<forwardMove>().moveSpeed = speed;
         }
     }
 

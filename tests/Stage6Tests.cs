@@ -37,11 +37,89 @@ public class Stage6Tests
             Assert.True(run.Saw("timeText: 0.4"));
             Assert.True(run.Saw("timeText: 0"));
 
-            run.RunUntil(50f, Keys);
+            run.RunUntil(53f, Keys);
             Assert.True(run.Saw("scene EndScene loaded"));
             Assert.True(SteamUserStats.IsAchieved("Stage6_completed"));
             Assert.Contains("\"PassStage\":7", File.ReadAllText(run.SavePath));
             Assert.Empty(UnityStandIn.Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void SurvivalPhaseDashesSevenSecondsAfterThePhaseBreaks()
+    {
+        using (SceneRun run = new SceneRun("Stage6", cheat: true))
+        {
+            // Phase 8 counts its timeline once per physics step: the dash at 7 s, whose afterDash
+            // (1 s later in the builder) shows the countdown.
+            float t = 25.5f;
+            run.RunUntil(t, Keys);
+            while (S6BossFunction.Instance.skill < 8 && t < 40f)
+            {
+                run.RunUntil(t += 0.02f, Keys);
+            }
+            float start = Time.time;
+            while (!run.Saw("timeText:") && t < 40f)
+            {
+                run.RunUntil(t += 0.02f, Keys);
+            }
+            Assert.InRange(Time.time - start, 7.8f, 8.3f);
+        }
+    }
+
+    [Fact]
+    public void TailMovesForwardBeforeItTurnsBack()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            run.RunUntil(0.5f);
+            GameObject tail = new GameObject("tail");
+            tail.AddComponent<S6skill09Tail>().moveSpeed = 2f;
+            run.RunUntil(1f);
+            Assert.InRange(tail.transform.position.x, 0.5f, 1.2f);
+        }
+    }
+
+    [Fact]
+    public void WrappingBulletLeavingTheTopComesInAtTheBottom()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            // A phase-1 boss that does nothing else, and a bullet just past the top with two wraps.
+            run.RunUntil(0.5f);
+            S6BossFunction boss = new GameObject("boss").AddComponent<S6BossFunction>();
+            boss.enabled = false;
+            boss.skill = 1;
+            S6BossFunction.Instance = boss;
+            GameObject bullet = new GameObject("bullet");
+            bullet.transform.position = new Vector3(0f, 5.1f, 0f);
+            bullet.AddComponent<s6Skillfb01>().times = 2;
+            run.RunUntil(0.6f);
+            Assert.Equal(2f, bullet.transform.position.x);
+            Assert.Equal(-5f, bullet.transform.position.y);
+        }
+    }
+
+    [Fact]
+    public void WaterDropletReusedInTheFrameItWasPooledKeepsItsSpeed()
+    {
+        using (SceneRun run = new SceneRun("Stage6"))
+        {
+            // An emitter that fires one droplet straight up; the droplet goes back to the pool and
+            // the re-enabled emitter fires it again in the next frame.
+            run.RunUntil(0.5f);
+            GameObject emitter = new GameObject("emitter");
+            s6bossSkill04WaterDroplets drops = emitter.AddComponent<s6bossSkill04WaterDroplets>();
+            drops.bullet = Common.EnemyBullet("droplet");
+            drops.shotTimes = 1;
+            drops.shotAngle = 90f;
+            run.RunUntil(0.6f);
+            GameObject droplet = GameObject.Find("droplet");
+            objPool.GetInstance().RecycleObj(droplet);
+            emitter.SetActive(false);
+            emitter.SetActive(true);
+            run.RunUntil(1.1f);
+            Assert.InRange(droplet.transform.position.y, 0.4f, 0.6f);
         }
     }
 }
