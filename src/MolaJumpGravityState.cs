@@ -15,14 +15,20 @@ public class MolaJumpGravityState : BaseState
     bool pressing = false;
     public override void doSomthing(GameObject gobj)
     {
-        // && binds tighter than ||, so the arrow key always jumps and only W checks isGround and
-        // pressing. pressing is never cleared here.
-        if (Input.GetKey(KeyCode.UpArrow) || Input.GetKey(KeyCode.W) && isGround && !pressing)
+        // Either key jumps from the ground; pressing holds off the next jump until both are let go.
+        if ((Input.GetKey(KeyCode.UpArrow) || Input.GetKey(KeyCode.W)) && isGround && !pressing)
         {
             pressing = true;
             isGround = false;
+            // A jump from a crouch stands up first, so the landing check below does not catch it.
+            gobj.GetComponent<Animator>().SetBool("OrangeDown", false);
+            gobj.transform.position = new Vector3(gobj.transform.position.x, groundY, 0);
             gobj.GetComponent<Rigidbody2D>().gravityScale = 1f;
             gobj.GetComponent<Rigidbody2D>().velocity = new Vector2(gobj.GetComponent<Rigidbody2D>().velocity.x, 4.0f);
+        }
+        else if (!Input.GetKey(KeyCode.UpArrow) && !Input.GetKey(KeyCode.W))
+        {
+            pressing = false;
         }
         // Landing clamps to groundY and turns gravity off so the body stops falling.
         if (gobj.transform.position.y < groundY)
@@ -34,9 +40,12 @@ public class MolaJumpGravityState : BaseState
 
         if (Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.S))
         {
-            gobj.GetComponent<Animator>().SetBool("OrangeDown", true);
-            // Crouching drops the sprite 0.35 below the ground line.
-            gobj.transform.position = new Vector3(gobj.transform.position.x, groundY - 0.35f, 0);
+            if (isGround)
+            {
+                gobj.GetComponent<Animator>().SetBool("OrangeDown", true);
+                // Crouching drops the sprite 0.35 below the ground line.
+                gobj.transform.position = new Vector3(gobj.transform.position.x, groundY - 0.35f, 0);
+            }
             if (speed == MolaControl.Instance.MolaMoveSpeed_high && !isGround)
             {
                 // While airborne at full speed, holding down swings the orange aim toward straight
@@ -44,7 +53,7 @@ public class MolaJumpGravityState : BaseState
                 OBAngle = Mathf.MoveTowardsAngle(OBAngle, 270, Time.deltaTime * 300);
             }
         }
-        else if(Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.S))
+        else if(isGround && (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.S)))
         {
             gobj.GetComponent<Animator>().SetBool("OrangeDown", false);
             gobj.transform.position = new Vector3(gobj.transform.position.x, groundY, 0);
@@ -91,7 +100,7 @@ public class MolaJumpGravityState : BaseState
 
 
         //å°„æ“Šç‹€æ…‹æ§åˆ¶
-        if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.Mouse1))
+        if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.Mouse0))
         {
             if (!MolaControl.Instance.isShoting)
             {

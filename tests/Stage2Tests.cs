@@ -1,6 +1,7 @@
 // Stage2 through the example's builders, in cheat mode at debug speed (LeftControl held).
 using System.IO;
 using Steamworks;
+using UnityEngine;
 using Xunit;
 
 public class Stage2Tests
@@ -58,6 +59,74 @@ public class Stage2Tests
             Assert.DoesNotContain(after, line => line.Contains("textBox: Hehe!"));
             Assert.Contains(after, line => line.Contains("textBox: Coo!"));
             Assert.Equal(-2.5f, MolaControl.Instance.transform.position.y);
+        }
+    }
+
+    // The gravity jump state, on the sea line, before the first wave and talk. No stage switches
+    // to it; it needs a body that gravity moves (the builder's player body is kinematic, as the
+    // other states move the transform themselves).
+    private static Transform IntoGravityState()
+    {
+        MolaControl.Instance.ToState(MolaControl.Instance.molaJumpGravityState);
+        MolaControl.Instance.GetComponent<Rigidbody2D>().isKinematic = false;
+        MolaControl.Instance.transform.position = new Vector3(-4f, -2.5f, 0f);
+        return MolaControl.Instance.transform;
+    }
+
+    [Fact]
+    public void InTheGravityStateHeldUpJumpsOnceAndWJumpsAgainAfterLanding()
+    {
+        using (SceneRun run = new SceneRun("Stage2"))
+        {
+            run.RunUntil(0.5f);
+            Transform player = IntoGravityState();
+            // Up held for a second: one jump, back on the sea line while Up is still held.
+            run.RunUntil(0.8f, "UpArrow@0.5-1.5");
+            Assert.True(player.position.y > -2f);
+            run.RunUntil(1.45f, "UpArrow@0.5-1.5");
+            Assert.Equal(-2.5f, player.position.y);
+            // Up let go, W jumps again.
+            run.RunUntil(1.9f, "UpArrow@0.5-1.5", "W@1.7");
+            Assert.True(player.position.y > -2f);
+        }
+    }
+
+    [Fact]
+    public void InTheGravityStateDownInTheAirOrFromACrouchKeepsThePlayerAirborne()
+    {
+        using (SceneRun run = new SceneRun("Stage2"))
+        {
+            run.RunUntil(0.5f);
+            Transform player = IntoGravityState();
+            // Down in the air, then let go in the air.
+            run.RunUntil(0.8f, "UpArrow@0.5-0.6", "DownArrow@0.6-0.8");
+            Assert.True(player.position.y > -2f);
+            Assert.False(player.GetComponent<Animator>().GetBool("OrangeDown"));
+            run.RunUntil(0.85f, "DownArrow@0.6-0.8");
+            Assert.True(player.position.y > -2f);
+            // Crouched on the ground, Up jumps with Down still held.
+            run.RunUntil(1.6f, "DownArrow@1.5-2.1");
+            Assert.True(player.GetComponent<Animator>().GetBool("OrangeDown"));
+            run.RunUntil(2f, "DownArrow@1.5-2.1", "UpArrow@1.7-1.8");
+            Assert.True(player.position.y > -2f);
+            Assert.False(player.GetComponent<Animator>().GetBool("OrangeDown"));
+        }
+    }
+
+    [Fact]
+    public void InTheGravityStateMouse0TogglesFireAndMouse1OnlyBombs()
+    {
+        using (SceneRun run = new SceneRun("Stage2"))
+        {
+            run.RunUntil(0.5f);
+            IntoGravityState();
+            MolaControl.Instance.MolaMp = 1f;
+            // Mouse1 is the bomb: it spends the MP and leaves fire off.
+            run.RunUntil(0.7f, "Mouse1@0.6");
+            Assert.True(MolaControl.Instance.MolaMp < 0.1f);
+            Assert.False(MolaControl.Instance.isShoting);
+            run.RunUntil(0.9f, "Mouse0@0.8");
+            Assert.True(MolaControl.Instance.isShoting);
         }
     }
 }
