@@ -12,7 +12,7 @@ public class OrangeBombBullet : MonoBehaviour
     public float speedY;
     void Start()
     {
-        speedY = Random.Range(-0.005f, 0.005f);
+        speedY = Random.Range(-0.3f, 0.3f);
         speed = this.transform.position.z;
         transform.position = new Vector3(transform.position.x, transform.position.y, 0);
     }
@@ -24,11 +24,10 @@ public class OrangeBombBullet : MonoBehaviour
         {
 
 
-            // Gravity is applied per frame, not per second, so the arc's shape depends on frame
-            // rate.
-            speedY -= 0.0005f;
+            // Gravity of 1.8 units per second squared (0.0005 per frame per frame at 60 frames a second).
+            speedY -= 1.8f * Time.deltaTime;
             this.transform.position += transform.right.normalized * speed * Time.deltaTime;
-            transform.position += new Vector3(0, speedY, 0);
+            transform.position += new Vector3(0, speedY * Time.deltaTime, 0);
         }
     }
 

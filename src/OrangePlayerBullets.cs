@@ -12,7 +12,12 @@ public class OrangePlayerBullets : MonoBehaviour {
     float speedY;
 	void Start () {
         speedY = Random.Range(-0.4f,0.4f);
-        speedX = this.transform.position.z;
+        // OnEnable has already taken the speed from a bullet made where it starts; one placed after
+        // it was made (the pool's new ones) still carries it in z.
+        if (this.transform.position.z != 0)
+        {
+            speedX = this.transform.position.z;
+        }
         transform.position = new Vector3(transform.position.x, transform.position.y, 0);
     }
     /// <summary>

@@ -2,6 +2,7 @@
 // boss's third phase resets the time scale to 1, so it is pressed again after it).
 using System.IO;
 using Steamworks;
+using UnityEngine;
 using Xunit;
 
 public class Stage3Tests
@@ -37,5 +38,42 @@ public class Stage3Tests
             run.RunUntil(17f, "X@16");
             Assert.InRange(MolaControl.Instance.MolaMp, 0.01f, 0.1f);
         }
+    }
+
+    [Fact]
+    public void AnOrangeShotMadeAtItsPlaceFliesForward()
+    {
+        using (SceneRun run = new SceneRun("Stage3"))
+        {
+            run.RunUntil(0.5f);
+            // As ShootAround makes it: instantiated where it starts, its speed (5) in z.
+            BulletsFunction.Instance.ShootAround(new Vector3(-2f, 0f, 0f), MolaControl.Instance.OrangeBullet, 1, 5f, 0f, 0.1f);
+            run.RunUntil(1f);
+            Assert.True(GameObject.Find("OrangePlayerBullet(Clone)").transform.position.x > 0f);
+        }
+    }
+
+    [Fact]
+    public void TheBombFruitFallsAsFarAtDoubleFrameTime()
+    {
+        using (SceneRun run = new SceneRun("Stage3"))
+        {
+            run.RunUntil(0.5f);
+            float drop = FruitDrop(run, 0.5f);
+            // Frames of 1/30 s: half as many frames for the same half second.
+            Time.timeScale = 2f;
+            Assert.InRange(FruitDrop(run, 0.25f), drop - 0.02f, drop + 0.02f);
+        }
+    }
+
+    // How far a bomb fruit, let go without vertical speed, falls in the given real seconds.
+    private static float FruitDrop(SceneRun run, float seconds)
+    {
+        OrangeBombBullet fruit = new GameObject("fruit").AddComponent<OrangeBombBullet>();
+        run.RunUntil(Runner.Clock + 1f / 60f);
+        fruit.speedY = 0f;
+        float y = fruit.transform.position.y;
+        run.RunUntil(Runner.Clock + seconds);
+        return y - fruit.transform.position.y;
     }
 }
