@@ -26,7 +26,7 @@ public class MolaJumpState : BaseState
             }
             if (isGround == true)
             {
-                gobj.GetComponent<Animator>().ResetTrigger("OrangeDown");
+                gobj.GetComponent<Animator>().SetBool("OrangeDown", false);
                 gobj.transform.position = new Vector3(gobj.transform.position.x, groundY, 0);
                 isGround = false;
                 pressing = true;
