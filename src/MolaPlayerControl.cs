@@ -391,7 +391,6 @@ public class MolaPlayerControl : MonoBehaviour
         {
             bubbleSoundTime += Time.deltaTime;
 
-            MolaControl.Instance.shotBubbleBullet();
             // A shot fires when the held time has just passed a multiple of shotSpeed, meaning the
             // remainder is within this frame's deltaTime. With 0.94 and a 0.016 frame, it fires
             // about once every 0.94 s.
