@@ -181,7 +181,11 @@ public class MolaControl : MonoBehaviour
             // transparency.
             Hpbar.color = new Vector4(Hpbar.color.r, Hpbar.color.g, Hpbar.color.b, HpbarColora);
 
-            HpbarColora = Mathf.Clamp(HpbarColora + 0.1f, 0, 0.5f);
+            // The gravity state shows and fades the HP bar itself.
+            if (fsm.currentstate != molaJumpGravityState)
+            {
+                HpbarColora = Mathf.Clamp(HpbarColora + 0.1f, 0, 0.5f);
+            }
 
             fsm.currentstate.doSomthing(this.gameObject);
 
