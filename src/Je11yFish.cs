@@ -21,8 +21,8 @@ public class Je11yFish : MonoBehaviour
         //怪物模式获取
         mode = (int)gameObject.transform.position.z;
         transform.position = new Vector3(transform.position.x, transform.position.y, 0);
-        // Only mode 0 sets a state. Any other mode leaves currentstate unset, which Update
-        // dereferences every frame.
+        // Mode 0 is the only behaviour; any other mode falls back to it, so Update always has a
+        // state to run.
         switch (mode)
         {
             case 0:
@@ -34,7 +34,7 @@ public class Je11yFish : MonoBehaviour
                     break;
                 }
             default:
-                break;
+                goto case 0;
         }
         
     }

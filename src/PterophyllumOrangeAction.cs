@@ -46,8 +46,9 @@ public class PterophyllumOrangeAction : MonoBehaviour
                     fsm.currentstate = pofsm_2;
                     break;
                 }
+            // Any other z falls back to mode 0, so Update always has a state to call.
             default:
-                break;
+                goto case 0;
         }
         
     }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Purple angelfish. Only z mode 0 is handled; it runs PPfsm with 10 hp.
+/// Purple angelfish. Only z mode 0 is handled, and any other z falls back to it; it runs PPfsm
+/// with 10 hp.
 /// </summary>
 public class PterophyllumPurpleAction : MonoBehaviour
 {
@@ -29,9 +30,9 @@ public class PterophyllumPurpleAction : MonoBehaviour
                     break;
                 }
             
-            // Other modes leave currentstate unset even though Update calls it.
+            // Other modes fall back to mode 0, so Update always has a state to call.
             default:
-                break;
+                goto case 0;
         }
         
     }

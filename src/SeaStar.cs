@@ -59,8 +59,9 @@ public class SeaStar : MonoBehaviour
                     Invoke("Dead", 20);
                     break;
                 }
+            // Any other z falls back to mode 0, so Update always has a state to call.
             default:
-                break;
+                goto case 0;
         }
     }
 

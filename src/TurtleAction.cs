@@ -25,10 +25,9 @@ public class TurtleAction : MonoBehaviour
             fsm.AddState (turtleFsm_1);
             fsm.currentstate = turtleFsm_1;
             break;
-        // Any other mode adds no state, so currentstate stays unset and Update would call through
-        // it.
+        // Any other mode falls back to mode 0, so Update always has a state to call.
         default:
-            break;
+            goto case 0;
         }
 
     }

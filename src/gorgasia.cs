@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gorgasia enemy. Only z mode 0 gives it a state; killing it drops three stars.
+/// Gorgasia enemy. Only z mode 0 gives it a state, and any other z falls back to it; killing it
+/// drops three stars.
 /// </summary>
 public class Gorgasia : MonoBehaviour
 {
@@ -35,7 +36,7 @@ public class Gorgasia : MonoBehaviour
                     break;
                 }
             default:
-                break;
+                goto case 0;
         }
     }
 

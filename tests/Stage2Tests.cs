@@ -37,6 +37,22 @@ public class Stage2Tests
     }
 
     [Fact]
+    public void WaveEnemiesSpawnedAtAnotherDepthStillSwim()
+    {
+        using (SceneRun run = new SceneRun("Stage2", cheat: true))
+        {
+            run.RunUntil(0.5f);
+            // The spawn z picks the mode; these two have only mode 0.
+            UnityEngine.GameObject jelly = UnityEngine.Object.Instantiate(Stage2Chapter.Instance.jellyFish, new UnityEngine.Vector3(0f, 2f, 1f), UnityEngine.Quaternion.identity);
+            UnityEngine.GameObject purple = UnityEngine.Object.Instantiate(Stage2Chapter.Instance.PterophyllumPurple, new UnityEngine.Vector3(5f, 4f, 1f), UnityEngine.Quaternion.identity);
+            run.RunUntil(1f);
+            Assert.Empty(UnityStandIn.Engine.Errors);
+            Assert.True(jelly.transform.position.y < 2f);
+            Assert.True(purple.transform.position.y < 4f);
+        }
+    }
+
+    [Fact]
     public void RetryAfterDyingAtTheBossGoesStraightToTheBoss()
     {
         using (SceneRun run = new SceneRun("Stage2", cheat: true))
