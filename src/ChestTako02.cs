@@ -36,9 +36,10 @@ public class ChestTako02 : MonoBehaviour {
         Vector3 pos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
         // Bullets start at rest, then forwardMove accelerates them between 1 s and 5 s.
-        clone.AddComponent<forwardMove>().moveSpeed = 0;
-        clone.GetComponent<forwardMove>().varietyStartTime = 1;
-        clone.GetComponent<forwardMove>().varietyEndTime = 5;
-        clone.GetComponent<forwardMove>().acceleration = 0.5f;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = 0;
+        mover.varietyStartTime = 1;
+        mover.varietyEndTime = 5;
+        mover.acceleration = 0.5f;
     }
 }

@@ -72,9 +72,10 @@ public class S4Skill4Tako : MonoBehaviour {
 
     void TargetShoot(Vector3 start, GameObject bullets, float angle, float speed) {
         clone = objPool.GetInstance().GetObj(bullets, start, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-        clone.GetComponent<forwardMove>().varietyEndTime = 4;
-        clone.GetComponent<forwardMove>().acceleration = bulletAcceleration;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = 0;
+        mover.varietyEndTime = 4;
+        mover.acceleration = bulletAcceleration;
     }
 }

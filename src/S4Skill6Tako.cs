@@ -84,12 +84,13 @@ public class S4Skill6Tako : CycleMove_center {
 
         Vector3 pos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
         // Bullets stay put for 2.5 s before accelerating, so the trail first draws the orbit
         // shape.
-        clone.GetComponent<forwardMove>().varietyStartTime = 2.5f;
-        clone.GetComponent<forwardMove>().varietyEndTime = 5;
-        clone.GetComponent<forwardMove>().acceleration = 0.5f;
+        mover.varietyStartTime = 2.5f;
+        mover.varietyEndTime = 5;
+        mover.acceleration = 0.5f;
     }
 
     float GetAngle(Vector3 a, Vector3 b) {

@@ -122,12 +122,13 @@ public class S4Skill7Tako : CycleMove_center {
         float y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 targetPos = new Vector3(x, y, 0) + Start;//起始位置+偏移量生成世界坐标中的位置
         clone = objPool.GetInstance().GetObj(bullets, targetPos, Quaternion.Euler(0, 0, angle));//在对象池中加载子弹 （子弹名，子弹的位置，子弹的方向)
-        // AddComponent on a pooled object adds another forwardMove on each reuse, while
-        // GetComponent below sets only the first one.
-        clone.AddComponent<forwardMove>().moveSpeed = speed;//加载moveSpeed的值
-        clone.GetComponent<forwardMove>().varietyStartTime = 5;//加载varietyStartTime的值
-        clone.GetComponent<forwardMove>().varietyEndTime = 8;//加载varietyEndTime的值
-        clone.GetComponent<forwardMove>().acceleration = 0.4f;
+        // AddComponent on a pooled object adds another forwardMove on each reuse, so the settings
+        // go to the one just added.
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;//加载moveSpeed的值
+        mover.varietyStartTime = 5;//加载varietyStartTime的值
+        mover.varietyEndTime = 8;//加载varietyEndTime的值
+        mover.acceleration = 0.4f;
     }
 
     //旋转面向角度

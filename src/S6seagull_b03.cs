@@ -100,6 +100,7 @@ public class S6seagull_b03 : MonoBehaviour
     void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed)
     {
         float cosX, sinY;
+        forwardMove mover;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -109,10 +110,11 @@ public class S6seagull_b03 : MonoBehaviour
                 sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Around:
                 // Around: each bullet starts at distance along its own angle, forming a ring or
@@ -121,10 +123,11 @@ public class S6seagull_b03 : MonoBehaviour
                 sinY = distance * Mathf.Sin((angle + distanceAngle) * 0.017453292f);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Wall:
                 cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
@@ -141,20 +144,22 @@ public class S6seagull_b03 : MonoBehaviour
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, (shotAngle + targetAngle)));
                 clone.transform.position += clone.transform.up * (distanceUnit*angleDistance- (bulletAmount - 1) * intervalAngle * distanceUnit * 0.5f);
 
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.MachineGun:
                 cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
                 sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
         }
 

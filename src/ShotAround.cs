@@ -56,9 +56,10 @@ public class ShotAround : MonoBehaviour {
       // speed ends up in the z coordinate and only offsets the spawn depth.
       Vector3 bulletPos = new Vector3(porductX, porductY, speed) + Start;
       clone = objPool.GetInstance().GetObj(bullet, bulletPos, Quaternion.Euler(0, 0, offsetAngle + spaceAngle * i));
-      clone.AddComponent<forwardMove>().moveSpeed = bulletMoveSpeed;
-      clone.GetComponent<forwardMove>().varietyEndTime = 99;
-      clone.GetComponent<forwardMove>().acceleration = acceleration;
+      forwardMove mover = clone.AddComponent<forwardMove>();
+      mover.moveSpeed = bulletMoveSpeed;
+      mover.varietyEndTime = 99;
+      mover.acceleration = acceleration;
     }
   }
 }

@@ -58,10 +58,11 @@ public class ShotAround_basic : MonoBehaviour {
         for (int i = 0; i < amount; i++)
         {
            clone = objPool.GetInstance().GetObj(bullet, startPos, Quaternion.Euler(0, 0, offsetAngle + val * i));
-           clone.AddComponent<forwardMove>().moveSpeed = bulletMoveSpeed;
+           forwardMove mover = clone.AddComponent<forwardMove>();
+           mover.moveSpeed = bulletMoveSpeed;
            // varietyEndTime 99 keeps the acceleration going for effectively the whole flight.
-           clone.GetComponent<forwardMove>().varietyEndTime = 99;
-           clone.GetComponent<forwardMove>().acceleration = acceleration;
+           mover.varietyEndTime = 99;
+           mover.acceleration = acceleration;
         }
     }
 }

@@ -101,6 +101,7 @@ public class ShotBullets : MonoBehaviour
     void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed)
     {
         float bullet_x, bullet_y, val;
+        forwardMove mover;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -108,20 +109,22 @@ public class ShotBullets : MonoBehaviour
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Around:
                 bullet_x = distance * Mathf.Cos((angle * Mathf.PI) / 180);
                 bullet_y = distance * Mathf.Sin((angle * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Wall:
                 bullet_x = distance * Mathf.Cos(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
@@ -134,10 +137,11 @@ public class ShotBullets : MonoBehaviour
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, shotAngle_pri + targetAngle));
                 clone.transform.position += clone.transform.up * (gap * val - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             // Laser mode places bullets like Point mode. What differs is the fixed aim set in
             // Shot.
@@ -146,10 +150,11 @@ public class ShotBullets : MonoBehaviour
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
         }
     }

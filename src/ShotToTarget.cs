@@ -100,6 +100,7 @@ public class ShotToTarget : MonoBehaviour {
   }
   void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed) {
     float spreadX, spreadY;
+    forwardMove mover;
     switch (shotStartPos)
     {
       // Point and MachineGun spawn all bullets at one spot along the aim, each with its own
@@ -109,10 +110,11 @@ public class ShotToTarget : MonoBehaviour {
         spreadY = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
         bulletPos = new Vector3(spreadX, spreadY, 0) + start;
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-        clone.GetComponent<forwardMove>().acceleration = acceleration;
+        mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = varietyStartTime;
+        mover.varietyEndTime = varietyEndTime;
+        mover.acceleration = acceleration;
         break;
       // Around places each bullet at distance along its own heading, forming an arc.
       case ShotStartPos.Around:
@@ -120,10 +122,11 @@ public class ShotToTarget : MonoBehaviour {
         spreadY = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         bulletPos = new Vector3(spreadX, spreadY, 0) + start;
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-        clone.GetComponent<forwardMove>().acceleration = acceleration;
+        mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = varietyStartTime;
+        mover.varietyEndTime = varietyEndTime;
+        mover.acceleration = acceleration;
         break;
       case ShotStartPos.Wall:
         spreadX = distance * Mathf.Cos((targetAngle + shotAngle) * Mathf.Deg2Rad);
@@ -136,20 +139,22 @@ public class ShotToTarget : MonoBehaviour {
         // Wall converts angular spacing to a sideways offset at 0.05 units per degree, centred on
         // the aim line, with every bullet facing the same way.
         clone.transform.position += clone.transform.up * (iTV * iV - (bulletAmount - 1) * intervalAngle * iTV * 0.5f);
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-        clone.GetComponent<forwardMove>().acceleration = acceleration;
+        mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = varietyStartTime;
+        mover.varietyEndTime = varietyEndTime;
+        mover.acceleration = acceleration;
         break;
       case ShotStartPos.MachineGun:
         spreadX = distance * Mathf.Cos((targetAngle + shotAngle) * Mathf.Deg2Rad);
         spreadY = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
         bulletPos = new Vector3(spreadX, spreadY, 0) + start;
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-        clone.GetComponent<forwardMove>().acceleration = acceleration;
+        mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = varietyStartTime;
+        mover.varietyEndTime = varietyEndTime;
+        mover.acceleration = acceleration;
         break;
     }
 

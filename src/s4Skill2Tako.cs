@@ -93,10 +93,11 @@ public class s4Skill2Tako : CycleMove_center {
         y = shotR * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 pos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = 0;
-        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-        clone.GetComponent<forwardMove>().varietyEndTime = 2;
-        clone.GetComponent<forwardMove>().acceleration = 1.1f;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = 0;
+        mover.varietyStartTime = 0;
+        mover.varietyEndTime = 2;
+        mover.acceleration = 1.1f;
     }
 
     void TargetShoot(Vector3 Start, string bullets, float angle, float speed, float distance) {

@@ -77,10 +77,11 @@ public class s6bossSkill08Dasher : MonoBehaviour
                 // Spread is centred on shotAngle, which advances by angleIncrease each volley to
                 // make the pattern spin.
                 clone = objPool.GetInstance().GetObj(bullet, transform.position, Quaternion.Euler(0, 0, shotAngle + intervalAngle * i - (bulletAmount - 1) * intervalAngle * 0.5f));
-                clone.AddComponent<forwardMove>().moveSpeed = bulletMoveSpeed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                forwardMove mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = bulletMoveSpeed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
             }
             loopTime = 0;
         }

@@ -137,12 +137,12 @@ public class shotHeart : MonoBehaviour
         // Pooled objects receive new components on every shot, and the moveSpeed passed here is
         // the ring's per-direction speed.
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().normalized = false;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.normalized = false;
 
         // The bullet gets wall-bounce behaviour with a count limit of 2.
-        clone.AddComponent<BounceMove_Wall>();
-        clone.GetComponent<BounceMove_Wall>().countMax = 2;
+        clone.AddComponent<BounceMove_Wall>().countMax = 2;
     }
     //取得個物件之間座標夾角
     public float GetAngle(Vector3 a, Vector3 b)

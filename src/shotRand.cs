@@ -148,6 +148,7 @@ public class shotRand : MonoBehaviour
     {
         float x;
         float y;
+        forwardMove mover;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -155,12 +156,13 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                // AddComponent runs on every spawn, so a pooled object that is reused may already
-                // carry a forwardMove; GetComponent then returns the first one.
-                clone.AddComponent<forwardMove>().moveSpeed=speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                // AddComponent runs on every spawn, so a pooled object that is reused may still
+                // carry the forwardMove of its last flight; the settings go to the one just added.
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed=speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.Around:
@@ -168,10 +170,11 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.Wall:
@@ -190,10 +193,11 @@ public class shotRand : MonoBehaviour
                 // above, from -0.5 to +0.5 world units.
                 clone.transform.position += clone.transform.up * ((d * relativeAngle) -
                      ((bulletAmount - 1) * intervalAngle * d * 0.5f));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.MachineGun:
@@ -201,10 +205,11 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             default:

@@ -129,10 +129,11 @@ public class shotWallBullets : MonoBehaviour
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
 
         //垂直
-        clone.AddComponent<forwardMove>().moveSpeed = speed_V;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime_V;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime_V;
-        clone.GetComponent<forwardMove>().acceleration = acceleration_V;
+        forwardMove verMove = clone.AddComponent<forwardMove>();
+        verMove.moveSpeed = speed_V;
+        verMove.varietyStartTime = varietyStartTime_V;
+        verMove.varietyEndTime = varietyEndTime_V;
+        verMove.acceleration = acceleration_V;
 
         forwardMove = this.GetComponent<forwardMove>();
 

@@ -65,10 +65,11 @@ public class tantacleBullet : MonoBehaviour {
         y = shotR * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 pos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-        clone.GetComponent<forwardMove>().varietyEndTime = 5;
-        clone.GetComponent<forwardMove>().acceleration = 0.2f;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = 0;
+        mover.varietyEndTime = 5;
+        mover.acceleration = 0.2f;
     }
 
     private void OnTriggerEnter2D(Collider2D col) {

@@ -1,6 +1,8 @@
 // The lessons through the example's builders: each runs to its end, saves its LessonClear flag
 // and returns to the title; Lesson7's boss must be shot down; a death in a lesson retries it.
 using System.Linq;
+using UnityEngine;
+using UnityStandIn;
 using Xunit;
 
 public class LessonTests
@@ -16,6 +18,33 @@ public class LessonTests
             run.RunUntil(7f, "LeftControl@0-7");
             Assert.True(run.Saw("scene TitleScene loaded"));
             Assert.Equal(Enumerable.Range(0, 9).Select(i => i == index), SaveLoadFile.Load().LessonClear);
+        }
+    }
+
+    // A shooter of the kind the shooting lesson (Lesson3) uses, built on its own: one shot of bullet.
+    private static shotRand Spray(GameObject bullet)
+    {
+        shotRand shot = new GameObject("shooter").AddComponent<shotRand>();
+        shot.bullet = bullet;
+        shot.shotTimes = 1;
+        return shot;
+    }
+
+    [Fact]
+    public void BulletReusedInTheFrameItWasRecycledTakesTheShootersSettings()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            GameObject prefab = Common.EnemyBullet("reusedBullet");
+            Spray(prefab);
+            Engine.Step();
+            GameObject bullet = GameObject.Find("reusedBullet");
+            // A clear wall recycles it in the physics step; a shooter takes it again in that frame.
+            objPool.GetInstance().RecycleObj(bullet);
+            Spray(prefab).acceleration = 2f;
+            Engine.Step();
+            Assert.Equal(2f, bullet.GetComponent<forwardMove>().acceleration);
         }
     }
 
