@@ -12,6 +12,11 @@ public class PufferBulletsMove : MonoBehaviour {
 
   }
 
+  // A bullet recycled to the pool moves its whole moveTime again when it is reused.
+  void OnDisable() {
+    curLifeTime = 0;
+  }
+
   // Update is called once per frame
   void Update() {
     if(GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)

@@ -41,7 +41,10 @@ public class pufferAttack : MonoBehaviour {
     for (int i = 0; i < amount; i++)
     {
       clone = objPool.GetInstance().GetObj(bullets, transform.position, Quaternion.Euler(0, 0, Angle + spaceAngle * i));
-      clone.AddComponent<PufferBulletsMove>();
+      // A reused bullet still carries its PufferBulletsMove, so only a new one gets one.
+      if(!clone.GetComponent<PufferBulletsMove>()){
+        clone.AddComponent<PufferBulletsMove>();
+      }
       clone.GetComponent<PufferBulletsMove>().moveSpeed = speed;
       clone.GetComponent<PufferBulletsMove>().moveTime = moveTime;
       clone.transform.parent = gameObject.transform;

@@ -39,6 +39,23 @@ public class Stage4Tests
     }
 
     [Fact]
+    public void PufferSpineReusedFromThePoolMovesAgain()
+    {
+        using (SceneRun run = new SceneRun("Stage4", cheat: true))
+        {
+            run.RunUntil(0.5f);
+            GameObject prefab = Common.EnemyBullet("spine");
+            GameObject spine = objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity);
+            spine.AddComponent<PufferBulletsMove>().moveTime = 0.2f;
+            run.RunUntil(1f);
+            objPool.GetInstance().RecycleObj(spine);
+            Assert.Same(spine, objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity));
+            run.RunUntil(1.1f);
+            Assert.True(spine.transform.position.x > 0f);
+        }
+    }
+
+    [Fact]
     public void AnglerfishScrollInWholeAndDieOnScreenToThePlayersBullets()
     {
         using (SceneRun run = new SceneRun("Stage4", cheat: true))
