@@ -11,17 +11,23 @@ public class tantacleBullet : MonoBehaviour {
     float radius = 1, moveSpeed = 200;
     float lifeTime, angle;
     bool isShot;
+    string objTag;
+
+    void Awake() {
+        objTag = gameObject.tag;
+    }
 
     void Start() {
     }
 
     /// <summary>
-    /// Pooled instances must start over, so timer, shot flag and colour are reset.
+    /// Pooled instances must start over, so timer, shot flag, colour and tag are reset.
     /// </summary>
     private void OnDisable() {
         lifeTime = 0;angle = 0;
         isShot = false;
         GetComponent<SpriteRenderer>().color = new Vector4(1, 1, 1, 1);
+        gameObject.tag = objTag;
     }
 
     void Update(){

@@ -56,6 +56,24 @@ public class Stage4Tests
     }
 
     [Fact]
+    public void TentacleSegmentReusedFromThePoolIsAnEnemyAgain()
+    {
+        using (SceneRun run = new SceneRun("Stage4", cheat: true))
+        {
+            run.RunUntil(0.5f);
+            GameObject prefab = Build.Prefab("tentacle", "Enemy");
+            prefab.AddComponent<tantacleBullet>().cycleBullet_ink = Common.EnemyBullet("ink");
+            GameObject segment = objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity);
+            // Past 5 s it has shot its ink and turned background; then a clear wall recycles it.
+            run.RunUntil(5.7f);
+            Assert.Equal("BackGround", segment.tag);
+            objPool.GetInstance().RecycleObj(segment);
+            Assert.Same(segment, objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity));
+            Assert.Equal("Enemy", segment.tag);
+        }
+    }
+
+    [Fact]
     public void AnglerfishScrollInWholeAndDieOnScreenToThePlayersBullets()
     {
         using (SceneRun run = new SceneRun("Stage4", cheat: true))
