@@ -23,6 +23,7 @@ public class ShotBullets : MonoBehaviour
     [FloatRange(-360, 360)]
     public FloatRange shotAngle;
     private float shotAngle_pri;
+    private float angleIncrease_pri;
     public float intervalAngle;
     public float distance;
     public float angleIncrease;
@@ -67,7 +68,7 @@ public class ShotBullets : MonoBehaviour
         {
             isShot += 1;
             
-            shotAngle_pri += angleIncrease;            
+            angleIncrease_pri += angleIncrease;
 
             if (target == null)
             {
@@ -89,9 +90,10 @@ public class ShotBullets : MonoBehaviour
         }
         for (int i = 0; i < bulletAmount; i++)
         {
-            // shotAngle is a FloatRange, so every bullet rolls its own angle. The speed conversion
-            // also rolls separately for each bullet.
-            shotAngle_pri = shotAngle;
+            // shotAngle is a FloatRange, so every bullet rolls its own angle, turned by the
+            // angleIncrease of every volley so far. The speed conversion also rolls separately for
+            // each bullet.
+            shotAngle_pri = shotAngle + angleIncrease_pri;
             // The spread is centred on the aim. With 3 bullets and intervalAngle 15 the offsets
             // are -15, 0 and +15.
             shotToTarget(bullet, transform.position, targetAngle + shotAngle_pri + (float)intervalAngle * (float)i - ((float)bulletAmount - 1f) * (float)intervalAngle * 0.5f, (float)bulletMoveSpeed);

@@ -49,6 +49,28 @@ public class LessonTests
     }
 
     [Fact]
+    public void AngleIncreaseTurnsEachVolleyFurther()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            ShotBullets shot = new GameObject("shooter").AddComponent<ShotBullets>();
+            shot.bullet = Common.EnemyBullet("turningBullet");
+            shot.shotTimes = 2;
+            shot.shotInterval = 0.1f;
+            shot.angleIncrease = 90f;
+            shot.shotAngle = new FloatRange();
+            shot.bulletMoveSpeed = new FloatRange { RangeStart = 1f, RangeEnd = 1f };
+            Engine.Step();
+            GameObject first = GameObject.Find("turningBullet");
+            first.name = "first";
+            run.RunUntil(0.7f);
+            Assert.Equal(90f, first.transform.eulerAngles.z, 3);
+            Assert.Equal(180f, GameObject.Find("turningBullet").transform.eulerAngles.z, 3);
+        }
+    }
+
+    [Fact]
     public void Lesson7BossShotDownThenTitle()
     {
         using (SceneRun run = new SceneRun("Title/Lesson/Lesson7", cheat: true, lesson: 7))
