@@ -41,6 +41,7 @@ public class shotHeart : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
+        target = GameObject.Find(targetName);
     }
 	
 	// Update is called once per frame

@@ -71,6 +71,22 @@ public class LessonTests
     }
 
     [Fact]
+    public void HeartBurstAimsAtTheNamedTarget()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            new GameObject("heartTarget").At(0f, 5f);
+            shotHeart shot = new GameObject("shooter").AddComponent<shotHeart>();
+            shot.bullet = Common.EnemyBullet("heartBullet");
+            shot.targetName = "heartTarget";
+            Engine.Step();
+            // The burst's first bullet heads along the aim, straight up at the target.
+            Assert.Equal(90f, GameObject.Find("heartBullet").transform.eulerAngles.z, 3);
+        }
+    }
+
+    [Fact]
     public void Lesson7BossShotDownThenTitle()
     {
         using (SceneRun run = new SceneRun("Title/Lesson/Lesson7", cheat: true, lesson: 7))
