@@ -47,7 +47,7 @@ public class AppearFadeIn : MonoBehaviour
         if (isStarted)
         {
             sr = GetComponent<SpriteRenderer>();
-            changeColorSpeed = sr.color.a / appearTime;
+            changeColorSpeed = targetColorA / appearTime;
             sr.color = new Vector4(sr.color.r, sr.color.g, sr.color.b, 0);
             GetComponent<SpriteRenderer>().color = sr.color;
             startTime = Time.time;
@@ -60,7 +60,8 @@ public class AppearFadeIn : MonoBehaviour
         if(GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
         {
             // startTime uses Time.time, which keeps running while gameStatus is not isPlaying. The
-            // tag is set again every frame after appearTime.
+            // tag is set again every frame after appearTime. The fade runs on until the alpha
+            // reaches targetColorA, so a frame skipped while not playing does not leave it short.
             if(Time.time - startTime > appearTime)
             {
                 switch (objTag)
@@ -85,7 +86,7 @@ public class AppearFadeIn : MonoBehaviour
                         break;
                 }         
             }
-            if (Time.time - startTime < appearTime)
+            if (sr.color.a < targetColorA)
             {
                 float a = sr.color.a;
                 // The clamp stops the last frame from overshooting the authored alpha.

@@ -87,6 +87,37 @@ public class LessonTests
     }
 
     [Fact]
+    public void FadeInPausedHalfwayFadesFullyAfterThePause()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            GameObject bullet = Build.SpriteObj("fadingBullet", null, true, 0.8f);
+            bullet.AddComponent<AppearFadeIn>();
+            // Escape pauses the lesson halfway through the fade; Escape in the pause menu resumes it.
+            run.RunUntil(3f, "Escape@1", "Escape@2");
+            Assert.Equal(0.8f, bullet.GetComponent<SpriteRenderer>().color.a, 3);
+        }
+    }
+
+    [Fact]
+    public void FadeInCutShortFadesFullyWhenEnabledAgain()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            GameObject bullet = Build.SpriteObj("fadingBullet", null, true, 0.8f);
+            bullet.AddComponent<AppearFadeIn>();
+            run.RunUntil(1f);
+            // Pooled halfway through its fade, then taken again.
+            bullet.SetActive(false);
+            bullet.SetActive(true);
+            run.RunUntil(2.2f);
+            Assert.Equal(0.8f, bullet.GetComponent<SpriteRenderer>().color.a, 3);
+        }
+    }
+
+    [Fact]
     public void Lesson7BossShotDownThenTitle()
     {
         using (SceneRun run = new SceneRun("Title/Lesson/Lesson7", cheat: true, lesson: 7))
