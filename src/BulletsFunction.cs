@@ -56,6 +56,7 @@ public class BulletsFunction : MonoBehaviour
             return 0;
         }
         b = b - a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         // Acos only covers 0 to 180, so the sign of y is used to pick the lower half of the
         // circle.

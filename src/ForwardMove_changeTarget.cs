@@ -77,6 +77,7 @@ public class ForwardMove_changeTarget : MonoBehaviour {
             return 0;
         }
         b -= a;
+        b.z = 0;
 
         double tan = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y < 0)

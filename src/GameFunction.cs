@@ -189,6 +189,7 @@ public class GameFunction : MonoBehaviour
             return 0;
         }
         b = b - a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y >= 0)
         {

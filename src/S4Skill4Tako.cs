@@ -66,6 +66,7 @@ public class S4Skill4Tako : MonoBehaviour {
     public float GetAngle(Vector3 a, Vector3 b) {
         if (a.x == b.x && a.y == b.y) return 0;
         b -= a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         return b.y >= 0 ? angle : 360 - angle;
     }

@@ -97,6 +97,7 @@ public class S4Skill6Tako : CycleMove_center {
         if (a.x == b.x && a.y == b.y)
             return 0;
         b -= a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         return b.y >= 0 ? angle : 360 - angle;
     }

@@ -170,6 +170,7 @@ public class S6seagull_b03 : MonoBehaviour
         if (a.x == b.x && a.y == b.y)
             return 0;
         b -= a;
+        b.z = 0;
         float deg = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         // Acos gives 0 to 180°; targets below are mapped to 180 to 360°.
         if (b.y < 0f)

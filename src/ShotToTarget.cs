@@ -94,6 +94,7 @@ public class ShotToTarget : MonoBehaviour {
       return 0; //兩點重和時的徵兆
     }
     b -= a;
+    b.z = 0;
     var deg = Mathf.Acos(b.x / b.magnitude) * 180 / Mathf.PI;
     // Acos only covers 0 to 180, so points below a are mirrored to 180 to 360.
     return b.y < 0 ? 360 - deg : deg;

@@ -119,6 +119,7 @@ public class s4Skill2Tako : CycleMove_center {
         if (a.x == b.x && a.y == b.y)
             return 0;
         b -= a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         return b.y >= 0 ? angle : 360 - angle;
     }

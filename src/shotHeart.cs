@@ -155,6 +155,7 @@ public class shotHeart : MonoBehaviour
         }
 
         b -= a;//向量相減
+        b.z = 0;
 
         // Acos only gives 0..180 degrees, so the sign of y picks the half. For example, b = (0,
         // -1) gives 90, which becomes 270.

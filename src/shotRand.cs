@@ -130,6 +130,7 @@ public class shotRand : MonoBehaviour
         }
 
         next -= start;
+        next.z = 0;
         // Acos gives 0..180, so the sign of y picks the lower half: (0,-1) gives 90, returned as
         // 270. The result is in 0..360.
         float r = Mathf.Acos(next.x / next.magnitude) * 180 / Mathf.PI;

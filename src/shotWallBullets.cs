@@ -154,6 +154,7 @@ public class shotWallBullets : MonoBehaviour
         }
 
         b -= a;//向量相減
+        b.z = 0;
 
         float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;//物件角度
 
