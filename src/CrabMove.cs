@@ -89,7 +89,7 @@ public class CrabMove : MonoBehaviour {
 
             GameFunction.Instance.BubbleDead(col.gameObject);
 
-            if (hp <= 0)
+            if (hp == 0)
             {
                 // The heart drops within ±0.5 x and ±0.4 y of the crab.
                 Instantiate(GameFunction.Instance.item_heart, new Vector3(transform.position.x + Random.Range(-0.5F,0.5F), transform.position.y + Random.Range(-0.4F, 0.4F), 0), Quaternion.Euler(0, 0, 0));

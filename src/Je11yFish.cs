@@ -63,8 +63,9 @@ public class Je11yFish : MonoBehaviour
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            // The check uses <= 0, so the death burst still happens if hp skips past 0.
-            if (hp <= 0)
+            // The check uses == 0, so the death burst happens once even when several bullets hit in
+            // one physics step, before Destroy takes effect.
+            if (hp == 0)
             {
                 // Fires an 8-bullet ring on death before the object is destroyed.
                 BulletsFunction.Instance.ShootAround(transform.position, BulletsFunction.Instance.forwardBullet_white[3], 8, 2.7f, 30f, 0.1f);

@@ -84,7 +84,7 @@ public class PterophyllumOrangeMove : MonoBehaviour {
 
             GameFunction.Instance.BubbleDead(col.gameObject);
         
-            if (hp <= 0)
+            if (hp == 0)
             {
                 GameFunction.Instance.DeadAnime(gameObject, 0.6F);
 

@@ -156,7 +156,7 @@ public class PterophyllumPurpleMove : MonoBehaviour {
 
             GameFunction.Instance.BubbleDead(col.gameObject);
 
-            if (hp <= 0)
+            if (hp == 0)
             {
                 Instantiate(GameFunction.Instance.item_heart, new Vector3(transform.position.x + Random.Range(-0.5F, 0.5F), transform.position.y + Random.Range(-0.5F, 0.5F), 0), Quaternion.Euler(0, 0, 0));
 

@@ -39,11 +39,12 @@ public class SeaReef : MonoBehaviour
 
     void OnTriggerStay2D(Collider2D col)
     {
-        if (col.tag == "PlayerBullet")
+        if (col.tag == "PlayerBullet" && hp > 0)
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            // After death the collider is off, so this branch cannot repeat for the same reef.
+            // After death the wreck takes no more hits, so this branch cannot repeat for the same
+            // reef, even for bullets that land in the same physics step.
             if (hp <= 0)
             {
                 // Five heart and star pairs, scattered a little more upward (-0.3..0.7) than
@@ -79,9 +80,8 @@ public class SeaReef : MonoBehaviour
 
         
         GetComponent<SpriteRenderer>().sprite = deadPic;
-        // Disabling the collider stops further bullet and wall triggers, so the wreck leaves only
-        // through some other removal.
-        GetComponent<Collider2D>().enabled = false;
+        // The wreck is harmless background; its collider stays on so the ClearWall still removes it.
+        gameObject.tag = "BackGround";
     }
 
     /// <summary>

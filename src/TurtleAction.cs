@@ -49,7 +49,9 @@ public class TurtleAction : MonoBehaviour
             // more than once.
             hp -= 1;
             GameFunction.Instance.BubbleDead (col.gameObject);
-            if (hp <= 0)
+            // Only the hit that reaches 0 kills, so bullets landing in the same step do not kill it
+            // again before Destroy takes effect.
+            if (hp == 0)
             {
                 // Six hearts scattered up to 0.8 units from the body in x and y.
                 for (int i = 0; i < 6; i++)

@@ -56,7 +56,9 @@ public class Gorgasia : MonoBehaviour
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            if (hp <= 0)
+            // Only the hit that reaches 0 kills, so bullets landing in the same physics step do not
+            // kill it again.
+            if (hp == 0)
             {
                 // Three stars, each scattered within ±0.5 units.
                 for (int i = 0; i < 3; i++)

@@ -60,7 +60,7 @@ public class SeaGull : MonoBehaviour
 
 
     /// <summary>
-    /// One hp per overlapping player bullet. Death comes at hp &lt;= 0 and drops nothing.
+    /// One hp per overlapping player bullet. Death comes once, at hp 0, and drops nothing.
     /// </summary>
     void OnTriggerStay2D(Collider2D col)
     {
@@ -68,7 +68,7 @@ public class SeaGull : MonoBehaviour
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            if (hp <= 0)
+            if (hp == 0)
             {
                 Dead();
             }
