@@ -52,9 +52,10 @@ public class forkBulletParentMove : MonoBehaviour
             if (liveTime > 2.5f && liveTime <= 4f)
             {
                 shotAngle = GameFunction.Instance.GetAngle(transform.position, BulletsFunction.Instance.molaPlayer.transform.position);
-                // A factor of 0.09 per frame turns it gradually, so aim keeps tracking the player
-                // for the whole 1.5 s window; shotAngle keeps its last value after 4 s.
-                transform.rotation = Quaternion.Euler(0, 0, Mathf.Lerp(transform.eulerAngles.z, shotAngle, 0.09f));
+                // A factor of 0.09 per frame turns it gradually, the short way round 0/360, so aim
+                // keeps tracking the player for the whole 1.5 s window; shotAngle keeps its last
+                // value after 4 s.
+                transform.rotation = Quaternion.Euler(0, 0, Mathf.LerpAngle(transform.eulerAngles.z, shotAngle, 0.09f));
             }
             if (liveTime > 4)
             {

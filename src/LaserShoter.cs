@@ -91,10 +91,8 @@ public class LaserShoter : MonoBehaviour {
             // The spread is centred on the aim. With 3 lasers and intervalAngle 10 the offsets are
             // -10, 0 and +10.
             shotToTarget(bullet, transform.position, targetAngle + shotAngle + intervalAngle * i - (bulletAmount - 1) * intervalAngle * 0.5f);
-            if (i == 0 && shotSound){
-                // Only the first laser in a shot plays the sound.
-                clone.GetComponent<LaserAttack>().shotSound = true;
-            }
+            // Only the first laser in a shot plays the sound; a pooled laser is told each time.
+            clone.GetComponent<LaserAttack>().shotSound = i == 0 && shotSound;
         }        
     }
 

@@ -42,6 +42,8 @@ public class ShotToTarget : MonoBehaviour {
   void OnDisable()
   {
     curLifeTime = 0;
+    // Each volley turned shotAngle by angleIncrease; a later run starts from the authored angle.
+    shotAngle -= angleIncrease * isShot;
     isShot = 0;
   }
   // Update is called once per frame

@@ -24,8 +24,8 @@ public class objPool : MonoBehaviour
 
     private static objPool instance;
     /// <summary>
-    /// Used only when no scene instance has run Awake; Unity does not normally support constructing
-    /// a MonoBehaviour with new.
+    /// Runs for every pool component, the scene's or the one GetInstance adds when no scene instance
+    /// has run Awake.
     /// </summary>
     private objPool()
     {
@@ -35,8 +35,10 @@ public class objPool : MonoBehaviour
 
     public static objPool GetInstance()
     {
+        // A MonoBehaviour made with new compares equal to null in Unity, so the fallback pool is a
+        // real component that lasts as long as its scene.
         if (instance == null)
-            instance = new objPool();
+            instance = new GameObject("objPool").AddComponent<objPool>();
         return instance;
     }
 

@@ -109,12 +109,12 @@ public class shotWallBullets : MonoBehaviour
         }
         else if (bulletAmount % 2 == 0)
         {
-            // With an even count there is no centre bullet, and the pairs use odd multiples. For
-            // example, 4 bullets use ±1 and ±3, which keeps the gaps equal to the odd case.
+            // With an even count there is no centre bullet, and the pairs use odd half-multiples.
+            // For example, 4 bullets use ±0.5 and ±1.5, which keeps the gaps equal to the odd case.
             for (int i = 1; i < bulletAmount; i = i + 2)
             {
-                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * i);
-                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * -i);
+                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * i * 0.5f);
+                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * -i * 0.5f);
             }
         }  
     }

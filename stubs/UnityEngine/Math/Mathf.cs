@@ -81,6 +81,12 @@ namespace UnityEngine
             return a + (b - a) * Clamp01(t);
         }
 
+        /// <summary>Like Lerp, but for angles in degrees: goes the short way round 360.</summary>
+        public static float LerpAngle(float a, float b, float t)
+        {
+            return a + DeltaAngle(a, b) * Clamp01(t);
+        }
+
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             if (Math.Abs(target - current) <= maxDelta)
