@@ -49,6 +49,10 @@ public class objPool : MonoBehaviour
     public GameObject GetObj(string objName, Vector3 position, Quaternion quaternion)
     {
         GameObject obj = null;
+        // An idle object destroyed while pooled (with its parent, or by itself when disabled) is
+        // dropped rather than handed out.
+        if (pool.ContainsKey(objName))
+            pool[objName].RemoveAll(o => o == null);
         if (pool.ContainsKey(objName) && pool[objName].Count > 0)
         {
             // Takes the first idle object, then removes it from the idle list so it cannot be
@@ -103,6 +107,8 @@ public class objPool : MonoBehaviour
     {
         string objName = gobj.name;
         GameObject obj = null;
+        if (pool.ContainsKey(objName))
+            pool[objName].RemoveAll(o => o == null);
         if (pool.ContainsKey(objName) && pool[objName].Count > 0)
         {
             obj = pool[objName][0];

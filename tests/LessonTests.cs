@@ -49,6 +49,21 @@ public class LessonTests
     }
 
     [Fact]
+    public void PoolHandsOutNoBulletThatDestroyedItselfWhenRecycled()
+    {
+        using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
+        {
+            run.RunUntil(0.5f);
+            GameObject prefab = Common.EnemyBullet("shortLived");
+            GameObject first = objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity);
+            first.AddComponent<forwardMove>().suicide = forwardMove.Suicide.gameObject;
+            objPool.GetInstance().RecycleObj(first);
+            Engine.Step();
+            Assert.True(objPool.GetInstance().GetObj(prefab, Vector3.zero, Quaternion.identity) != null);
+        }
+    }
+
+    [Fact]
     public void AngleIncreaseTurnsEachVolleyFurther()
     {
         using (SceneRun run = new SceneRun("Title/Lesson/Lesson3", lesson: 6))
