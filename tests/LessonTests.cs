@@ -1,5 +1,6 @@
 // The lessons through the example's builders: each runs to its end, saves its LessonClear flag
 // and returns to the title; Lesson7's boss must be shot down; a death in a lesson retries it.
+// In the shooting lesson's scene, shooters, the pool and fading bullets built on their own.
 using System.Linq;
 using UnityEngine;
 using UnityStandIn;
