@@ -21,8 +21,8 @@ public class Je11yFish : MonoBehaviour
         //怪物模式获取
         mode = (int)gameObject.transform.position.z;
         transform.position = new Vector3(transform.position.x, transform.position.y, 0);
-        // Only mode 0 sets a state. Any other mode leaves currentstate unset, which Update
-        // dereferences every frame.
+        // Mode 0 is the only behaviour; any other mode falls back to it, so Update always has a
+        // state to run.
         switch (mode)
         {
             case 0:
@@ -34,7 +34,7 @@ public class Je11yFish : MonoBehaviour
                     break;
                 }
             default:
-                break;
+                goto case 0;
         }
         
     }
@@ -63,8 +63,9 @@ public class Je11yFish : MonoBehaviour
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            // The check uses <= 0, so the death burst still happens if hp skips past 0.
-            if (hp <= 0)
+            // The check uses == 0, so the death burst happens once even when several bullets hit in
+            // one physics step, before Destroy takes effect.
+            if (hp == 0)
             {
                 // Fires an 8-bullet ring on death before the object is destroyed.
                 BulletsFunction.Instance.ShootAround(transform.position, BulletsFunction.Instance.forwardBullet_white[3], 8, 2.7f, 30f, 0.1f);

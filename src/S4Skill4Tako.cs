@@ -66,15 +66,17 @@ public class S4Skill4Tako : MonoBehaviour {
     public float GetAngle(Vector3 a, Vector3 b) {
         if (a.x == b.x && a.y == b.y) return 0;
         b -= a;
+        b.z = 0;
         var angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         return b.y >= 0 ? angle : 360 - angle;
     }
 
     void TargetShoot(Vector3 start, GameObject bullets, float angle, float speed) {
         clone = objPool.GetInstance().GetObj(bullets, start, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-        clone.GetComponent<forwardMove>().varietyEndTime = 4;
-        clone.GetComponent<forwardMove>().acceleration = bulletAcceleration;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = 0;
+        mover.varietyEndTime = 4;
+        mover.acceleration = bulletAcceleration;
     }
 }

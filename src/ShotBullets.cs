@@ -23,6 +23,7 @@ public class ShotBullets : MonoBehaviour
     [FloatRange(-360, 360)]
     public FloatRange shotAngle;
     private float shotAngle_pri;
+    private float angleIncrease_pri;
     public float intervalAngle;
     public float distance;
     public float angleIncrease;
@@ -67,7 +68,7 @@ public class ShotBullets : MonoBehaviour
         {
             isShot += 1;
             
-            shotAngle_pri += angleIncrease;            
+            angleIncrease_pri += angleIncrease;
 
             if (target == null)
             {
@@ -89,9 +90,10 @@ public class ShotBullets : MonoBehaviour
         }
         for (int i = 0; i < bulletAmount; i++)
         {
-            // shotAngle is a FloatRange, so every bullet rolls its own angle. The speed conversion
-            // also rolls separately for each bullet.
-            shotAngle_pri = shotAngle;
+            // shotAngle is a FloatRange, so every bullet rolls its own angle, turned by the
+            // angleIncrease of every volley so far. The speed conversion also rolls separately for
+            // each bullet.
+            shotAngle_pri = shotAngle + angleIncrease_pri;
             // The spread is centred on the aim. With 3 bullets and intervalAngle 15 the offsets
             // are -15, 0 and +15.
             shotToTarget(bullet, transform.position, targetAngle + shotAngle_pri + (float)intervalAngle * (float)i - ((float)bulletAmount - 1f) * (float)intervalAngle * 0.5f, (float)bulletMoveSpeed);
@@ -101,6 +103,7 @@ public class ShotBullets : MonoBehaviour
     void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed)
     {
         float bullet_x, bullet_y, val;
+        forwardMove mover;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -108,20 +111,22 @@ public class ShotBullets : MonoBehaviour
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Around:
                 bullet_x = distance * Mathf.Cos((angle * Mathf.PI) / 180);
                 bullet_y = distance * Mathf.Sin((angle * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Wall:
                 bullet_x = distance * Mathf.Cos(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
@@ -134,10 +139,11 @@ public class ShotBullets : MonoBehaviour
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, shotAngle_pri + targetAngle));
                 clone.transform.position += clone.transform.up * (gap * val - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
             // Laser mode places bullets like Point mode. What differs is the fixed aim set in
             // Shot.
@@ -146,10 +152,11 @@ public class ShotBullets : MonoBehaviour
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
         }
     }
@@ -165,6 +172,7 @@ public class ShotBullets : MonoBehaviour
             return 0;
         }
         b -= a;
+        b.z = 0;
 
         double tan = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y < 0)

@@ -25,10 +25,9 @@ public class TurtleAction : MonoBehaviour
             fsm.AddState (turtleFsm_1);
             fsm.currentstate = turtleFsm_1;
             break;
-        // Any other mode adds no state, so currentstate stays unset and Update would call through
-        // it.
+        // Any other mode falls back to mode 0, so Update always has a state to call.
         default:
-            break;
+            goto case 0;
         }
 
     }
@@ -50,7 +49,9 @@ public class TurtleAction : MonoBehaviour
             // more than once.
             hp -= 1;
             GameFunction.Instance.BubbleDead (col.gameObject);
-            if (hp <= 0)
+            // Only the hit that reaches 0 kills, so bullets landing in the same step do not kill it
+            // again before Destroy takes effect.
+            if (hp == 0)
             {
                 // Six hearts scattered up to 0.8 units from the body in x and y.
                 for (int i = 0; i < 6; i++)

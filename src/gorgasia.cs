@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gorgasia enemy. Only z mode 0 gives it a state; killing it drops three stars.
+/// Gorgasia enemy. Only z mode 0 gives it a state, and any other z falls back to it; killing it
+/// drops three stars.
 /// </summary>
 public class Gorgasia : MonoBehaviour
 {
@@ -35,7 +36,7 @@ public class Gorgasia : MonoBehaviour
                     break;
                 }
             default:
-                break;
+                goto case 0;
         }
     }
 
@@ -55,7 +56,9 @@ public class Gorgasia : MonoBehaviour
         {
             hp--;
             GameFunction.Instance.BubbleDead(col.gameObject);
-            if (hp <= 0)
+            // Only the hit that reaches 0 kills, so bullets landing in the same physics step do not
+            // kill it again.
+            if (hp == 0)
             {
                 // Three stars, each scattered within ±0.5 units.
                 for (int i = 0; i < 3; i++)

@@ -41,6 +41,7 @@ public class shotHeart : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
+        target = GameObject.Find(targetName);
     }
 	
 	// Update is called once per frame
@@ -137,12 +138,12 @@ public class shotHeart : MonoBehaviour
         // Pooled objects receive new components on every shot, and the moveSpeed passed here is
         // the ring's per-direction speed.
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().normalized = false;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.normalized = false;
 
         // The bullet gets wall-bounce behaviour with a count limit of 2.
-        clone.AddComponent<BounceMove_Wall>();
-        clone.GetComponent<BounceMove_Wall>().countMax = 2;
+        clone.AddComponent<BounceMove_Wall>().countMax = 2;
     }
     //取得個物件之間座標夾角
     public float GetAngle(Vector3 a, Vector3 b)
@@ -154,6 +155,7 @@ public class shotHeart : MonoBehaviour
         }
 
         b -= a;//向量相減
+        b.z = 0;
 
         // Acos only gives 0..180 degrees, so the sign of y picks the half. For example, b = (0,
         // -1) gives 90, which becomes 270.

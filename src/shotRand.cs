@@ -130,6 +130,7 @@ public class shotRand : MonoBehaviour
         }
 
         next -= start;
+        next.z = 0;
         // Acos gives 0..180, so the sign of y picks the lower half: (0,-1) gives 90, returned as
         // 270. The result is in 0..360.
         float r = Mathf.Acos(next.x / next.magnitude) * 180 / Mathf.PI;
@@ -148,6 +149,7 @@ public class shotRand : MonoBehaviour
     {
         float x;
         float y;
+        forwardMove mover;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -155,12 +157,13 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                // AddComponent runs on every spawn, so a pooled object that is reused may already
-                // carry a forwardMove; GetComponent then returns the first one.
-                clone.AddComponent<forwardMove>().moveSpeed=speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                // AddComponent runs on every spawn, so a pooled object that is reused may still
+                // carry the forwardMove of its last flight; the settings go to the one just added.
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed=speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.Around:
@@ -168,10 +171,11 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.Wall:
@@ -190,10 +194,11 @@ public class shotRand : MonoBehaviour
                 // above, from -0.5 to +0.5 world units.
                 clone.transform.position += clone.transform.up * ((d * relativeAngle) -
                      ((bulletAmount - 1) * intervalAngle * d * 0.5f));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             case ShotStartPos.MachineGun:
@@ -201,10 +206,11 @@ public class shotRand : MonoBehaviour
                 y = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(x, y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, angle));
-                clone.AddComponent<forwardMove>().moveSpeed = speed;
-                clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime;
-                clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime;
-                clone.GetComponent<forwardMove>().acceleration = acceleration;
+                mover = clone.AddComponent<forwardMove>();
+                mover.moveSpeed = speed;
+                mover.varietyStartTime = varietyStartTime;
+                mover.varietyEndTime = varietyEndTime;
+                mover.acceleration = acceleration;
                 break;
 
             default:

@@ -109,12 +109,12 @@ public class shotWallBullets : MonoBehaviour
         }
         else if (bulletAmount % 2 == 0)
         {
-            // With an even count there is no centre bullet, and the pairs use odd multiples. For
-            // example, 4 bullets use ±1 and ±3, which keeps the gaps equal to the odd case.
+            // With an even count there is no centre bullet, and the pairs use odd half-multiples.
+            // For example, 4 bullets use ±0.5 and ±1.5, which keeps the gaps equal to the odd case.
             for (int i = 1; i < bulletAmount; i = i + 2)
             {
-                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * i);
-                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * -i);
+                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * i * 0.5f);
+                shotToTarget(bullet, transform.position, targetAngle + shotAngle, bulletMoveSpeed_V, bulletMoveSpeed_H * -i * 0.5f);
             }
         }  
     }
@@ -129,10 +129,11 @@ public class shotWallBullets : MonoBehaviour
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
 
         //垂直
-        clone.AddComponent<forwardMove>().moveSpeed = speed_V;
-        clone.GetComponent<forwardMove>().varietyStartTime = varietyStartTime_V;
-        clone.GetComponent<forwardMove>().varietyEndTime = varietyEndTime_V;
-        clone.GetComponent<forwardMove>().acceleration = acceleration_V;
+        forwardMove verMove = clone.AddComponent<forwardMove>();
+        verMove.moveSpeed = speed_V;
+        verMove.varietyStartTime = varietyStartTime_V;
+        verMove.varietyEndTime = varietyEndTime_V;
+        verMove.acceleration = acceleration_V;
 
         forwardMove = this.GetComponent<forwardMove>();
 
@@ -153,6 +154,7 @@ public class shotWallBullets : MonoBehaviour
         }
 
         b -= a;//向量相減
+        b.z = 0;
 
         float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;//物件角度
 

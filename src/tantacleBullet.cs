@@ -11,17 +11,23 @@ public class tantacleBullet : MonoBehaviour {
     float radius = 1, moveSpeed = 200;
     float lifeTime, angle;
     bool isShot;
+    string objTag;
+
+    void Awake() {
+        objTag = gameObject.tag;
+    }
 
     void Start() {
     }
 
     /// <summary>
-    /// Pooled instances must start over, so timer, shot flag and colour are reset.
+    /// Pooled instances must start over, so timer, shot flag, colour and tag are reset.
     /// </summary>
     private void OnDisable() {
         lifeTime = 0;angle = 0;
         isShot = false;
         GetComponent<SpriteRenderer>().color = new Vector4(1, 1, 1, 1);
+        gameObject.tag = objTag;
     }
 
     void Update(){
@@ -65,10 +71,11 @@ public class tantacleBullet : MonoBehaviour {
         y = shotR * Mathf.Sin(angle * Mathf.Deg2Rad);
         Vector3 pos = new Vector3(x, y, 0) + Start;
         clone = objPool.GetInstance().GetObj(bullets, pos, Quaternion.Euler(0, 0, angle));
-        clone.AddComponent<forwardMove>().moveSpeed = speed;
-        clone.GetComponent<forwardMove>().varietyStartTime = 0;
-        clone.GetComponent<forwardMove>().varietyEndTime = 5;
-        clone.GetComponent<forwardMove>().acceleration = 0.2f;
+        forwardMove mover = clone.AddComponent<forwardMove>();
+        mover.moveSpeed = speed;
+        mover.varietyStartTime = 0;
+        mover.varietyEndTime = 5;
+        mover.acceleration = 0.2f;
     }
 
     private void OnTriggerEnter2D(Collider2D col) {
