@@ -450,7 +450,7 @@ public class S6BossFunction : MonoBehaviour
         moveToY = parent.transform.position.y;
         skill01Shoter.SetActive(true);
         // The shooter is parented to the boss so it follows every move.
-        clone = Instantiate(skill01Shoter01, transform.position, transform.rotation) as GameObject;
+        clone = Instantiate(skill01Shoter01, transform.position, transform.rotation);
         clone.transform.parent = gameObject.transform;
     }
     private void skill1()
@@ -466,7 +466,7 @@ public class S6BossFunction : MonoBehaviour
 
         if (loopTime[0] >= stay)
         {
-            clone = Instantiate(skill01Shoter01, transform.position, transform.rotation) as GameObject;
+            clone = Instantiate(skill01Shoter01, transform.position, transform.rotation);
             clone.transform.parent = gameObject.transform;
             loopTime[0] = 0;
         }
@@ -582,7 +582,7 @@ public class S6BossFunction : MonoBehaviour
 
                         for (int i = 0; i < 8; i++)
                         {
-                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation) as GameObject;
+                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation);
                             clone.SetActive(true);
                             clone.GetComponent<LaserShoter>().shotAngle = Random.Range(266f, 274f);
                             // Eight shooters are spread along x = -5.1 to 4.0 in 1.3 steps. Angles
@@ -598,7 +598,7 @@ public class S6BossFunction : MonoBehaviour
 
                         for (int i = 0; i < 8; i++)
                         {
-                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation) as GameObject;
+                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation);
                             clone.SetActive(true);
                             clone.GetComponent<LaserShoter>().shotAngle = Random.Range(86f, 94f);
                             clone.GetComponent<MoveToPos>().pos = new Vector3(i * 1.3f - 5.1f, -5.5f, 0);
@@ -676,7 +676,7 @@ public class S6BossFunction : MonoBehaviour
 
                         for (int i = 0; i < 8; i++)
                         {
-                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation) as GameObject;
+                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation);
                             clone.SetActive(true);
                             clone.GetComponent<LaserShoter>().shotAngle = Random.Range(86f, 94f);
                             clone.GetComponent<MoveToPos>().pos = new Vector3(i * 1.3f - 5.1f, -5.5f, 0);
@@ -690,7 +690,7 @@ public class S6BossFunction : MonoBehaviour
 
                         for (int i = 0; i < 8; i++)
                         {
-                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation) as GameObject;
+                            clone = Instantiate(skill03Shoter[1], transform.position, transform.rotation);
                             clone.SetActive(true);
                             clone.GetComponent<LaserShoter>().shotAngle = Random.Range(266f, 274f);
                             clone.GetComponent<MoveToPos>().pos = new Vector3(i * 1.3f - 5.1f, 5.5f, 0);
@@ -813,7 +813,7 @@ public class S6BossFunction : MonoBehaviour
             //Boss跳到舞台
             if (loopShot[0] == 1)
             {
-                clone = Instantiate(skill04Shoter[0], transform.position, Quaternion.Euler(0, 0, 0)) as GameObject;
+                clone = Instantiate(skill04Shoter[0], transform.position, Quaternion.Euler(0, 0, 0));
                 clone.SetActive(true);
                 SourceFunction.Instance.BossDeadBombSound();
                 parent.transform.position = new Vector3(4f, 5.5f, 0);
