@@ -106,8 +106,8 @@ public class S6seagull_b03 : MonoBehaviour
             case ShotStartPos.Point:
                 // Point: every bullet starts from one spot at distance along the volley direction
                 // plus distanceAngle.
-                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
-                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
+                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
+                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
                 mover = clone.AddComponent<forwardMove>();
@@ -119,8 +119,8 @@ public class S6seagull_b03 : MonoBehaviour
             case ShotStartPos.Around:
                 // Around: each bullet starts at distance along its own angle, forming a ring or
                 // arc.
-                cosX = distance * Mathf.Cos((angle + distanceAngle) * 0.017453292f);
-                sinY = distance * Mathf.Sin((angle + distanceAngle) * 0.017453292f);
+                cosX = distance * Mathf.Cos((angle + distanceAngle) * Mathf.Deg2Rad);
+                sinY = distance * Mathf.Sin((angle + distanceAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
                 mover = clone.AddComponent<forwardMove>();
@@ -130,8 +130,8 @@ public class S6seagull_b03 : MonoBehaviour
                 mover.acceleration = acceleration;
                 break;
             case ShotStartPos.Wall:
-                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
-                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
+                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
+                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
 
                 // angleDistance is this bullet's offset from the first bullet. Example:
                 // intervalAngle 10, i = 2 gives 20.
@@ -151,8 +151,8 @@ public class S6seagull_b03 : MonoBehaviour
                 mover.acceleration = acceleration;
                 break;
             case ShotStartPos.MachineGun:
-                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
-                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * 0.017453292f);
+                cosX = distance * Mathf.Cos((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
+                sinY = distance * Mathf.Sin((targetAngle + shotAngle + distanceAngle) * Mathf.Deg2Rad);
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, angle));
                 mover = clone.AddComponent<forwardMove>();

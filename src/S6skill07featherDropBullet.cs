@@ -21,7 +21,7 @@ public class S6skill07featherDropBullet : MonoBehaviour
         if (GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
         {
             // speedX is overwritten every frame, so the value set in the Inspector has no effect.
-            speedX = Mathf.Cos(angleX * 0.017453292f);
+            speedX = Mathf.Cos(angleX * Mathf.Deg2Rad);
             angleX += 100f * Time.deltaTime;
 
             transform.position += new Vector3(speedX * Time.deltaTime, speedY * Time.deltaTime, 0);

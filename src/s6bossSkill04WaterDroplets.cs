@@ -104,9 +104,9 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
     void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed)
     {
         // Spawn offset uses the volley centre direction, not each bullet's angle, so every bullet
-        // of a volley starts from the same point; 0.017453292 converts degrees to radians.
-        float cosX = distance * Mathf.Cos((targetAngle + shotAngle) * 0.017453292f);
-        float sinY = distance * Mathf.Sin((targetAngle + shotAngle) * 0.017453292f);
+        // of a volley starts from the same point; Mathf.Deg2Rad converts degrees to radians.
+        float cosX = distance * Mathf.Cos((targetAngle + shotAngle) * Mathf.Deg2Rad);
+        float sinY = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
 
         bulletPos = new Vector3(cosX, sinY, 0) + start;
                  
@@ -116,8 +116,8 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
         // a bullet pooled and reused in the same frame still carries its old moveXYSpeed2 until
         // the end of that frame.
         moveXYSpeed2 move = clone.AddComponent<moveXYSpeed2>();
-        move.moveSpeedX = speed * Mathf.Cos(angle * 0.017453292f) * this.cosX;
-        move.moveSpeedY = speed * Mathf.Sin(angle * 0.017453292f) * this.sinY;
+        move.moveSpeedX = speed * Mathf.Cos(angle * Mathf.Deg2Rad) * this.cosX;
+        move.moveSpeedY = speed * Mathf.Sin(angle * Mathf.Deg2Rad) * this.sinY;
 
         if(acceleration != 0)
         {
