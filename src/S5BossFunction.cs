@@ -465,8 +465,8 @@ public class S5BossFunction : MonoBehaviour
 			{
 				// The spawn X moves 0.4 closer with each volley. For example, volley 0 spawns at
 				// x=6 and volley 30 at x=-6.
-				Vector3 vector3=new Vector3(6-loopShot[0]*0.4f,Random.Range(0.9f,1.7f)+transform.position.y,0);
-				clone=objPool.GetInstance().GetObj(noteBullet_green,vector3,Quaternion.Euler(0,0,180f));
+				Vector3 notePos=new Vector3(6-loopShot[0]*0.4f,Random.Range(0.9f,1.7f)+transform.position.y,0);
+				clone=objPool.GetInstance().GetObj(noteBullet_green,notePos,Quaternion.Euler(0,0,180f));
 				var addnote=clone.AddComponent<forwardMove>();
 				addnote.moveSpeed=Random.Range(0.4f,0.7f);
 				addnote.stand=true;
@@ -474,8 +474,8 @@ public class S5BossFunction : MonoBehaviour
 				addnote3.moveSpeed=Random.Range(60f,100f);
 				addnote3.radius=2f;
 				
-				vector3=new Vector3(6-loopShot[0]*0.4f,Random.Range(-0.9f,-1.7f)+transform.position.y,0);
-				clone=objPool.GetInstance().GetObj(noteBullet_blue,vector3,Quaternion.Euler(0,0,180f));
+				notePos=new Vector3(6-loopShot[0]*0.4f,Random.Range(-0.9f,-1.7f)+transform.position.y,0);
+				clone=objPool.GetInstance().GetObj(noteBullet_blue,notePos,Quaternion.Euler(0,0,180f));
 				var addnote2=clone.AddComponent<forwardMove>();
 				addnote2.moveSpeed=Random.Range(0.4f,0.7f);
 				addnote2.stand=true;
