@@ -166,7 +166,7 @@ public class S3BossFight : MonoBehaviour
         }
         if (fightingTime >= loopTime)
         {
-            float posY1;
+            float biteX;
             for (int i = 0; i < 14; i++)
             {
                 // Burst of 14 debris pieces with random spin, rising from under the player.
@@ -175,9 +175,9 @@ public class S3BossFight : MonoBehaviour
             shark03.SetActive(true);
             SourceFunction.Instance.BossDeadBombSound();
 
-            posY1 = Random.Range(-8.5f, -8f);
-            biteBullet01.ReUse(new Vector3(posY1, 1.65f, 0), transform.rotation);
-            biteBullet01.ReUse(new Vector3(posY1, -3.6f, 0), transform.rotation);
+            biteX = Random.Range(-8.5f, -8f);
+            biteBullet01.ReUse(new Vector3(biteX, 1.65f, 0), transform.rotation);
+            biteBullet01.ReUse(new Vector3(biteX, -3.6f, 0), transform.rotation);
 
             spelling = 2;
             loopTime = 10;
