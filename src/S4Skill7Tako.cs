@@ -140,9 +140,9 @@ public class S4Skill7Tako : CycleMove_center {
         }
         b = b - a;
         b.z = 0;
-        // 57.29578 converts radians to degrees; Acos gives 0 to 180, so the y sign picks the lower
+        // Rad2Deg converts radians to degrees; Acos gives 0 to 180, so the y sign picks the lower
         // half, e.g. (0,-1) gives 270.
-        float angle = Mathf.Acos(b.x / b.magnitude) * 57.29578f;
+        float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         return b.y >= 0 ? angle : 360 - angle;
     }
 }
