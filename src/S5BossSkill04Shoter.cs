@@ -22,7 +22,7 @@ public class S5BossSkill04Shoter : MonoBehaviour
     void Start()
     {
         // The player is looked up by name once. If it is absent, target stays null and reading its
-        // position at line 139 throws.
+        // position in Update throws.
         target = GameObject.Find("MolaPlayer");
     }
 
@@ -48,8 +48,8 @@ public class S5BossSkill04Shoter : MonoBehaviour
             }
             else if (loopTime[0] > 3 && loopTime[0] < 7)
             {//2.射出子彈
-                // Re-rolled every frame while erupting. It is centred again at line 178 once the
-                // eruption ends.
+                // Re-rolled every frame while erupting. It is centred again in the 7-12 s branch once
+                // the eruption ends.
                 CameraShake(.05f);
 
                 //2-1.2.爆炸
