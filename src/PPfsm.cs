@@ -18,7 +18,7 @@ public class PPfsm : BaseState
         //移动
         moveAngle = Mathf.Clamp(moveAngle + 30 * Time.deltaTime, 100, 180);
         // x eases from about 4.83 to 4, independent of the spawn x.
-        posX = 5 + Mathf.Cos(moveAngle * 0.017453292f);
+        posX = 5 + Mathf.Cos(moveAngle * Mathf.Deg2Rad);
         posY -= 3 * Time.deltaTime;
         gobj.transform.position = new Vector3(posX, posY, 0);
         //射击

@@ -25,7 +25,7 @@ public class POfsm : BaseState
         //移动
         moveAngle = Mathf.Clamp(moveAngle + 30 * Time.deltaTime, 100, 180);
         // x is computed absolutely each frame, so the spawn x is overwritten on the first update.
-        posX = 5 + Mathf.Cos(moveAngle * 0.017453292f);
+        posX = 5 + Mathf.Cos(moveAngle * Mathf.Deg2Rad);
         // posY starts at 4 whatever the spawn height is and falls 3 units per second.
         posY -= 3*Time.deltaTime;
         gobj.transform.position = new Vector3(posX, posY, 0);
@@ -70,7 +70,7 @@ public class POfsm_2 : BaseState
         //移动
         moveAngle = Mathf.Clamp(moveAngle + 30 * Time.deltaTime, 100, 180);
         // x eases from about 3.83 toward 3 as the angle goes from 100 to 180 degrees.
-        posX = 4 + Mathf.Cos(moveAngle * 0.017453292f);
+        posX = 4 + Mathf.Cos(moveAngle * Mathf.Deg2Rad);
         posY += 3 * Time.deltaTime;
         gobj.transform.position = new Vector3(posX, posY, 0);
         //射击

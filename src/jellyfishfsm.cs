@@ -19,7 +19,7 @@ public class JellyFishfsm : BaseState
         moveAngle += 6f;
         // The angle grows 6 degrees per frame, not per second, so the sway period depends on frame
         // rate: at 60 fps a cycle takes 1 s. The constant converts degrees to radians.
-        moveX = Mathf.Cos(moveAngle * 0.017453292f);
+        moveX = Mathf.Cos(moveAngle * Mathf.Deg2Rad);
         gobj.transform.position += new Vector3(moveX * Time.deltaTime, moveY * Time.deltaTime, 0);
     }
 }
