@@ -53,14 +53,14 @@ public class pagrus03Move : MonoBehaviour
         {
             // Eight copies, each at a random whole-degree rotation from 0 to 359, so the burst
             // scatters in random directions rather than a fixed ring.
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
-            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,(float)Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
+            Instantiate (bloodBullet,this.transform.position,Quaternion.Euler(0f,0f,Random.Range(0,360)));
             SourceFunction.Instance.shotBulletsSound();
             Dead();
             
