@@ -6,8 +6,8 @@ public class SquidMove : MonoBehaviour
     public float thrust = 1.0f;
 
     private Rigidbody2D rb2D;
-    private float looptime;
-    private Vector3 veiocity;
+    private float elapsed;
+    private Vector3 velocity;
 
     // Start is called before the first frame update
     void Start()
@@ -20,8 +20,8 @@ public class SquidMove : MonoBehaviour
     {
         if (GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
         {
-            looptime += Time.deltaTime;
-            if (looptime >= loopTime)  
+            elapsed += Time.deltaTime;
+            if (elapsed >= loopTime)  
             {
                 // Zeroing velocity first makes each push start from rest, so pushes never stack up
                 // speed between intervals.
@@ -31,7 +31,7 @@ public class SquidMove : MonoBehaviour
 
                 // Resetting to zero drops any overshoot past loopTime, so intervals drift slightly
                 // longer than loopTime.
-                looptime = 0;   
+                elapsed = 0;   
             }
         }
     }
