@@ -203,8 +203,8 @@ public class MolaControl : MonoBehaviour
         }
 
         // Fill is updated outside the playing check so the bars stay correct while paused.
-        Hpbar.fillAmount = (float)MolaHp / (float)MolaMaxHp;
-        Mpbar.fillAmount = (float)MolaMp / (float)MolaMaxMp;
+        Hpbar.fillAmount = MolaHp / MolaMaxHp;
+        Mpbar.fillAmount = MolaMp / MolaMaxMp;
     }
 
     public void OnTriggerStay2D(Collider2D col)

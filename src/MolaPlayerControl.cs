@@ -199,8 +199,8 @@ public class MolaPlayerControl : MonoBehaviour
             }
         }
 
-        Hpbar.fillAmount = (float)MolaHp / (float)MolaMaxHp;
-            Mpbar.fillAmount = (float)MolaMp / (float)MolaMaxMp;
+        Hpbar.fillAmount = MolaHp / MolaMaxHp;
+            Mpbar.fillAmount = MolaMp / MolaMaxMp;
     }
 
     #region 碰撞
