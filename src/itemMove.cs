@@ -20,7 +20,7 @@ public class itemMove : MonoBehaviour
     {
         if (GameFunction.Instance.gameStatus == GameFunction.GameStatus.isPlaying)
         {
-            if (!absorbed && !absorbed)
+            if (!absorbed)
             {
                 transform.position += new Vector3(moveSpeed * Time.deltaTime, 0, 0);
 
