@@ -176,7 +176,7 @@ public class Stage2Chapter : MonoBehaviour
         {
             MolaCharacter.SetActive(false);
             OrangeCharacter.SetActive(false);
-            GetComponent<AudioSource>().clip = (AudioClip)stage2BGM;
+            GetComponent<AudioSource>().clip = stage2BGM;
             GetComponent<AudioSource>().Play(); 
             GameFunction.Instance.talking = false;
             Dialog.SetActive(false);
@@ -291,7 +291,7 @@ public class Stage2Chapter : MonoBehaviour
             monsterChapter++;
             // Overwrites the prefab field with the spawned instance, so Destroy(airUpFan) below
             // removes the scene object. A second spawn would clone that instance, not the prefab.
-            airUpFan = (GameObject)Instantiate(airUpFan, new Vector3(12f, 0f, 0f), transform.rotation);
+            airUpFan = Instantiate(airUpFan, new Vector3(12f, 0f, 0f), transform.rotation);
         }
         // airUp must be set true by other code, such as the fan, before the background scrolls or
         // the jellyfish spawn.
@@ -478,9 +478,9 @@ public class Stage2Chapter : MonoBehaviour
             // The clip check makes this run once, even though step 17 stays active for many
             // frames. Entering the boss music marks stageBossFight, so a retry jumps to the boss,
             // and raises MusicAmount to 5 without lowering it.
-            if (GetComponent<AudioSource>().clip != (AudioClip)stage2BossBGM)
+            if (GetComponent<AudioSource>().clip != stage2BossBGM)
             {
-                GetComponent<AudioSource>().clip = (AudioClip)stage2BossBGM;
+                GetComponent<AudioSource>().clip = stage2BossBGM;
                 GetComponent<AudioSource>().Play();
                 LessonFunction.Instance.stageBossFight = true;
                 if (musicAmount < 5)
@@ -717,7 +717,7 @@ public class Stage2Chapter : MonoBehaviour
         airUp = false;
         Destroy(BackGroundItem);
         MolaControl.Instance.ToState(MolaControl.Instance.molaJumpState);
-        GetComponent<AudioSource>().clip = (AudioClip)stage2BGM;
+        GetComponent<AudioSource>().clip = stage2BGM;
         GetComponent<AudioSource>().Play();
         // Makes BlackBG fully opaque so the fade at chapter[3]-6 has something to fade from.
         BlackBG.GetComponent<SpriteRenderer>().color = new Vector4(1f, 1f, 1f, 1f);
