@@ -204,9 +204,9 @@ public class Stage5Function : MonoBehaviour {
 			if(chapter[0] + 12.7f <= gameTime && gameTime <= chapter[0] + 15.7f){
 				loopTime [0]+=Time.deltaTime;
 				if(loopTime[0] > 0.45f){
-					float RandomRotateX = UnityEngine.Random.Range (4.0f,6.0f);
-					float RandomRotateY = UnityEngine.Random.Range (-5.5f,-4.68f);
-					Instantiate(Pagrus02[0], new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					float spawnX = UnityEngine.Random.Range (4.0f,6.0f);
+					float spawnY = UnityEngine.Random.Range (-5.5f,-4.68f);
+					Instantiate(Pagrus02[0], new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 					loopTime [0]=0.0f;
 				}
 			}
@@ -228,13 +228,13 @@ public class Stage5Function : MonoBehaviour {
 			if(chapter[1] - 40.0f <= gameTime && gameTime <= chapter[1] - 5.0f){
 				loopTime [2]+=Time.deltaTime;
 				if(loopTime[2] > 0.2f){
-					float RandomRotateX = UnityEngine.Random.Range (-8.0f,-7.0f);
-					float RandomRotateY = UnityEngine.Random.Range (-3.0f,3.0f);
-					Instantiate(Sardine00, new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					float spawnX = UnityEngine.Random.Range (-8.0f,-7.0f);
+					float spawnY = UnityEngine.Random.Range (-3.0f,3.0f);
+					Instantiate(Sardine00, new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 
-					RandomRotateX = UnityEngine.Random.Range (-8.0f,-7.0f);
-					RandomRotateY = UnityEngine.Random.Range (-4.0f,4.0f);
-					Instantiate(Sardine00, new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					spawnX = UnityEngine.Random.Range (-8.0f,-7.0f);
+					spawnY = UnityEngine.Random.Range (-4.0f,4.0f);
+					Instantiate(Sardine00, new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 					loopTime [2]=0.0f;
 				}
 			}
@@ -255,26 +255,26 @@ public class Stage5Function : MonoBehaviour {
 			if(chapter[1] <= gameTime && gameTime <= chapter[1] + 8.5f){
 				loopTime [0]+=Time.deltaTime;
 				if(loopTime[0] > 0.4f){
-					float RandomRotateX = UnityEngine.Random.Range (2f,5.55f);
-					float RandomRotateY = UnityEngine.Random.Range (-5.71f,-4.76f);
-					Instantiate(JellyFish_BG[0], new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					float spawnX = UnityEngine.Random.Range (2f,5.55f);
+					float spawnY = UnityEngine.Random.Range (-5.71f,-4.76f);
+					Instantiate(JellyFish_BG[0], new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 
-					RandomRotateX = UnityEngine.Random.Range (2f,5.55f);
-					RandomRotateY = UnityEngine.Random.Range (-5.71f,-4.76f);
-					Instantiate(JellyFish_BG[0], new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					spawnX = UnityEngine.Random.Range (2f,5.55f);
+					spawnY = UnityEngine.Random.Range (-5.71f,-4.76f);
+					Instantiate(JellyFish_BG[0], new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 					loopTime [0]=0.0f;
 				}
 			}
 			if(chapter[1] + 1.0f <= gameTime && gameTime <= chapter[1] + 7.5f){
 				loopTime [1]+=Time.deltaTime;
 				if(loopTime[1] > 0.8f){
-					float RandomRotateX = UnityEngine.Random.Range (2f,5.55f);
-					float RandomRotateY = UnityEngine.Random.Range (-6f,-4.76f);
-					Instantiate(JellyFish00[0], new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					float spawnX = UnityEngine.Random.Range (2f,5.55f);
+					float spawnY = UnityEngine.Random.Range (-6f,-4.76f);
+					Instantiate(JellyFish00[0], new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 
-					RandomRotateX = UnityEngine.Random.Range (2f,5.55f);
-					RandomRotateY = UnityEngine.Random.Range (-6f,-4.76f);
-					Instantiate(JellyFish00[0], new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					spawnX = UnityEngine.Random.Range (2f,5.55f);
+					spawnY = UnityEngine.Random.Range (-6f,-4.76f);
+					Instantiate(JellyFish00[0], new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 					loopTime [1]=0.0f;
 				}
 			}
@@ -348,13 +348,13 @@ public class Stage5Function : MonoBehaviour {
 			if(chapter[2] <= gameTime && gameTime <= chapter[2] + 2.0f){
 				loopTime [0]+=Time.deltaTime;
 				if(loopTime[0] > 0.1f){
-					float RandomRotateX = UnityEngine.Random.Range (-8.0f,-7.0f);
-					float RandomRotateY = UnityEngine.Random.Range (-2.8f,2.8f);
-					Instantiate(Sardine00, new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					float spawnX = UnityEngine.Random.Range (-8.0f,-7.0f);
+					float spawnY = UnityEngine.Random.Range (-2.8f,2.8f);
+					Instantiate(Sardine00, new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 
-					RandomRotateX = UnityEngine.Random.Range (-8.0f,-7.0f);
-					RandomRotateY = UnityEngine.Random.Range (-4.0f,4.0f);
-					Instantiate(Sardine00, new Vector3(RandomRotateX,RandomRotateY,0.0f), transform.rotation);
+					spawnX = UnityEngine.Random.Range (-8.0f,-7.0f);
+					spawnY = UnityEngine.Random.Range (-4.0f,4.0f);
+					Instantiate(Sardine00, new Vector3(spawnX,spawnY,0.0f), transform.rotation);
 					loopTime [0]=0.0f;
 				}
 			}
@@ -683,8 +683,8 @@ public class Stage5Function : MonoBehaviour {
 	/// toward the boss.
 	/// </summary>
 	void bossSayUp(GameObject gobj){
-		Vector3 colorTarget = new Vector3 (3.5F, -1F, 0.0f);
-		gobj.transform.position = Vector3.MoveTowards (gobj.transform.position, colorTarget, 0.2f);
+		Vector3 targetPos = new Vector3 (3.5F, -1F, 0.0f);
+		gobj.transform.position = Vector3.MoveTowards (gobj.transform.position, targetPos, 0.2f);
 		gobj.GetComponent<SpriteRenderer> ().color = new Vector4 (1.0f, 1.0f, 1.0f, 1.0f);
 		dialogBox.transform.localScale = new Vector3 (-40.0f,dialogBox.transform.localScale.y,dialogBox.transform.localScale.z);
 	}
@@ -693,8 +693,8 @@ public class Stage5Function : MonoBehaviour {
 	/// does not touch the speech box.
 	/// </summary>
 	void bossSayDown(GameObject gobj){
-		Vector3 colorTarget = new Vector3 (4.1F, -1.6F, 0.0f);
-		gobj.transform.position = Vector3.MoveTowards (gobj.transform.position, colorTarget, 0.4f);
+		Vector3 targetPos = new Vector3 (4.1F, -1.6F, 0.0f);
+		gobj.transform.position = Vector3.MoveTowards (gobj.transform.position, targetPos, 0.4f);
 		gobj.GetComponent<SpriteRenderer> ().color = new Vector4 (0.5f, 0.5f, 0.5f, 1.0f);
 	}
 	/// <summary>
