@@ -818,8 +818,8 @@ public class Stage6Function : MonoBehaviour
     /// </summary>
     void bossSayDown(Sprite emotion)
     {
-        Vector3 speakLocal = new Vector3(4.1f, -1.6f, 0f);
-        bossCharacter.transform.position = Vector3.MoveTowards(bossCharacter.transform.position, speakLocal, 0.4f);
+        Vector3 silenceLocal = new Vector3(4.1f, -1.6f, 0f);
+        bossCharacter.transform.position = Vector3.MoveTowards(bossCharacter.transform.position, silenceLocal, 0.4f);
         bossCharacter.GetComponent<SpriteRenderer>().color = new Vector4(0.5f, 0.5f, 0.5f, 1);
     }
     /// <summary>
@@ -828,9 +828,9 @@ public class Stage6Function : MonoBehaviour
     /// </summary>
     public void CameraShake(float magnitude)//抖動
     {
-        float dampingSpeed = Random.Range(-1.0f, 1.0f) * magnitude;
-        float dampingSpeed2 = Random.Range(-1.0f, 1.0f) * magnitude;
-        stageCamera.transform.localPosition = new Vector3(dampingSpeed, dampingSpeed2, -10);
+        float offsetX = Random.Range(-1.0f, 1.0f) * magnitude;
+        float offsetY = Random.Range(-1.0f, 1.0f) * magnitude;
+        stageCamera.transform.localPosition = new Vector3(offsetX, offsetY, -10);
     }
     void dialogScheduleAdd()
     {
