@@ -120,7 +120,7 @@ public class Lesson1Function : MonoBehaviour {
             // Fifty stars spawn in one frame at chapter[0] (5 s by default).
             for (int t = 0; t < 50; t++)
             {
-                GameObject go57 = Instantiate(GameFunction.Instance.item_star, new Vector3(Random.Range(6f, 9f), Random.Range(-3.5f, 3.5f), 0), Quaternion.Euler(0, 0, 0));
+                Instantiate(GameFunction.Instance.item_star, new Vector3(Random.Range(6f, 9f), Random.Range(-3.5f, 3.5f), 0), Quaternion.Euler(0, 0, 0));
             }
             monsterChapter = monsterChapter + 1;
         }
@@ -136,7 +136,7 @@ public class Lesson1Function : MonoBehaviour {
         {
             for (int t = 0; t < 3; t++)
             {
-                GameObject go57 = Instantiate(bullet, new Vector3(Random.Range(7, 7.5f), Random.Range(-4f, 4f), 2.2f), Quaternion.Euler(0, 0, 180));
+                Instantiate(bullet, new Vector3(Random.Range(7, 7.5f), Random.Range(-4f, 4f), 2.2f), Quaternion.Euler(0, 0, 180));
             }
         }
 
