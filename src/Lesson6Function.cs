@@ -65,9 +65,7 @@ public class Lesson6Function : MonoBehaviour
     // Update is called once per frame
     void Update () 
     {
-        GameFunction.GameStatus i = GameFunction.Instance.gameStatus;
-
-        switch (i) {
+        switch (GameFunction.Instance.gameStatus) {
             case GameFunction.GameStatus.isPlaying:
                 if(Input.GetKeyDown(KeyCode.Escape)) {
                     GameFunction.Instance.gameStatus = GameFunction.GameStatus.Pause;
