@@ -79,14 +79,14 @@ public class ForwardMove_changeTarget : MonoBehaviour {
         b -= a;
         b.z = 0;
 
-        double tan = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
+        float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y < 0)
         {
-            return 360 - (float)tan;
+            return 360 - angle;
         }
         else
         {
-            return (float)tan;
+            return angle;
         }
     }
 

@@ -98,7 +98,7 @@ public class LaserShoter : MonoBehaviour {
 
     void shotToTarget(GameObject bullets, Vector3 start, float angle)
     {
-        float bullet_x, bullet_y, val;
+        float bullet_x, bullet_y, relativeAngle;
         switch (shotStartPos)
         {
             case ShotStartPos.Point:
@@ -125,14 +125,14 @@ public class LaserShoter : MonoBehaviour {
                 bullet_x = distance * Mathf.Cos(((targetAngle + shotAngle) * Mathf.PI) / 180);
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle) * Mathf.PI) / 180);
 
-                // val works out to intervalAngle·i. The sideways offset below is therefore
-                // centred. With 3 lasers, interval 10 and gap 0.05 the offsets are -0.5, 0 and
-                // +0.5 along the laser's up axis.
-                val = angle - targetAngle - shotAngle + (bulletAmount - 1) * intervalAngle * 0.5f;
+                // relativeAngle works out to intervalAngle·i. The sideways offset below is
+                // therefore centred. With 3 lasers, interval 10 and gap 0.05 the offsets are -0.5, 0
+                // and +0.5 along the laser's up axis.
+                relativeAngle = angle - targetAngle - shotAngle + (bulletAmount - 1) * intervalAngle * 0.5f;
                 float gap = 0.05f;
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, shotAngle + targetAngle));
-                clone.transform.position += clone.transform.up * (gap * val - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
+                clone.transform.position += clone.transform.up * (gap * relativeAngle - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
 
                 clone.GetComponent<LaserAttack>().color = laserColor;
                 clone.GetComponent<LaserAttack>().readyTime = readyTime;
@@ -161,14 +161,14 @@ public class LaserShoter : MonoBehaviour {
         b -= a;
         b.z = 0;
 
-        double tan = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
+        float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y < 0)
         {
-            return 360 - (float)tan;
+            return 360 - angle;
         }
         else
         {
-            return (float)tan;
+            return angle;
         }
     }
 }

@@ -54,10 +54,10 @@ public class ShotAround_basic : MonoBehaviour {
     {
         // The ring is spaced evenly. With 4 bullets they go out at 90° steps from offsetAngle. An
         // amount of 0 fires nothing.
-        float val = 360f / amount;
+        float spaceAngle = 360f / amount;
         for (int i = 0; i < amount; i++)
         {
-           clone = objPool.GetInstance().GetObj(bullet, startPos, Quaternion.Euler(0, 0, offsetAngle + val * i));
+           clone = objPool.GetInstance().GetObj(bullet, startPos, Quaternion.Euler(0, 0, offsetAngle + spaceAngle * i));
            forwardMove mover = clone.AddComponent<forwardMove>();
            mover.moveSpeed = bulletMoveSpeed;
            // varietyEndTime 99 keeps the acceleration going for effectively the whole flight.

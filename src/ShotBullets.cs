@@ -96,13 +96,13 @@ public class ShotBullets : MonoBehaviour
             shotAngle_pri = shotAngle + angleIncrease_pri;
             // The spread is centred on the aim. With 3 bullets and intervalAngle 15 the offsets
             // are -15, 0 and +15.
-            shotToTarget(bullet, transform.position, targetAngle + shotAngle_pri + (float)intervalAngle * (float)i - ((float)bulletAmount - 1f) * (float)intervalAngle * 0.5f, (float)bulletMoveSpeed);
+            shotToTarget(bullet, transform.position, targetAngle + shotAngle_pri + intervalAngle * i - (bulletAmount - 1f) * intervalAngle * 0.5f, bulletMoveSpeed);
         }
     }
 
     void shotToTarget(GameObject bullets, Vector3 start, float angle, float speed)
     {
-        float bullet_x, bullet_y, val;
+        float bullet_x, bullet_y, relativeAngle;
         forwardMove mover;
         switch (shotStartPos)
         {
@@ -132,13 +132,13 @@ public class ShotBullets : MonoBehaviour
                 bullet_x = distance * Mathf.Cos(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
                 bullet_y = distance * Mathf.Sin(((targetAngle + shotAngle_pri) * Mathf.PI) / 180);
 
-                // val equals intervalAngle·i. All Wall bullets share one heading and are spread
-                // sideways symmetrically by gap·intervalAngle per step.
-                val = angle - targetAngle - shotAngle_pri + (bulletAmount - 1) * intervalAngle * 0.5f;
+                // relativeAngle equals intervalAngle·i. All Wall bullets share one heading and are
+                // spread sideways symmetrically by gap·intervalAngle per step.
+                relativeAngle = angle - targetAngle - shotAngle_pri + (bulletAmount - 1) * intervalAngle * 0.5f;
                 float gap = 0.05f;
                 bulletPos = new Vector3(bullet_x, bullet_y, 0) + start;
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, shotAngle_pri + targetAngle));
-                clone.transform.position += clone.transform.up * (gap * val - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
+                clone.transform.position += clone.transform.up * (gap * relativeAngle - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
                 mover = clone.AddComponent<forwardMove>();
                 mover.moveSpeed = speed;
                 mover.varietyStartTime = varietyStartTime;
@@ -174,14 +174,14 @@ public class ShotBullets : MonoBehaviour
         b -= a;
         b.z = 0;
 
-        double tan = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
+        float angle = Mathf.Acos(b.x / b.magnitude) * Mathf.Rad2Deg;
         if (b.y < 0)
         {
-            return 360 - (float)tan;
+            return 360 - angle;
         }
         else
         {
-            return (float)tan;
+            return angle;
         }
     }
 }

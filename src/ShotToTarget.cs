@@ -134,14 +134,14 @@ public class ShotToTarget : MonoBehaviour {
       case ShotStartPos.Wall:
         spreadX = distance * Mathf.Cos((targetAngle + shotAngle) * Mathf.Deg2Rad);
         spreadY = distance * Mathf.Sin((targetAngle + shotAngle) * Mathf.Deg2Rad);
-        // iV is this bullet's offset from the first one, in degrees.
-        var iV = angle - targetAngle - shotAngle + (bulletAmount - 1) * intervalAngle * 0.5f;
-        var iTV = 0.05f;
+        // relativeAngle is this bullet's offset from the first one, in degrees.
+        var relativeAngle = angle - targetAngle - shotAngle + (bulletAmount - 1) * intervalAngle * 0.5f;
+        var gap = 0.05f;
         bulletPos = new Vector3(spreadX, spreadY, 0) + start;
         clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, shotAngle + targetAngle));
         // Wall converts angular spacing to a sideways offset at 0.05 units per degree, centred on
         // the aim line, with every bullet facing the same way.
-        clone.transform.position += clone.transform.up * (iTV * iV - (bulletAmount - 1) * intervalAngle * iTV * 0.5f);
+        clone.transform.position += clone.transform.up * (gap * relativeAngle - (bulletAmount - 1) * intervalAngle * gap * 0.5f);
         mover = clone.AddComponent<forwardMove>();
         mover.moveSpeed = speed;
         mover.varietyStartTime = varietyStartTime;
