@@ -24,7 +24,7 @@ public class SinMove : MonoBehaviour
 
     float curLifeTime;
     private float curMoveSpeed = 1;
-    private Vector3 vector;
+    private Vector3 moveDirection;
 
     void Start()
     {
@@ -33,10 +33,10 @@ public class SinMove : MonoBehaviour
         switch (Dir)
         {
             case Direction.right:
-                vector = transform.right;
+                moveDirection = transform.right;
                 break;
             case Direction.up:
-                vector = transform.up;
+                moveDirection = transform.up;
                 break;
         }
 

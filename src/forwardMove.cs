@@ -27,7 +27,7 @@ public class forwardMove : MonoBehaviour
     public float acceleration;
     float curLifeTime;
     private float curMoveSpeed = 1;
-    private Vector3 vector;
+    private Vector3 moveDirection;
 
     void Start()
     {
@@ -36,10 +36,10 @@ public class forwardMove : MonoBehaviour
         switch (shotDir)
         {
             case ShotDirection.right:
-                vector = transform.right;
+                moveDirection = transform.right;
                 break;
             case ShotDirection.up:
-                vector = transform.up;
+                moveDirection = transform.up;
                 break;
             default:
                 break;
@@ -58,10 +58,10 @@ public class forwardMove : MonoBehaviour
         switch (shotDir)
         {
             case ShotDirection.right:
-                vector = transform.right;
+                moveDirection = transform.right;
                 break;
             case ShotDirection.up:
-                vector = transform.up;
+                moveDirection = transform.up;
                 break;
             default:
                 break;
@@ -89,7 +89,7 @@ public class forwardMove : MonoBehaviour
 
         if (normalized)
         {
-            transform.position += vector.normalized * curMoveSpeed * Time.deltaTime;
+            transform.position += moveDirection.normalized * curMoveSpeed * Time.deltaTime;
         }
         else
         {
@@ -97,15 +97,15 @@ public class forwardMove : MonoBehaviour
             switch (shotDir)
             {
                 case ShotDirection.right:
-                    vector = transform.right;
+                    moveDirection = transform.right;
                     break;
                 case ShotDirection.up:
-                    vector = transform.up;
+                    moveDirection = transform.up;
                     break;
                 default:
                     break;
             }
-            transform.position += vector * curMoveSpeed * Time.deltaTime;    
+            transform.position += moveDirection * curMoveSpeed * Time.deltaTime;    
         }
 
     }
