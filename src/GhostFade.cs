@@ -41,10 +41,10 @@ public class GhostFade : MonoBehaviour
         {
             // The rate comes from the starting alpha: 0.8 over 2 seconds gives 0.4 per second.
             // Start replaces ghostColor with the sprite's color.
-            float temp = ghostColor.a / durationTime;
+            float fadeSpeed = ghostColor.a / durationTime;
 
             Color curGhostColor = thisSprite.color;
-            curGhostColor.a -= temp * Time.deltaTime;
+            curGhostColor.a -= fadeSpeed * Time.deltaTime;
             thisSprite.color = curGhostColor;
         }
 

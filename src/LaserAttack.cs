@@ -88,9 +88,9 @@ public class LaserAttack : MonoBehaviour {
 
     void sizeChange_y(float targetSizeY)
     {
-        float val = line.transform.localScale.y;
+        float sizeY = line.transform.localScale.y;
         // Scale changes at 0.2 per second. Going from 0.01 to 0.1 takes about 0.45 s.
-        val=Mathf.MoveTowards(val, targetSizeY, 0.2f * Time.deltaTime);
-        line.transform.localScale = new Vector3(line.transform.localScale.x, val, line.transform.localScale.z);
+        sizeY=Mathf.MoveTowards(sizeY, targetSizeY, 0.2f * Time.deltaTime);
+        line.transform.localScale = new Vector3(line.transform.localScale.x, sizeY, line.transform.localScale.z);
     }
 }
