@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Tentacle segment that sways along its up axis, releases an ink bullet at 5 s and fades out until
