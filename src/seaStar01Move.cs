@@ -105,7 +105,7 @@ public class seaStar01Move : MonoBehaviour
                     if(liveTime > 2f && shotTimes == 0)
                     {
                         // Ten bullets 36 degrees apart starting at 90, the angle carried in z for
-                        // seaStar01Bullet to read; the rotation passed is replaced by the bullet.
+                        // seaStar01Bullet to read; the bullet's path ignores the rotation passed.
                         float localAngle = 90f;
                         for(int i=0; i<10;i++)
                         {
