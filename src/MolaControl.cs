@@ -296,7 +296,7 @@ public class MolaControl : MonoBehaviour
 
     public void shotBubbleBullet()
     {
-        GameObject food = objPool.GetInstance().GetObj("BubblePlayerBullet", gameObject.transform.position + new Vector3(0.65f, 0, 0), transform.rotation);
+        objPool.GetInstance().GetObj("BubblePlayerBullet", gameObject.transform.position + new Vector3(0.65f, 0, 0), transform.rotation);
     }
 
     public void shotOrangeBullet(float angle)
@@ -306,7 +306,7 @@ public class MolaControl : MonoBehaviour
         float j = .1f * Mathf.Sin(angle * Mathf.Deg2Rad);
         // z of 5 places the bullet behind the character in depth.
         Vector3 startPos = new Vector3(i, j, 5f) + new Vector3(transform.position.x + 0.1f, transform.position.y + 0.5f, 0);
-        var food = objPool.GetInstance().GetObj(OrangeBullet, startPos, Quaternion.Euler(0f, 0f, angle));
+        objPool.GetInstance().GetObj(OrangeBullet, startPos, Quaternion.Euler(0f, 0f, angle));
 
     }
 
