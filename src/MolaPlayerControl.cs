@@ -303,12 +303,12 @@ public class MolaPlayerControl : MonoBehaviour
 
     public void OrangeBomb()
     {
-        GameObject bullet = Instantiate(OrangeTachie,
+        Instantiate(OrangeTachie,
             new Vector3(-4, 4),
             transform.rotation);       //呼叫Prefab生子彈
 
 
-        GameObject water = Instantiate(OrangeWater,
+        Instantiate(OrangeWater,
             new Vector3(0, -6),
             transform.rotation);
     }
