@@ -1,5 +1,3 @@
-using SaveLoadSystem;
-
 //負責管理遊戲存讀檔的腳本（通用）
 static class DataManager
 {
