@@ -36,7 +36,7 @@ public class MolaJumpDownState : BaseState
             speed = MolaControl.Instance.MolaMoveSpeed_high;
         }
         MolaControl.Instance.MpbarColora = Mathf.Clamp(MolaControl.Instance.MpbarColora + 0.1f, 0, 0.5f);
-        //å°„æ“Šç‹€æ…‹æ§åˆ¶
+        //射擊狀態控制
         if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.Mouse0))
         {
             if (!MolaControl.Instance.isShoting)
@@ -69,7 +69,7 @@ public class MolaJumpDownState : BaseState
                 SourceFunction.Instance.shotBubbleSound();
             }
         }
-        //å¤§æ‹›
+        //大招
         if (Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Mouse1))
         {
             // The special needs a full point of energy and is refused while more than two seconds

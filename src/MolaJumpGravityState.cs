@@ -99,7 +99,7 @@ public class MolaJumpGravityState : BaseState
 
 
 
-        //å°„æ“Šç‹€æ…‹æ§åˆ¶
+        //射擊狀態控制
         if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.Mouse0))
         {
             if (!MolaControl.Instance.isShoting)
@@ -132,7 +132,7 @@ public class MolaJumpGravityState : BaseState
                 SourceFunction.Instance.shotBubbleSound();
             }
         }
-        //å¤§æ‹›
+        //大招
         if (Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Mouse1))
         {
             if (MolaControl.Instance.MolaMp >= 1 && MolaControl.Instance.superTime < 2)

@@ -162,7 +162,7 @@ public class MolaJumpState : BaseState
             speed = MolaControl.Instance.MolaMoveSpeed_high;
         }
         MolaControl.Instance.MpbarColora = Mathf.Clamp(MolaControl.Instance.MpbarColora + 0.1f, 0, 0.5f);
-        //å°„æ“Šç‹€æ…‹æ§åˆ¶
+        //射擊狀態控制
         if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.Mouse0))
         {
             if (!MolaControl.Instance.isShoting)
@@ -194,7 +194,7 @@ public class MolaJumpState : BaseState
                 SourceFunction.Instance.shotBubbleSound();
             }
         }
-        //å¤§æ‹›
+        //大招
         if (Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Mouse1))
         {
             // Here the special is also blocked during dialogue.
