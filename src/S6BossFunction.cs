@@ -965,22 +965,22 @@ public class S6BossFunction : MonoBehaviour
                     // a bottom band, facing up. Each starts still and accelerates by a random
                     // 0.5–2.
                     Vector3 worldPos = new Vector3(Random.Range(-5.5f, 3f), Random.Range(2.5f, 3.8f), 0);
-                    float bulletSpeed = Random.Range(0.5f, 2f);
+                    float acceleration = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 270));
                     forwardMove move = clone.AddComponent<forwardMove>();
                     move.moveSpeed =0;
                     move.varietyStartTime= 0;
                     move.varietyEndTime = 1;
-                    move.acceleration = bulletSpeed;
+                    move.acceleration = acceleration;
 
                     worldPos = new Vector3(Random.Range(-5.3f, 3f), Random.Range(-2.5f, -3.8f), 0);
-                    bulletSpeed = Random.Range(0.5f, 2f);
+                    acceleration = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 90));
                     move = clone.AddComponent<forwardMove>();
                     move.moveSpeed = 0;
                     move.varietyStartTime = 0;
                     move.varietyEndTime = 1;
-                    move.acceleration = bulletSpeed;
+                    move.acceleration = acceleration;
                 }
                 loopTime[0] = 0;
             }
