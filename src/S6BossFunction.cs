@@ -624,8 +624,8 @@ public class S6BossFunction : MonoBehaviour
                 GetComponent<Animator>().SetBool("forward", true);
                 gameObject.GetComponent<GhostEffect>().openGhostEffect = true;
 
-                // Speeds ease toward their targets. Vertical speed goes from 1.5 to 8 at 2.5 per
-                // second, so it reaches full speed in about 2.6 s.
+                // Speeds ease toward their targets. Vertical speed goes from -1.5 to 8 at 2.5 per
+                // second, so it reaches full speed in about 3.8 s.
                 speed[0] = Mathf.MoveTowards(speed[0], -1f, 2f * Time.deltaTime);
                 speed[1] = Mathf.MoveTowards(speed[1], 8f, 2.5f * Time.deltaTime);
                 parent.transform.position += new Vector3(speed[0] * Time.deltaTime, speed[1] * Time.deltaTime, 0);
