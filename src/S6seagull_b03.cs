@@ -138,7 +138,7 @@ public class S6seagull_b03 : MonoBehaviour
                 float angleDistance = angle - (targetAngle + shotAngle) + (bulletAmount - 1) * intervalAngle * 0.5f;
                 float distanceUnit = 0.05f;
                 bulletPos = new Vector3(cosX, sinY, 0) + start;
-                // Wall: all bullets face the same way, and each slot of intervalAngle degrees
+                // Wall: all bullets face the same way, and each degree of the spread
                 // becomes 0.05 units of sideways shift along local up, centred on the volley
                 // direction. Example: 3 bullets 10° apart sit at -0.5, 0 and +0.5.
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0, 0, (shotAngle + targetAngle)));
