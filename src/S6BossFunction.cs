@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
@@ -625,8 +624,8 @@ public class S6BossFunction : MonoBehaviour
                 GetComponent<Animator>().SetBool("forward", true);
                 gameObject.GetComponent<GhostEffect>().openGhostEffect = true;
 
-                // Speeds ease toward their targets. Vertical speed goes from 1.5 to 8 at 2.5 per
-                // second, so it reaches full speed in about 2.6 s.
+                // Speeds ease toward their targets. Vertical speed goes from -1.5 to 8 at 2.5 per
+                // second, so it reaches full speed in about 3.8 s.
                 speed[0] = Mathf.MoveTowards(speed[0], -1f, 2f * Time.deltaTime);
                 speed[1] = Mathf.MoveTowards(speed[1], 8f, 2.5f * Time.deltaTime);
                 parent.transform.position += new Vector3(speed[0] * Time.deltaTime, speed[1] * Time.deltaTime, 0);
@@ -966,22 +965,22 @@ public class S6BossFunction : MonoBehaviour
                     // a bottom band, facing up. Each starts still and accelerates by a random
                     // 0.5–2.
                     Vector3 worldPos = new Vector3(Random.Range(-5.5f, 3f), Random.Range(2.5f, 3.8f), 0);
-                    float bulletSpeed = Random.Range(0.5f, 2f);
+                    float acceleration = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 270));
                     forwardMove move = clone.AddComponent<forwardMove>();
                     move.moveSpeed =0;
                     move.varietyStartTime= 0;
                     move.varietyEndTime = 1;
-                    move.acceleration = bulletSpeed;
+                    move.acceleration = acceleration;
 
                     worldPos = new Vector3(Random.Range(-5.3f, 3f), Random.Range(-2.5f, -3.8f), 0);
-                    bulletSpeed = Random.Range(0.5f, 2f);
+                    acceleration = Random.Range(0.5f, 2f);
                     clone = objPool.GetInstance().GetObj(skill06Shoter[3], worldPos, Quaternion.Euler(0, 0, 90));
                     move = clone.AddComponent<forwardMove>();
                     move.moveSpeed = 0;
                     move.varietyStartTime = 0;
                     move.varietyEndTime = 1;
-                    move.acceleration = bulletSpeed;
+                    move.acceleration = acceleration;
                 }
                 loopTime[0] = 0;
             }
