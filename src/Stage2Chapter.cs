@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Timed script for stage 2. S2gameTime drives every event; monsterChapter and dialogSchedule are
