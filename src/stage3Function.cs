@@ -797,8 +797,8 @@ public class stage3Function : MonoBehaviour
     /// </summary>
     private void bossSayUp(GameObject gobj)
     {
-        Vector3 PosA = new Vector3(3.5f, -1f, 0f);
-        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, PosA, 0.2f);
+        Vector3 speakLocal = new Vector3(3.5f, -1f, 0f);
+        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, speakLocal, 0.2f);
         gobj.GetComponent<SpriteRenderer>().color = new Vector4(1 ,1 ,1 ,1);
         dialogBox.transform.localScale = new Vector3(-40f, dialogBox.transform.localScale.y, dialogBox.transform.localScale.z);
     }
@@ -809,8 +809,8 @@ public class stage3Function : MonoBehaviour
     /// </summary>
     private void bossSayDown(GameObject gobj)
     {
-        Vector3 PosA = new Vector3(4.1f, -1.6f, 0f);
-        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, PosA, 0.4f);
+        Vector3 silenceLocal = new Vector3(4.1f, -1.6f, 0f);
+        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, silenceLocal, 0.4f);
         gobj.GetComponent<SpriteRenderer>().color = new Vector4(0.5f, 0.5f, 0.5f, 1);
     }
 
