@@ -692,8 +692,8 @@ public class Stage2Chapter : MonoBehaviour
     /// </summary>
     void bossSayUp(GameObject gobj)
     {
-        Vector3 bossDefaultPos = new Vector3(3.5f, -1f, 0f);
-        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, bossDefaultPos, 0.2f);
+        Vector3 speakLocal = new Vector3(3.5f, -1f, 0f);
+        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, speakLocal, 0.2f);
         gobj.GetComponent<SpriteRenderer>().color = new Vector4(1f, 1f, 1f, 1f);
         dialogBox.transform.localScale = new Vector3(-40f, dialogBox.transform.localScale.y, dialogBox.transform.localScale.z);
     }
@@ -703,8 +703,8 @@ public class Stage2Chapter : MonoBehaviour
     /// </summary>
     void bossSayDown(GameObject gobj)
     {
-        Vector3 bossDefaultPos = new Vector3(4.1f, -1.6f, 0f);
-        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, bossDefaultPos, 0.4f);
+        Vector3 silenceLocal = new Vector3(4.1f, -1.6f, 0f);
+        gobj.transform.position = Vector3.MoveTowards(gobj.transform.position, silenceLocal, 0.4f);
         gobj.GetComponent<SpriteRenderer>().color = new Vector4(0.5f, 0.5f, 0.5f, 1f);
     }
     void BossFight()
