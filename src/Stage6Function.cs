@@ -550,8 +550,8 @@ public class Stage6Function : MonoBehaviour
                 PS_SpeedLine.SetActive(false);
                 // EmissionModule is a struct that is tied to the particle system. Setting enabled
                 // on the copy still stops the cloud from emitting new particles.
-                ParticleSystem.EmissionModule tmp = PS_cloud[0].GetComponent<ParticleSystem>().emission;
-                tmp.enabled = false;
+                ParticleSystem.EmissionModule em = PS_cloud[0].GetComponent<ParticleSystem>().emission;
+                em.enabled = false;
                 Instantiate(PS_featherDrop, new Vector3(0, 0, 0), transform.rotation);
             }
             if (gameTime > chapter[3] - 6f && monsterChapter == 17)
