@@ -35,8 +35,8 @@ public class S3BGmove : MonoBehaviour
                 // seam between tiles.
                 clone = Instantiate(this.gameObject, this.transform.position + new Vector3(width - 0.05f, 0, 0), this.transform.rotation);
                 clone.transform.SetParent(parent);
-                // Each tile copies itself only once; the clone's copy field is also true, since
-                // the flag is set after Instantiate, so chains rely on that.
+                // Each tile copies itself only once; the flag is set after Instantiate, so the
+                // clone's copy field is still false and it spawns the next tile in turn.
                 copy = true;
             }
         }
