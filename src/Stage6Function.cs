@@ -130,7 +130,7 @@ public class Stage6Function : MonoBehaviour
 
         LessonFunction.Instance.stageBossFight = false;
         // temporary[0] holds the end time of the fly-up at first. 15 s also gates every intro
-        // dialog line. Chapter 1 reuses it as a counter and resets it to 0.
+        // dialog line. Chapter 1 resets it to 0 and chapter 2 reuses it as a counter.
         temporary[0] = 15f;
 
         LoadLanguageText();
