@@ -197,7 +197,7 @@ public class stage3Function : MonoBehaviour
 
         // The monsterChapter checks form a one-way ladder: each step fires once and bumps the
         // counter, so steps run in order. If a later step's time passes first, it waits until the
-        // earlier steps have run. Steps 0 to 5 release pairs every 0.25 s, moving inward from y ±3
+        // earlier steps have run. Steps 0 to 4 release pairs every 0.25 s, moving inward from y ±3
         // to ±1.
         if (S3gameTime >= chapter[0] + 3f && monsterChapter == 0)
         {
