@@ -187,7 +187,7 @@ public class ChestMonster : MonoBehaviour {
         y = shotR * Mathf.Sin(angle * Mathf.Deg2Rad);
 
         Vector3 pos = new Vector3(x, y, 0) + Start;
-        GameObject clone = Instantiate(bullets, pos, Quaternion.Euler(0, 0, angle));
+        Instantiate(bullets, pos, Quaternion.Euler(0, 0, angle));
     }
 
     void spellingAction() {

@@ -159,7 +159,7 @@ public class OrangeBossFight : MonoBehaviour
         if (loopTime >= 1 && !BlackBG.activeInHierarchy)
         {
             BlackBG.SetActive(true);
-            GameObject tachie = Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
+            Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
             // 99 keeps the Spell animation on for the whole phase; transitions reset spelling.
             spelling = 99;
             GetComponent<Animator>().SetTrigger("Spell");
@@ -203,7 +203,7 @@ public class OrangeBossFight : MonoBehaviour
             BlackBG.SetActive(true);
             spelling = 99;
             GetComponent<Animator>().SetTrigger("Spell");
-            GameObject tachie = Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
+            Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
         }
         if (loopTime >= 3 && loopTime % 0.1f <= Time.deltaTime)
         {
@@ -220,7 +220,7 @@ public class OrangeBossFight : MonoBehaviour
             BlackBG.SetActive(true);
             spelling = 99;
             GetComponent<Animator>().SetTrigger("Spell");
-            GameObject tachie = Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
+            Instantiate(Tachie, new Vector3(5.1f, 3.38f, 0), transform.rotation);
         }
         GetComponent<Animator>().SetTrigger("Spell");
         if (loopTime >= 3 && loopTime % 0.45f <= Time.deltaTime)
