@@ -215,10 +215,10 @@ public class Lesson6BossFunction : MonoBehaviour
         moveLoopTime += Time.deltaTime;
 
         if (moveLoopTime > looptime) {
-            float MoveSpeedR = Random.Range(-0.5f,0.5f);
-            float MoveSpeedU = Random.Range(-0.5f,0.5f);
-            moveToX = Mathf.Clamp (parent.transform.position.x + MoveSpeedR,0,4f);
-            moveToY = Mathf.Clamp (parent.transform.position.y + MoveSpeedU,-2f,2f);
+            float offsetX = Random.Range(-0.5f,0.5f);
+            float offsetY = Random.Range(-0.5f,0.5f);
+            moveToX = Mathf.Clamp (parent.transform.position.x + offsetX,0,4f);
+            moveToY = Mathf.Clamp (parent.transform.position.y + offsetY,-2f,2f);
             moveLoopTime = 0;
         }  
     }
