@@ -466,8 +466,8 @@ public class S3BossFight : MonoBehaviour
                         GameFunction.Instance.ClearEnemy();
                         setBossHp(1550);
                         fightingTime = 0;
-                        // spelling sets how long the attack animation plays on phase entry; 99
-                        // keeps it on for the whole shark phase.
+                        // spelling sets how long the attack animation plays on phase entry; case 4's
+                        // 99 keeps it on for the whole shark04 phase.
                         spelling = 3;
                         loopShot = 0;
                         loopTime = 3;
