@@ -35,7 +35,7 @@ public class LaserShoter : MonoBehaviour {
     public float angleIncrease;
 
     float curLifeTime;
-    int isShot;
+    int shotCount;
     GameObject clone;
     float targetAngle;
     Vector3 bulletPos;
@@ -64,9 +64,9 @@ public class LaserShoter : MonoBehaviour {
     {
         // A while loop, so a long frame fires every shot that came due. Shot n fires at shotTime +
         // shotInterval·(n-1). For example, shotTime 1 and interval 4 give shots at 1, 5, 9.
-        while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+        while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
         {
-            isShot++;
+            shotCount++;
 
             // With no target the aim is 0° (along +x).
             if (target == null)

@@ -15,7 +15,7 @@ public class ShotAround : MonoBehaviour {
   public float offsetAngle_perShot;
   public float acceleration_perShot;
   private float curLifeTime;
-  private int isShot;
+  private int shotCount;
   private GameObject clone;
   // Use this for initialization
   void Start() {
@@ -32,9 +32,9 @@ public class ShotAround : MonoBehaviour {
   }
   void Shot() {
     // Catches up on every overdue volley within one frame.
-    while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+    while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
     {
-      isShot++;
+      shotCount++;
       SourceFunction.Instance.shotBulletsSound();
       for (int i = 0; i < bulletCount_perShot; i++)
       {

@@ -15,7 +15,7 @@ public class ShotAround_basic : MonoBehaviour {
 
     GameObject clone;
     float curLifeTime;
-    int isShot;
+    int shotCount;
 
     // Use this for initialization
     void Start () {
@@ -35,9 +35,9 @@ public class ShotAround_basic : MonoBehaviour {
     {
         // Catches up on shots that came due, the same way as the laser shooter. It fires shotTimes
         // rings in total.
-        while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+        while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
         {
-            isShot++;
+            shotCount++;
             if (shotSound)
             {
                 SourceFunction.Instance.shotBulletsSound();

@@ -33,7 +33,7 @@ public class ShotBullets : MonoBehaviour
     public float acceleration;
 
     float curLifeTime;
-    int isShot;
+    int shotCount;
     GameObject clone;
     float targetAngle;
     Vector3 bulletPos;
@@ -64,9 +64,9 @@ public class ShotBullets : MonoBehaviour
     {
         // Shot n fires at shotTime + shotInterval·(n-1). A long frame can fire several shots at
         // once.
-        while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+        while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
         {
-            isShot += 1;
+            shotCount += 1;
             
             angleIncrease_pri += angleIncrease;
 
@@ -74,7 +74,7 @@ public class ShotBullets : MonoBehaviour
             {
                 targetAngle = 0f;
             }
-            else if (shotStartPos != ShotStartPos.Laser || (shotStartPos == ShotStartPos.Laser && isShot == 1))
+            else if (shotStartPos != ShotStartPos.Laser || (shotStartPos == ShotStartPos.Laser && shotCount == 1))
             {
                 targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
             }

@@ -26,7 +26,7 @@ public class ShotToTarget : MonoBehaviour {
   public float varietyEndTime = 99;
   public float acceleration;
   private float curLifeTime;
-  private int isShot;
+  private int shotCount;
   private GameObject clone;
   private float targetAngle;
   private Vector3 bulletPos;
@@ -43,8 +43,8 @@ public class ShotToTarget : MonoBehaviour {
   {
     curLifeTime = 0;
     // Each volley turned shotAngle by angleIncrease; a later run starts from the authored angle.
-    shotAngle -= angleIncrease * isShot;
-    isShot = 0;
+    shotAngle -= angleIncrease * shotCount;
+    shotCount = 0;
   }
   // Update is called once per frame
   void Update() {
@@ -56,9 +56,9 @@ public class ShotToTarget : MonoBehaviour {
   }
   void Shot() {
     // A while loop so that a long frame fires every volley whose time has passed, not just one.
-    while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+    while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
     {
-      isShot++;
+      shotCount++;
       // shotAngle accumulates across volleys, so angleIncrease rotates each volley further than
       // the last.
       shotAngle += angleIncrease;
@@ -69,7 +69,7 @@ public class ShotToTarget : MonoBehaviour {
       else
       {
         // MachineGun locks its aim on the first volley only; other modes re-aim each volley.
-        if (shotStartPos != ShotStartPos.MachineGun || (shotStartPos == ShotStartPos.MachineGun && isShot == 1))
+        if (shotStartPos != ShotStartPos.MachineGun || (shotStartPos == ShotStartPos.MachineGun && shotCount == 1))
         {
           targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
         }

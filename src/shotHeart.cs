@@ -29,7 +29,7 @@ public class shotHeart : MonoBehaviour
 
     private float curLifeTime = 0;
 
-    private int isShot = 0;
+    private int shotCount = 0;
     private GameObject clone;
     private float targetAngle;
     private Vector3 bulletPos;
@@ -58,11 +58,11 @@ public class shotHeart : MonoBehaviour
         // This is a while loop, so one long frame can fire every overdue burst at once. Burst k
         // (counting from 0) fires at shotTime + shotInterval * k; with shotTime 1 and shotInterval
         // 0.5, the bursts fire at 1, 1.5 and 2 s.
-        while (isShot < shotTimes && curLifeTime >= (shotTime + shotInterval * isShot))
+        while (shotCount < shotTimes && curLifeTime >= (shotTime + shotInterval * shotCount))
         {
             // The counter rises before firing, so the next loop check tests the next burst's time
             // and each burst fires only once.
-            isShot += 1;
+            shotCount += 1;
             if (target == null)
             {
                 // Without a target the burst is aimed at 0 degrees, which is world right, plus

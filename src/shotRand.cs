@@ -5,7 +5,7 @@ public class shotRand : MonoBehaviour
 {
 
     private float curLifeTime;
-    private int isShot = 0;
+    private int shotCount = 0;
 
 
     //生子彈物件
@@ -82,10 +82,10 @@ public class shotRand : MonoBehaviour
         // shotInterval * index) has passed fires in the same frame, so the shot count stays right
         // at low frame rates. Shot k is due at shotTime + shotInterval*(k-1), e.g. shotTime 1 and
         // interval 0.5 give 1, 1.5, 2.
-        while (isShot < shotTimes && (curLifeTime >= shotTime + (shotInterval * isShot)))
+        while (shotCount < shotTimes && (curLifeTime >= shotTime + (shotInterval * shotCount)))
         {
 
-            isShot++;
+            shotCount++;
             // shotAngle is changed in place, so each shot turns further by angleIncrease and the
             // turn carries through all later shots.
             shotAngle += angleIncrease;
@@ -95,7 +95,7 @@ public class shotRand : MonoBehaviour
                 targetAngle = 0;
             }
             else if (shotStartPos != ShotStartPos.MachineGun ||
-                       (shotStartPos == ShotStartPos.MachineGun && isShot == 1))
+                       (shotStartPos == ShotStartPos.MachineGun && shotCount == 1))
             {
                 targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
             }

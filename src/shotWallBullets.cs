@@ -36,7 +36,7 @@ public class shotWallBullets : MonoBehaviour
     
     private float curLifeTime = 0;
 
-    private int isShot = 0;
+    private int shotCount = 0;
     private GameObject clone;
     private float targetAngle;
     private Vector3 bulletPos;
@@ -73,9 +73,9 @@ public class shotWallBullets : MonoBehaviour
     {
         // Overdue walls are caught up in one frame in the same way: wall k fires at shotTime +
         // shotInterval * k.
-        while (isShot < shotTimes && curLifeTime >= (shotTime + shotInterval * isShot))
+        while (shotCount < shotTimes && curLifeTime >= (shotTime + shotInterval * shotCount))
         {
-            isShot += 1;
+            shotCount += 1;
             if (target == null)
             {
                 targetAngle = 0;
