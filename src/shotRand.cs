@@ -185,15 +185,15 @@ public class shotRand : MonoBehaviour
                 // spread across the line, e.g. amount 3 and interval 10 give 0..20 before the
                 // later centring.
                 float relativeAngle = angle - targetAngle - shotAngle + ((bulletAmount - 1) * intervalAngle * 0.5f);
-                float d = 0.05f;
+                float gap = 0.05f;
                 bulletPos = new Vector3(x, y, 0) + start;
                 // The rotation ignores the random spread, so every bullet on the wall travels in
                 // the same direction.
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, shotAngle + targetAngle));
-                // Moves sideways by d per degree, less half the nominal width: in the example
+                // Moves sideways by gap per degree, less half the nominal width: in the example
                 // above, from -0.5 to +0.5 world units.
-                clone.transform.position += clone.transform.up * ((d * relativeAngle) -
-                     ((bulletAmount - 1) * intervalAngle * d * 0.5f));
+                clone.transform.position += clone.transform.up * ((gap * relativeAngle) -
+                     ((bulletAmount - 1) * intervalAngle * gap * 0.5f));
                 mover = clone.AddComponent<forwardMove>();
                 mover.moveSpeed = speed;
                 mover.varietyStartTime = varietyStartTime;
