@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// The spawn z-coordinate selects the mode; Start reads it and then resets z to 0, so a spawner
