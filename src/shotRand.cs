@@ -5,7 +5,7 @@ public class shotRand : MonoBehaviour
 {
 
     private float curLifeTime;
-    private int isShot = 0;
+    private int shotCount = 0;
 
 
     //生子彈物件
@@ -82,10 +82,10 @@ public class shotRand : MonoBehaviour
         // shotInterval * index) has passed fires in the same frame, so the shot count stays right
         // at low frame rates. Shot k is due at shotTime + shotInterval*(k-1), e.g. shotTime 1 and
         // interval 0.5 give 1, 1.5, 2.
-        while (isShot < shotTimes && (curLifeTime >= shotTime + (shotInterval * isShot)))
+        while (shotCount < shotTimes && (curLifeTime >= shotTime + (shotInterval * shotCount)))
         {
 
-            isShot++;
+            shotCount++;
             // shotAngle is changed in place, so each shot turns further by angleIncrease and the
             // turn carries through all later shots.
             shotAngle += angleIncrease;
@@ -95,7 +95,7 @@ public class shotRand : MonoBehaviour
                 targetAngle = 0;
             }
             else if (shotStartPos != ShotStartPos.MachineGun ||
-                       (shotStartPos == ShotStartPos.MachineGun && isShot == 1))
+                       (shotStartPos == ShotStartPos.MachineGun && shotCount == 1))
             {
                 targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
             }
@@ -185,15 +185,15 @@ public class shotRand : MonoBehaviour
                 // spread across the line, e.g. amount 3 and interval 10 give 0..20 before the
                 // later centring.
                 float relativeAngle = angle - targetAngle - shotAngle + ((bulletAmount - 1) * intervalAngle * 0.5f);
-                float d = 0.05f;
+                float gap = 0.05f;
                 bulletPos = new Vector3(x, y, 0) + start;
                 // The rotation ignores the random spread, so every bullet on the wall travels in
                 // the same direction.
                 clone = objPool.GetInstance().GetObj(bullets, bulletPos, Quaternion.Euler(0f, 0f, shotAngle + targetAngle));
-                // Moves sideways by d per degree, less half the nominal width: in the example
+                // Moves sideways by gap per degree, less half the nominal width: in the example
                 // above, from -0.5 to +0.5 world units.
-                clone.transform.position += clone.transform.up * ((d * relativeAngle) -
-                     ((bulletAmount - 1) * intervalAngle * d * 0.5f));
+                clone.transform.position += clone.transform.up * ((gap * relativeAngle) -
+                     ((bulletAmount - 1) * intervalAngle * gap * 0.5f));
                 mover = clone.AddComponent<forwardMove>();
                 mover.moveSpeed = speed;
                 mover.varietyStartTime = varietyStartTime;
