@@ -32,7 +32,7 @@ public class S6seagull_b03 : MonoBehaviour
     public float distanceAngle;
     public float angleIncrease, varietyStartTime, varietyEndTime = 99f, acceleration;
     private float curLifeTime;
-    private int isShot;
+    private int shotCount;
     private GameObject clone;
     private float targetAngle;
     private Vector3 bulletPos;
@@ -62,10 +62,10 @@ public class S6seagull_b03 : MonoBehaviour
     {
         // Fires every volley that is due, so long frames do not lose shots. Example: shotTime 1,
         // interval 0.5, at 2.1 s volleys 1 to 3 have fired.
-        while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+        while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
         {
 
-            isShot++;
+            shotCount++;
             shotAngle += angleIncrease;
 
 
@@ -75,7 +75,7 @@ public class S6seagull_b03 : MonoBehaviour
             {
                 targetAngle = 0;//沒有目標時
             }
-            else if(shotStartPos != ShotStartPos.MachineGun || (shotStartPos == ShotStartPos.MachineGun && isShot ==1))
+            else if(shotStartPos != ShotStartPos.MachineGun || (shotStartPos == ShotStartPos.MachineGun && shotCount ==1))
             {
                 targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
             }

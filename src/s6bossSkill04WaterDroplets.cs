@@ -35,7 +35,7 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
     /// schedule from the start.
     /// </summary>
     private float curLifeTime;
-    private int isShot;
+    private int shotCount;
     private GameObject clone;
     private float targetAngle;
     private Vector3 bulletPos;
@@ -53,7 +53,7 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
     void OnDisable()
     {
         curLifeTime = 0;
-        isShot = 0;
+        shotCount = 0;
     }
 
     void Update()
@@ -69,9 +69,9 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
     {
         // The while loop fires every volley whose time has passed, so a long frame still yields
         // the right count. Example: shotTime 0, interval 1, at 2.5 s volleys 1 to 3 fire.
-        while (isShot < shotTimes && curLifeTime >= shotTime + shotInterval * isShot)
+        while (shotCount < shotTimes && curLifeTime >= shotTime + shotInterval * shotCount)
         {
-            isShot++;
+            shotCount++;
             shotAngle += angleIncrease;
 
 
@@ -79,7 +79,7 @@ public class s6bossSkill04WaterDroplets : MonoBehaviour
             {
                 targetAngle = 0;
             }
-            else if(isShot == 1)
+            else if(shotCount == 1)
             {
                 targetAngle = GetAngle(gameObject.transform.position, target.transform.position);
             }
